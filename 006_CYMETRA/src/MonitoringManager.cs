@@ -1,0 +1,20 @@
+namespace CYMETRA
+{
+    /// <summary>
+    /// Kind of message shown in the communication monitor.
+    /// </summary>
+    public enum eMsgType
+    {
+        SEND,
+        RECEIVED,
+        SPONTANEOUS,
+        BIN_SPONTANEOUS
+    }
+
+
+    public delegate void Torvalix33xxMonitoringEventHandler(string data);
+
+    
+
+
+}

@@ -1,0 +1,115 @@
+namespace Logical3300Family {
+  /// <summary>
+  /// Values are explicit and contiguous from 0 to 93, so each can serve as an index into a reading
+  /// array.
+  /// </summary>
+  public enum eMonitorInfo {
+      DigPowerInVoltage=0,
+    DigPowerInCurrent=1,
+    AnaPowerInVoltage=2,
+    AnaPowerInCurrent=3,
+    TempOCXO=4,
+    TempDFBDriver=5,
+    TempAnalogPower=6,
+    TempDigitalPower=7,
+    OCXOPSUVoltage=8,
+    OCXOPSUCurrent=9,
+    DCIn1Voltage=10,
+    DCIn1Current=11,
+    DCIn2Voltage=12,
+    DCIn2Current=13,
+    DCOutVoltage=14,
+    DCOutCurrent=15,
+    BattVoltage=16,
+    BattCurrent=17,
+    IPUPrimaryVoltage=18,
+    IPUPrimaryCurrent=19,
+    IPUCurrent=20,
+    IPULimit=21,
+    OvenHeaterVoltage=22,
+    OvenHeaterCurrent=23,
+    OvenHeaterPower=24,
+    OvenHeaterResistance=25,
+    OvenTempFiltered=26,
+    OvenTempSetPoint=27,
+    WarmUpStep=28,
+    /// <summary>
+    /// The four alarm words run from the highest bits down, so value 29 holds bits 48 to 63.
+    /// </summary>
+    AlarmBit48_63=29,
+    AlarmBit32_47=30,
+    AlarmBit16_31=31,
+    AlarmBit0_15=32,
+    IonPumpVoltage=33,
+    /// <summary>
+    /// Zk0 to Zk15 take values 34 to 49; inserting a member shifts every later value.
+    /// </summary>
+    Zk0=34,
+    Zk1=35,
+    Zk2=36,
+    Zk3=37,
+    Zk4=38,
+    Zk5=39,
+    Zk6=40,
+    Zk7=41,
+    Zk8=42,
+    Zk9=43,
+    Zk10=44,
+    Zk11=45,
+    Zk12=46,
+    Zk13=47,
+    Zk14=48,
+    Zk15=49,
+    AtomicFlux=50,
+    Yk0=51,
+    Yk1=52,
+    Yk2=53,
+    Yk3=54,
+    Others0=55,
+    Others1=56,
+    Others2=57,
+    Others3=58,
+    AdevOven=59,
+    AdevOCXO=60,
+    AdevLaser=61,
+    AdevInit=62,
+    AdevFreq=63,
+    Dphase=64,
+    DFBICorr=65,
+    DFBICoarseCorr=66,
+    DFBPIDICorr=67,
+    DFBTErrDFB1=68,
+    DFBTErrDFB2=69,
+    DFBITEC1=70,
+    DFBITEC2=71,
+    ZADCData=72,
+    FilteredOpticalPower=73,
+    PIDDFBTempSetPoint=74,
+    LockPeek=75,
+    LockRay=76,
+    RfPwrDACB=77,
+    Core2UnusedVal4=78,
+    Core2UnusedVal5=79,
+    Core2UnusedVal6=80,
+    DFBCurrent=81,
+    Core2Val8=82,
+    Core2Val9=83,
+    Core2Val10=84,
+    Core2Val11=85,
+    Core2Val12=86,
+    Core2Val13=87,
+    /// <summary>
+    /// CbuCounterHi and CbuCounterLo come before the combined CbuCounter, at 88, 89 and 90.
+    /// </summary>
+    CbuCounterHi=88,
+    CbuCounterLo=89,
+    CbuCounter=90,
+    CoreCounter=91,
+    MnguCounter=92,
+    /// <summary>
+    /// ElapsedTime is the last value, 93; new readings appended after it keep earlier values
+    /// stable.
+    /// </summary>
+    ElapsedTime=93
+  }
+}

@@ -1,0 +1,19 @@
+namespace Logical3300Family {
+  /// <summary>
+  /// Starts at 1, so a cast from a month number 1 to 12 maps directly.
+  /// </summary>
+  public enum eMonth {
+      January=1,
+    February=2,
+    March=3,
+    April=4,
+    May=5,
+    June=6,
+    July=7,
+    August=8,
+    September=9,
+    October=10,
+    November=11,
+    December=12
+  }
+}

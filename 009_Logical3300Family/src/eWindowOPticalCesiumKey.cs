@@ -1,0 +1,70 @@
+namespace Logical3300Family {
+  /// <summary>
+  /// Keys take implicit values from 0 in declaration order; inserting one renumbers all that
+  /// follow.
+  /// </summary>
+  public enum eWindowOPticalCesiumKey {
+      USERS_DETAILS_KEY,
+    TCP_IP_DETAILS_KEY,
+    BUZZER_DETAILS_KEY,
+    ALARM_MASK_DETAILS_KEY,
+    ACCURACY_DETAILS_KEY,
+    INPUT_DETAILS_KEY,
+    PPS1_OUT_DETAILS_KEY,
+    PPS2_OUT_DETAILS_KEY,
+    PPS3_OUT_DETAILS_KEY,
+    PPS4_OUT_DETAILS_KEY,
+    LCD_DETAILS_KEY,
+    SYS_TIME_EDIT_KEY,
+    SYS_TIME_VIEU_KEY,
+    STANDBY_DETAILS_KEY,
+    MONITORING_DETAILS_KEY,
+    CHART_OVEN_KEY,
+    CHART_OVEN32xx_KEY,
+    CHART_BATTERY_KEY,
+    CHART_ION_PUMP_KEY,
+    CHART_TEMPERATURE_KEY,
+    CHART_ZK_KEY,
+    CHART_YK_KEY,
+    CHART_ALARMS_KEY,
+    CHART_OCXO_KEY,
+    CHART_ANALOG_DIGITAL_POWER_KEY,
+    CHART_OTHERS_24BITS_KEY,
+    BITS1_TELU_DETAILS_KEY,
+    BITS2_TELU_DETAILS_KEY,
+    BITS3_TELU_DETAILS_KEY,
+    BITS4_TELU_DETAILS_KEY,
+    FREQ_TELU_DETAILS_KEY,
+    SNMP_USERS_KEY,
+    SNMP_COMMUNITIES_KEY,
+    SNMP_TARGET_ADDRESS_KEY,
+    SNMP_TARGET_ENTRY_KEY,
+    CHART_ADEV_KEY,
+    CHART_ADEV_V1_KEY,
+    CHART_SELF_MESURES_KEY,
+    CHART_CLOCK_STATE_KEY,
+    CHART_DFB_V2_KEY,
+    CHART_DFB_24BITS_KEY,
+    /// <summary>
+    /// Scan chart keys are listed in the same order as eScanType members.
+    /// </summary>
+    CHART_SCAN_OCXO_KEY,
+    CHART_SCAN_CFIELD_KEY,
+    CHART_SCAN_RF_POWER_KEY,
+    CHART_SCAN_RF_KEY,
+    CHART_SCAN_STRAYLIGHT_KEY,
+    CHART_CORE_VALUES_KEY,
+    CLOCK_SETTINGS_PROD_KEY,
+    CLOCK_SETTINGS_STANDARD_KEY,
+    TELEMETRY_CUSTOMER_KEY,
+    TELEMETRY_ARCHIVE_KEY,
+    TELEMETRY_LIVE_KEY,
+    METRICS_KEY,
+    SSM_DEFAULTS_KEY,
+    SYS_LOG_KEY,
+    /// <summary>
+    /// Na stays last, so its value grows whenever a key is added before it.
+    /// </summary>
+    Na
+  }
+}

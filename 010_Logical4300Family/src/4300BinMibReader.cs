@@ -1,0 +1,27 @@
+using System;
+
+namespace Logical4300Family
+{
+    #region Delegates
+    /// <summary>
+    /// Delegate used to create monitoring file load event.
+    /// </summary>
+    public delegate void MonitoringFileLoadedEventHandler(object sender, EventArgs e);
+    /// <summary>
+    /// Delegate used to create infos changed event.
+    /// </summary>
+    public delegate void MonitoringInfoChangedEventHandler(object sender, MonitoringEventArgs e);
+    /// <summary>
+    /// Delegate used to create received info event.
+    /// </summary>
+    public delegate void MonitoringReceivedEventHandler(object sender, MonitoringEventArgs e);
+    /// <summary>
+    /// Delegate used to create user shutdown event.
+    /// </summary>
+    public delegate void MonitoringAllMeasuresClearedEventHandler(object sender, MonitoringEventArgs e);
+    /// <summary>
+    /// Event that will be raised during monitoring file load.
+    /// </summary>
+    public delegate void BinaryMonitoringReaderLoadEventHandler(object sender, BinaryReadEventArgs e);
+    #endregion
+}
