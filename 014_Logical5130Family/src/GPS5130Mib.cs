@@ -197,6 +197,17 @@ namespace Logical5130Family
     }
 
     /// <summary>
+    /// Expose Alarm Mask Dialog box: opens the alarm mask window on this mib (it reads the mask
+    /// when it loads).
+    /// </summary>
+    /// <returns>Result from Operation</returns>
+    public CmdResult ExposeAlarmMask()
+    {
+      new AlarmMaskDetails(this).Show();
+      return new CmdResult("Expose Alarm Mask", eResult.Ok);
+    }
+
+    /// <summary>
     /// Retrieves the alarm mask.
     /// </summary>
     /// <returns>Result from Operation</returns>
