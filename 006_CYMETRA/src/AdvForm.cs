@@ -121,6 +121,11 @@ namespace CYMETRA
             }
             pForm.CenterTitlePosition();
         }
+
+        protected static void ApplySelmevoControlFormat(AdvForm pForm)
+        {
+            ApplyAdvaControlFormat(pForm);
+        }
         #endregion
     
         /// <summary>

@@ -5,7 +5,6 @@ using System.Net;
 
 namespace CYMETRA
 {
-    public delegate void SpontaneousEventHandler(object sender, SpontaneousEventArgs e);
 
     /// <summary>
     /// Link to the equipment over a serial port or IP; it also raises unsolicited messages and

@@ -469,7 +469,7 @@ namespace CYMETRA
                 bool allowConfig = tokens[AllowConfigIndex].Trim().Equals("1");
                 bool autoAck = tokens[AutoAckIndex].Trim().Equals("1");
 
-                result.Add(new AlarmInfo(alarmId, (Severity)severity, tokens[OriginIndex].Trim(), tokens[TextIndex].Trim(), allowConfig, autoAck));
+                result.Add(new AlarmInfo(alarmId, (Severity)severity, tokens[OriginIndex].Trim(), tokens[TextIndex].Trim(), true, allowConfig, autoAck));
             }
 
             return result;

@@ -24,7 +24,7 @@ namespace CYMETRA
             progressInit.Minimum = 0;
             progressInit.Maximum = 100;
             // Shows the current percent first, since the handler only reports later changes.
-            OnUpdateProgress(this, new Common.ProgressEventArgs(mib.GetInitPercent()));
+            OnUpdateProgress(this, new ProgressEventArgs(mib.GetInitPercent()));
 
             mib.AddInitprogressEventHandler(OnUpdateProgress);
         }
@@ -37,7 +37,7 @@ namespace CYMETRA
             mib.RemoveInitprogressEventHandler(OnUpdateProgress);
         }
 
-        void OnUpdateProgress(object sender, Common.ProgressEventArgs e)
+        void OnUpdateProgress(object sender, ProgressEventArgs e)
         {
             // Progress events can arrive on a worker thread; they are posted to the UI thread
             // without waiting, and the value must stay within 0 to 100.
@@ -49,7 +49,7 @@ namespace CYMETRA
                 progressInit.Value = e.Percent;
         }
 
-        private delegate void DelProgressChanged(object sender, Common.ProgressEventArgs e);
+        private delegate void DelProgressChanged(object sender, ProgressEventArgs e);
 
         #region Dispose and InitializeComponent
         /// <summary> 
