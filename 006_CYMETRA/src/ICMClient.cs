@@ -11,15 +11,6 @@ namespace CYMETRA
     public delegate void DebugLogChangedEventHandler(object sender, LogEventArgs e);
 
     /// <summary>
-    /// Numeric values are explicit, so they must stay stable wherever they are stored or compared.
-    /// </summary>
-    public enum eUserMode
-    {
-        OPERATOR = 0,
-        FACTORY = 1,
-    }
-
-    /// <summary>
     /// Services the host hands to a plug-in: communication, device data, debug log, preferences and
     /// user mode.
     /// </summary>

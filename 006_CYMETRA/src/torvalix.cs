@@ -186,16 +186,6 @@ public enum eRTUValidMeasur
     Na = 2
 }
 
-/// <summary>
-/// No explicit values are given, so the members take 0, 1 and 2.
-/// </summary>
-public enum eUserMode
-{
-	None,
-	Production,
-    CTRLV3
-};
-
 public enum eFrame
 {
 	D4 = 0,
@@ -216,13 +206,6 @@ public enum eCode
 	HDB3 = 1,
 	B8ZS = 2,
 	Na = 3
-};
-
-public enum eSaBit
-{
-    SA0 = 0,
-    SA1 = 1,
-    Na = 2
 };
 
 
@@ -370,15 +353,6 @@ public enum eQuality
 }
 
 
-/// <summary>
-/// The time base for the slip error rate.
-/// </summary>
-public enum eTimeBase
-{
-	SegundoTORVALIX33xx = 0,
-	MinutoTORVALIX33xx = 1
-}
-
 
 public enum ePrivProtocol
 {
@@ -394,13 +368,6 @@ public enum eAuthProtocol
     Na = 2
 }
 
-
-public enum eSSMMode
-{
-    ITUMode = 0,
-	SSMMode = 1,
-    Na = 2
-}
 
 
 public enum eATDCStatus
