@@ -71,7 +71,7 @@ namespace Logical4530Family
                 return cmdRet;
             }
 
-            if (!Utilities.ParseAnswer(response, ref str))
+            if (!Utilities.ParseAnswer(response, out str))
             {
                 AddDebugLog("ParseAnswer failed", Environment.StackTrace);
                 return cmdRet;
@@ -200,7 +200,7 @@ namespace Logical4530Family
                 return cmdRet;
             }
 
-            if (!Utilities.ParseAnswer(response, ref str))
+            if (!Utilities.ParseAnswer(response, out str))
             {
                 AddDebugLog("ParseAnswer failed", Environment.StackTrace);
                 return cmdRet;
@@ -315,7 +315,7 @@ namespace Logical4530Family
                 return cmdRet;
             }
 
-            if ( !Utilities.ParseAnswer( response, ref str ) )
+            if ( !Utilities.ParseAnswer( response, out str ) )
             {
                 AddDebugLog( "ParseAnswer failed", Environment.StackTrace );
                 return cmdRet;
@@ -326,7 +326,7 @@ namespace Logical4530Family
             {
                 // Set user tau
                 update = false;
-                if (MibConvert.ConvertToInt(str[0], ref tmpInt))
+                if (MibConvert.ConvertToInt(str[0], out tmpInt))
                 {
                     if (Model.OCX.SetTauUser(tmpInt))
                     {
@@ -339,7 +339,7 @@ namespace Logical4530Family
                 }
 
                 // Set real tau
-                if (MibConvert.ConvertToInt(str[1], ref tmpInt))
+                if (MibConvert.ConvertToInt(str[1], out tmpInt))
                 {
                     if (Model.OCX.SetTauReal(tmpInt))
                     {
@@ -431,7 +431,7 @@ namespace Logical4530Family
                     // The hour text starts at index 1 on the assumption that the first character
                     // is a sign. For example, "-03:00" yields "03".
                     string hour = str[4].Substring(1, index - 1);
-                    if (!MibConvert.ConvertToInt(hour, ref tmpInt))
+                    if (!MibConvert.ConvertToInt(hour, out tmpInt))
                     {
                         AddDebugLog(Utilities.Format("Cannot convert Hour of UTC offset ({0})", hour), Environment.StackTrace);
                         Model.GPS.SetUTCOffsetHour(0);
@@ -444,7 +444,7 @@ namespace Logical4530Family
                 // When there is no colon, index is -1 and the whole field is passed to the minute
                 // conversion, while the hour was already forced to 0.
                 strtmp = str[4].Substring(index + 1, str[4].Length - (index + 1));
-                if (!MibConvert.ConvertToInt(strtmp, ref tmpInt))
+                if (!MibConvert.ConvertToInt(strtmp, out tmpInt))
                 {
                     AddDebugLog(Utilities.Format("Cannot convert Minute of UTC offset ({0})", strtmp), Environment.StackTrace);
                     Model.GPS.SetUTCOffsetMinute(0);
@@ -458,7 +458,7 @@ namespace Logical4530Family
                 int value = 0;
                 // The cable delay and the user offset share value. Each conversion result is used
                 // only when that conversion succeeds.
-                if (MibConvert.ConvertToInt(str[5], ref value))
+                if (MibConvert.ConvertToInt(str[5], out value))
                 {
                     if (Model.GPS.SetPPSCableDelay(value))
                     {
@@ -471,7 +471,7 @@ namespace Logical4530Family
                 }
 
                 // Set user offset
-                if (MibConvert.ConvertToInt(str[6], ref value))
+                if (MibConvert.ConvertToInt(str[6], out value))
                 {
                     if (Model.GPS.SetPPSUserOffset(value))
                     {
@@ -526,7 +526,7 @@ namespace Logical4530Family
                 return cmdRet;
             }
 
-            if (!Utilities.ParseAnswer(response, ref str))
+            if (!Utilities.ParseAnswer(response, out str))
             {
                 AddDebugLog("ParseAnswer failed", Environment.StackTrace);
                 return cmdRet;
@@ -615,7 +615,7 @@ namespace Logical4530Family
                     // previous state is sampled before it is overwritten, and the recalculation
                     // runs only when the state really changed.
                     bool recalculateWTR = false;
-                    Model.InOut.GetInputOpState(1, ref opState);
+                    Model.InOut.GetInputOpState(1, out opState);
                     if (opState == eInputOpState.eInputOpState_WTR)
                     {
                         recalculateWTR = true;
@@ -700,7 +700,7 @@ namespace Logical4530Family
                 return cmdRet;
             }
 
-            if (!Utilities.ParseAnswer(response, ref str))
+            if (!Utilities.ParseAnswer(response, out str))
             {
                 AddDebugLog("ParseAnswer failed", Environment.StackTrace);
                 return cmdRet;
@@ -711,7 +711,7 @@ namespace Logical4530Family
             if (str.Length >= 2)
             {
                 update = false;
-                if (MibConvert.ConvertToInt(str[0], ref value))
+                if (MibConvert.ConvertToInt(str[0], out value))
                 {
                     // The device reports WTR in units ten times coarser than the model stores. For
                     // example, "30" is stored as 300. The remaining time at line 674 is scaled the
@@ -726,7 +726,7 @@ namespace Logical4530Family
                 {
                     AddDebugLog(Utilities.Format("Cannot convert WTR ({0})", str[0]), Environment.StackTrace);
                 }
-                if (MibConvert.ConvertToInt(str[1], ref value2))
+                if (MibConvert.ConvertToInt(str[1], out value2))
                 {
                     value2 *= 10;
                     // The remaining time applies to input 1, the same input whose state

@@ -256,11 +256,11 @@ namespace Logical4530Family
 			
 			// The remaining restore time is only shown for input 1 while it is temporarily
 			// dropped; a failed query falls back to a dash.
-			if (mib.Model.InOut.GetInputOpState(1, ref inputOpState))
+			if (mib.Model.InOut.GetInputOpState(1, out inputOpState))
 			{
 				if (inputOpState == eInputOpState.TEMPORARY_DROPPED)
 				{
-					if (mib.Model.InOut.GetRemainingWtr(1, ref remainingWtr))
+					if (mib.Model.InOut.GetRemainingWtr(1, out remainingWtr))
 					{
 						labelRemainingWTR.Text = remainingWtr.ToString(CultureInfo.InvariantCulture) + " sec";
 					}
@@ -314,7 +314,7 @@ namespace Logical4530Family
 			// Date/Time
 			DateTime dt = new DateTime();
 			bool dateTimeValid = false;
-			mib.Model.GPS.GetDateTime(ref dt, ref dateTimeValid);
+			mib.Model.GPS.GetDateTime(out dt, out dateTimeValid);
 			labelDate.Text = dt.ToString();
 			
 			// The timer ticks every 1000 ms, so the first LED state is set here rather than
@@ -393,7 +393,7 @@ namespace Logical4530Family
 			// element 0, input 1, is used.
 			if (e.RemainingWTR != null && e.RemainingWTR.Length > 0)
 			{
-				if (mib.Model.InOut.GetInputOpState(1, ref inputOpState))
+				if (mib.Model.InOut.GetInputOpState(1, out inputOpState))
 				{
 					if (inputOpState == eInputOpState.TEMPORARY_DROPPED)
 					{
@@ -592,7 +592,7 @@ namespace Logical4530Family
 			Pen pen;
 			eInputOpState inputOpState = default(eInputOpState);
 			// If the query leaves the state untouched, the default enum value selects the branch.
-			mib.Model.InOut.GetInputOpState(1, ref inputOpState);
+			mib.Model.InOut.GetInputOpState(1, out inputOpState);
 			
 			switch (inputOpState)
 			{
@@ -680,7 +680,7 @@ namespace Logical4530Family
 			// Vertical spacing between the two output rows: row 0 at y 72, row 1 at y 102.
 			Int32 decal = 30;
 			// Both output rows take their colour and image from the state of output 1.
-			mib.Model.InOut.GetOutputState(1, ref outState);
+			mib.Model.InOut.GetOutputState(1, out outState);
 			
 			Pen pen;
 			Image img;
@@ -929,7 +929,7 @@ namespace Logical4530Family
 				// Date/Time
 				DateTime dt = new DateTime();
 				bool dateTimeValid = false;
-				mib.Model.GPS.GetDateTime(ref dt, ref dateTimeValid);
+				mib.Model.GPS.GetDateTime(out dt, out dateTimeValid);
 				labelDate.Text = dt.ToString();
 			}
 			

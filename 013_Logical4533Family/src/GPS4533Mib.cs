@@ -95,7 +95,7 @@ namespace Logical4533Family
                 return result;                
             }
 
-            if (!Utilities.ParseAnswer(answer, ref param))
+            if (!Utilities.ParseAnswer(answer, out param))
             {
                 AddDebugLog(StrMsg.SyntaxError, System.Environment.StackTrace);
                 result.ErrorCode = eResult.SYNTAX_ERROR;
@@ -282,7 +282,7 @@ namespace Logical4533Family
                 return result;                
             }
 
-            if (!Utilities.ParseAnswer(answer, ref param))
+            if (!Utilities.ParseAnswer(answer, out param))
             {
                 AddDebugLog(StrMsg.SyntaxError, System.Environment.StackTrace);
                 result.ErrorCode = eResult.SYNTAX_ERROR;
@@ -476,7 +476,7 @@ namespace Logical4533Family
                 return result;
             }
 
-            if (!Utilities.ParseAnswer(answer, ref param))
+            if (!Utilities.ParseAnswer(answer, out param))
             {
                 AddDebugLog(StrMsg.SyntaxError, System.Environment.StackTrace);
                 result.ErrorCode = eResult.SYNTAX_ERROR;
@@ -492,7 +492,7 @@ namespace Logical4533Family
                 needUpdateView = false;
 
                 // CONF.0
-                if (MibConvert.ConvertToInt(param[0], ref value))
+                if (MibConvert.ConvertToInt(param[0], out value))
                 {
                     if (Model.OCX.SetTauUser(value))
                     {
@@ -505,7 +505,7 @@ namespace Logical4533Family
                 }
 
                 // CONF.1
-                if (MibConvert.ConvertToInt(param[1], ref value))
+                if (MibConvert.ConvertToInt(param[1], out value))
                 {
                     if (Model.OCX.SetTauReal(value))
                     {
@@ -601,7 +601,7 @@ namespace Logical4533Family
                     // The hour starts at index 1, which assumes a sign character at index 0; a
                     // field without a sign loses its first digit.
                     hourStr = param[4].Substring(1, pos - 1);
-                    if (!MibConvert.ConvertToInt(hourStr, ref hour))
+                    if (!MibConvert.ConvertToInt(hourStr, out hour))
                     {
                         AddDebugLog(Utilities.Format("Cannot convert Hour of UTC Offset ({0})", hourStr), System.Environment.StackTrace);
                         Model.GPS.SetUTCOffsetHour(0);
@@ -617,7 +617,7 @@ namespace Logical4533Family
                 minuteStr = param[4].Substring(pos + 1, param[4].Length - (pos + 1));
                 // The hour variable is reused for the minutes; its earlier value is no longer
                 // needed at this point.
-                if (!MibConvert.ConvertToInt(minuteStr, ref hour))
+                if (!MibConvert.ConvertToInt(minuteStr, out hour))
                 {
                     AddDebugLog(Utilities.Format("Cannot convert Minute of UTC Offset ({0})", minuteStr), System.Environment.StackTrace);
                     Model.GPS.SetUTCOffsetMinute(0);
@@ -629,7 +629,7 @@ namespace Logical4533Family
 
 
                 // CONF.5
-                if (MibConvert.ConvertToInt(param[5], ref value))
+                if (MibConvert.ConvertToInt(param[5], out value))
                 {
                     if (Model.GPS.SetPPSCableDelay(value))
                     {
@@ -642,7 +642,7 @@ namespace Logical4533Family
                 }
 
                 // CONF.6
-                if (MibConvert.ConvertToInt(param[6], ref value))
+                if (MibConvert.ConvertToInt(param[6], out value))
                 {
                     if (Model.GPS.SetPPSUserOffset(value))
                     {
@@ -715,7 +715,7 @@ namespace Logical4533Family
                 return result;
             }
 
-            if (!Utilities.ParseAnswer(answer, ref param))
+            if (!Utilities.ParseAnswer(answer, out param))
             {
                 AddDebugLog(StrMsg.SyntaxError, System.Environment.StackTrace);
                 result.ErrorCode = eResult.SYNTAX_ERROR;
@@ -802,7 +802,7 @@ namespace Logical4533Family
                     // The previous state must be read before it is overwritten: only a move from
                     // WTR to normal triggers the WTR refresh below.
                     bResult = false;
-                    Model.InOut.GetInputOpState(1, ref opState);
+                    Model.InOut.GetInputOpState(1, out opState);
                     if (opState == eInputOpState.WTR)
                     {
                         bResult = true;
@@ -904,7 +904,7 @@ namespace Logical4533Family
                 return result;
             }
 
-            if (!Utilities.ParseAnswer(answer, ref param))
+            if (!Utilities.ParseAnswer(answer, out param))
             {
                 AddDebugLog(StrMsg.SyntaxError, System.Environment.StackTrace);
                 result.ErrorCode = eResult.SYNTAX_ERROR;
@@ -916,7 +916,7 @@ namespace Logical4533Family
                 needUpdateView = false;
 
                 // WTR.0
-                if (MibConvert.ConvertToInt(param[0], ref value[0]))
+                if (MibConvert.ConvertToInt(param[0], out value[0]))
                 {
                     // The device reports WTR.0 in units ten times smaller than the model stores,
                     // so it is scaled by 10 before storing; a reply of 30 is stored as 300.
@@ -932,7 +932,7 @@ namespace Logical4533Family
                 }
 
                 // WTR.1
-                if (MibConvert.ConvertToInt(param[1], ref value[1]))
+                if (MibConvert.ConvertToInt(param[1], out value[1]))
                 {
                     // The remaining time uses the same scale as WTR.0, so a reply of 12 is stored
                     // as 120; both values must stay scaled alike or the remaining time will not

@@ -134,7 +134,7 @@ namespace Logical4533Family
     {
       string mibVariant = null;
       CYMETRA.eModuleFamily mibFamily = default( CYMETRA.eModuleFamily );
-      ClientInterface.Mib.GetMibFamily( ref mibFamily, ref mibVariant );
+      ClientInterface.Mib.GetMibFamily( out mibFamily, out mibVariant );
 
       IDebugLog debugLog = ClientInterface.DebugInfo;
 

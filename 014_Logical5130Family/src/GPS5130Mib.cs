@@ -126,7 +126,7 @@ namespace Logical5130Family
           return result;
         }
         
-        if (!Utilities.ParseAnswer(answer, ref paramValue))
+        if (!Utilities.ParseAnswer(answer, out paramValue))
         {
           AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
           result.ErrorCode = eResult.SyntaxError;
@@ -156,7 +156,7 @@ namespace Logical5130Family
           // Convert string into an int value and set alarm accordingly
           for (int i = 0; i < paramValue.Length; i++)
           {
-            if (MibConvert.ConvertToInt(paramValue[i], ref number))
+            if (MibConvert.ConvertToInt(paramValue[i], out number))
             {
               // The device numbers alarms from 1 and the history from 0; device alarm 3 is stored
               // at index 2.
@@ -240,7 +240,7 @@ namespace Logical5130Family
           return result;
         }
         
-        if (!Utilities.ParseAnswer(answer, ref paramValue))
+        if (!Utilities.ParseAnswer(answer, out paramValue))
         {
           AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
           result.ErrorCode = eResult.SyntaxError;
@@ -254,7 +254,7 @@ namespace Logical5130Family
           // Convert string into an int value and store it in a list
           for (int i = 0; i < paramValue.Length; i++)
           {
-            if (MibConvert.ConvertToInt(paramValue[i], ref number))
+            if (MibConvert.ConvertToInt(paramValue[i], out number))
             {
               // Device mask numbers start at 1; mask number 2 becomes index 1, the holdover entry.
               maskList.Add(number - 1);
@@ -429,7 +429,7 @@ namespace Logical5130Family
           return result;
         }
         
-        if (!Utilities.ParseAnswer(answer, ref paramValue))
+        if (!Utilities.ParseAnswer(answer, out paramValue))
         {
           AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
           result.ErrorCode = eResult.SyntaxError;

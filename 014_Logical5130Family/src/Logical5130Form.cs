@@ -203,11 +203,11 @@ namespace Logical5130Family
 
             // Input config is read at index 2 and the frequency at index 1. Only a Norm frequency
             // type gives a frequency text; any other type is shown as "E1".
-            mib.Model.InOut.GetInputConfig(2, ref type, ref code);
+            mib.Model.InOut.GetInputConfig(2, out type, out code);
             if (type == eFreqType.eFreqType_Norm)
             {
                 eFreq eFreq = eFreq.eFreq_NotFound;
-                mib.Model.InOut.GetInputFrequency(1, ref type, ref eFreq);
+                mib.Model.InOut.GetInputFrequency(1, out type, out eFreq);
                 switch (eFreq)
                 {
                 case eFreq.eFreq_1544kHz:
@@ -369,7 +369,7 @@ namespace Logical5130Family
                 
                 // output
                 eOutputSignalType type = eOutputSignalType.eOutputSignalType_NotFound;
-                mib.Model.InOut.GetOutputSignalType(1, ref type);
+                mib.Model.InOut.GetOutputSignalType(1, out type);
                 switch (type)
                 {
                 case eOutputSignalType.eOutputSignalType_5Mhz:
@@ -392,11 +392,11 @@ namespace Logical5130Family
                 // inputs
                 eFreqType type1 = eFreqType.eFreqType_NotFound;
                 eCode code = eCode.eCode_NotFound;
-                mib.Model.InOut.GetInputConfig(2, ref type1, ref code);
+                mib.Model.InOut.GetInputConfig(2, out type1, out code);
                 if (type1 == eFreqType.eFreqType_Norm)
                 {
                     eFreq eFreq = eFreq.eFreq_NotFound;
-                    mib.Model.InOut.GetInputFrequency(1, ref type1, ref eFreq);
+                    mib.Model.InOut.GetInputFrequency(1, out type1, out eFreq);
                     switch (eFreq)
                     {
                     case eFreq.eFreq_1544kHz:

@@ -229,7 +229,7 @@ namespace Logical5130Family
 			eModuleFamily family = eModuleFamily.DEFAULTFAMILY ;
 			// This reads ClientInterface without a null check, unlike Open, so calling it before a
 			// client interface is set throws NullReferenceException.
-			ClientInterface.Mib.GetMibFamily(ref family, ref variant) ;
+			ClientInterface.Mib.GetMibFamily(out family, out variant) ;
 
 			// Get debug interface
 			IDebugLog debugInfo = ClientInterface.DebugInfo ;

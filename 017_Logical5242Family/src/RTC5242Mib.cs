@@ -89,7 +89,7 @@ namespace Logical5242Family
                 
                 // A reply that passes the header check but cannot be split into fields is also
                 // reported as NEEDTORETRY, so the caller treats it like a garbled transfer.
-                if (!Utilities.ParseAnswer(answer, ref prms))
+                if (!Utilities.ParseAnswer(answer, out prms))
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     cmdRes.ErrorCode = eResult.NEEDTORETRY;
@@ -152,7 +152,7 @@ namespace Logical5242Family
                     return cmdRes;
                 }
                 
-                if (!Utilities.ParseAnswer(answer, ref prms))
+                if (!Utilities.ParseAnswer(answer, out prms))
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     cmdRes.ErrorCode = eResult.NEEDTORETRY;
@@ -173,7 +173,7 @@ namespace Logical5242Family
                     int alarm = 0;
                     for (int i = 0; i < prms.Length; i++)
                     {
-                        if (MibConvert.ConvertToInt(prms[i], ref alarm))
+                        if (MibConvert.ConvertToInt(prms[i], out alarm))
                         {
                             // The device numbers alarms from 20, while the model indexes them from
                             // 0; device alarm 23 becomes model index 3. No range check is made
@@ -234,7 +234,7 @@ namespace Logical5242Family
                     return cmdRes;
                 }
 
-                if (!Utilities.ParseAnswer(answer, ref prms))
+                if (!Utilities.ParseAnswer(answer, out prms))
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     cmdRes.ErrorCode = eResult.NEEDTORETRY;
@@ -399,7 +399,7 @@ namespace Logical5242Family
                     return cmdRes;
                 }
 
-                if (!Utilities.ParseAnswer(answer, ref prms))
+                if (!Utilities.ParseAnswer(answer, out prms))
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     cmdRes.ErrorCode = eResult.NEEDTORETRY;
@@ -420,7 +420,7 @@ namespace Logical5242Family
                         int alarmMask = 0;
                         for (int i = 0; i < prms.Length; i++)
                         {
-                            if (MibConvert.ConvertToInt(prms[i], ref alarmMask))
+                            if (MibConvert.ConvertToInt(prms[i], out alarmMask))
                             {
                                 // Only device numbers 20 to 26 map onto the seven model slots;
                                 // anything else is logged and ignored instead of being written to
@@ -638,7 +638,7 @@ namespace Logical5242Family
                     return cmdRes;
                 }
 
-                if (!Utilities.ParseAnswer(answer, ref prms))
+                if (!Utilities.ParseAnswer(answer, out prms))
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     cmdRes.ErrorCode = eResult.NEEDTORETRY;
@@ -797,7 +797,7 @@ namespace Logical5242Family
                     return cmdRes;
                 }                
 
-                if (!Utilities.ParseAnswer(answer, ref prms))
+                if (!Utilities.ParseAnswer(answer, out prms))
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     cmdRes.ErrorCode = eResult.NEEDTORETRY;
@@ -886,7 +886,7 @@ namespace Logical5242Family
                     return cmdRes;
                 }
                 
-                if (!Utilities.ParseAnswer(answer, ref prms))
+                if (!Utilities.ParseAnswer(answer, out prms))
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     cmdRes.ErrorCode = eResult.NEEDTORETRY;

@@ -213,7 +213,7 @@ namespace Logical5242Family
 				return false;
 			}
 			// Serial number is numeric from 0 to 999999
-			if (!CYMETRA.MibConvert.ConvertToInt(serialNumber, ref value))
+			if (!CYMETRA.MibConvert.ConvertToInt(serialNumber, out value))
 			{
 				return false;
 			}
@@ -236,17 +236,17 @@ namespace Logical5242Family
 				return false;
 			}
 			// Day is between 1 & 31
-			if (!CYMETRA.MibConvert.ConvertToInt(testDate.Substring(0, 2), ref day))
+			if (!CYMETRA.MibConvert.ConvertToInt(testDate.Substring(0, 2), out day))
             {
 				return false;
 			}
 			// Month is between 1 & 12
-			if (!CYMETRA.MibConvert.ConvertToInt(testDate.Substring(2, 2), ref month))
+			if (!CYMETRA.MibConvert.ConvertToInt(testDate.Substring(2, 2), out month))
 			{
 				return false;
 			}
 			// Year is 2000 or later
-			if (!CYMETRA.MibConvert.ConvertToInt(testDate.Substring(4, 4), ref year))
+			if (!CYMETRA.MibConvert.ConvertToInt(testDate.Substring(4, 4), out year))
 			{
 				return false;
 			}
@@ -280,7 +280,7 @@ namespace Logical5242Family
 			}
 			// Test system version is numeric
 			value = 0;
-            if (!CYMETRA.MibConvert.ConvertToInt(version, ref value))
+            if (!CYMETRA.MibConvert.ConvertToInt(version, out value))
 			{
 				return false;
 			}

@@ -171,7 +171,7 @@ namespace Logical5242Family
         public override ICommonMib InstanciateMib()
         {
             eModuleFamily eFamily = default(eModuleFamily); string sCardVariant = null;
-            ClientInterface.Mib.GetMibFamily(ref eFamily, ref sCardVariant);
+            ClientInterface.Mib.GetMibFamily(out eFamily, out sCardVariant);
             IDebugLog dbg = ClientInterface.DebugInfo;
             // A MIB that was already built stops polling before it is replaced, so two polling
             // threads do not run against the same device.
