@@ -60,7 +60,7 @@ namespace Logical5135Family
                     return oResult;
                 }
                 string[] parameters = null;
-                if (!CYMETRA.Utilities.ParseAnswer(answer, ref parameters))
+                if (!CYMETRA.Utilities.ParseAnswer(answer, out parameters))
                 {
                     this.AddDebugLog(CYMETRA.StrMsg.SyntaxError, Environment.StackTrace);
                     oResult.ErrorCode = CYMETRA.eResult.error;
@@ -90,7 +90,7 @@ namespace Logical5135Family
                     int value = 0;
                     for (int no = 0; no < parameters.Length; no++)
                     {
-                        if (CYMETRA.MibConvert.ConvertToInt(parameters[no], ref value))
+                        if (CYMETRA.MibConvert.ConvertToInt(parameters[no], out value))
                         {
                             // Converted values are not range-checked, so a reported 0 or a number
                             // above 11 gives an index outside 0..10 and goes to SetAlarm
@@ -148,7 +148,7 @@ namespace Logical5135Family
                     return oResult;
                 }
                 string[] parameters = null;
-                if (!CYMETRA.Utilities.ParseAnswer(answer, ref parameters))
+                if (!CYMETRA.Utilities.ParseAnswer(answer, out parameters))
                 {
                     this.AddDebugLog(CYMETRA.StrMsg.SyntaxError, Environment.StackTrace);
                     oResult.ErrorCode = CYMETRA.eResult.error;
@@ -160,7 +160,7 @@ namespace Logical5135Family
                     int value = 0;
                     for (int no = 0; no < parameters.Length; no++)
                     {
-                        if (CYMETRA.MibConvert.ConvertToInt(parameters[no], ref value))
+                        if (CYMETRA.MibConvert.ConvertToInt(parameters[no], out value))
                         {
                             // Shift from the device's 1-based alarm number to the model's 0-based
                             // index, so "1" becomes entry 0.
@@ -301,7 +301,7 @@ namespace Logical5135Family
                     return oResult;
                 }
                 string[] parameters = null;
-                if (!CYMETRA.Utilities.ParseAnswer(answer, ref parameters))
+                if (!CYMETRA.Utilities.ParseAnswer(answer, out parameters))
                 {
                     this.AddDebugLog(CYMETRA.StrMsg.SyntaxError, Environment.StackTrace);
                     oResult.ErrorCode = CYMETRA.eResult.error;

@@ -169,7 +169,7 @@ namespace Logical5135Family
 			CYMETRA.eModuleFamily ModuleFamily = CYMETRA.eModuleFamily.LOGICAL_5135;
 			// Both values start as defaults and are overwritten by reference with the family and
 			// variant the client mib reports.
-			this.ClientInterface.Mib.GetMibFamily(ref ModuleFamily, ref MibVariant);
+			this.ClientInterface.Mib.GetMibFamily(out ModuleFamily, out MibVariant);
 
 			IDebugLog logInfo = this.ClientInterface.DebugInfo;
 			
