@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using CYMETRA;
+using Xunit;
+
+namespace CYMETRA.Tests
+{
+    public class CoreTests
+    {
+        [Fact]
+        public void PreferencesAreSavedAndReadBack()
+        {
+            string path = Path.GetTempFileName();
+            Preferences prefs = new Preferences("NE", path);
+            prefs.IpAddress = new byte[] { 127, 0, 0, 1 };
+            prefs.IPPort = 8123;
+            prefs.LogComm = true;
+            prefs.ComPort = "COM7";
+            Assert.True(prefs.SavePrefs());
+
+            Preferences read = new Preferences("NE", path);
+            Assert.True(read.ReadPrefs());
+            Assert.Equal(new byte[] { 127, 0, 0, 1 }, read.IpAddress);
+            Assert.Equal(8123, read.IPPort);
+            Assert.True(read.LogComm);
+            Assert.Equal("COM7", read.ComPort);
+
+            File.Delete(path);
+            Assert.False(new Preferences("NE", path).ReadPrefs());
+        }
+
+        [Fact]
+        public void TcpLinkSendsEncryptedCommandsAndReadsTheAnswer()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            string received = null;
+            Thread device = new Thread(() =>
+            {
+                using (Socket socket = listener.AcceptSocket())
+                {
+                    byte[] buffer = new byte[1536];
+                    int n = socket.Receive(buffer);
+                    received = Encoding.ASCII.GetString(new AESCrypto().Decrypt(buffer, n)).TrimEnd('\0');
+                    socket.Send(new AESCrypto().Encrypt("TYPE=4300,BASE;"));
+                    Thread.Sleep(500);
+                }
+            });
+            device.Start();
+
+            CMTCPCom comm = new CMTCPCom();
+            comm.SetIPAddress(IPAddress.Loopback, port);
+            Assert.True(comm.OpenConnection());
+            string answer;
+            Assert.True(comm.SendCmd("TYPE;", out answer, true));
+            Assert.Equal("TYPE=4300,BASE;", answer);
+            Assert.Equal("TYPE;\r\n", received);
+            device.Join();
+            comm.CloseConnection();
+            listener.Stop();
+        }
+
+        [Fact]
+        public void TcpLinkToAClosedPortDoesNotOpen()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            CMTCPCom comm = new CMTCPCom();
+            comm.SetIPAddress(IPAddress.Loopback, port);
+            Assert.False(comm.OpenConnection());
+            string answer;
+            Assert.False(comm.SendCmd("TYPE;", out answer, true));
+        }
+
+        [Theory]
+        [InlineData("4300,BASE", true, eModuleFamily.TORVALIX4300)]
+        [InlineData("9999,BASE", true, eModuleFamily.Na)]
+        [InlineData("4300", false, eModuleFamily.Na)]
+        public void DetectionReadsTheFamilyFromTheTypeAnswer(string type, bool detected, eModuleFamily family)
+        {
+            CommonMib mib = new CommonMib(eProcessorType.Na, new Model(null), new CMCommunicationStub(type), eUserMode.Standard, null);
+            Assert.Equal(!detected, mib.RetrieveModuleTypeAndFamily().HasError());
+            eModuleFamily read;
+            string variant;
+            mib.GetMibFamily(out read, out variant);
+            Assert.Equal(family, read);
+            Assert.Equal(detected, mib.IsEquipmentDetected);
+        }
+    }
+}
