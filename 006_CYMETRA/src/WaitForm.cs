@@ -2,9 +2,8 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CYMETRA;
 
-namespace Logical4300Family
+namespace CYMETRA
 {
 	public class WaitForm : CYMETRA.AdvForm
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace Logical4300Family
+namespace CYMETRA
 {
     /// <summary>
     /// Monitoring event arguments
