@@ -8,6 +8,7 @@ namespace CYMETRA
         Inactive,
         Active,
         Inactive2,
-        Extracted
+        Extracted,
+        eHandle
     }
 }

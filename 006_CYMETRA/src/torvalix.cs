@@ -122,6 +122,7 @@ public enum eModuleFamily
     TORVALIX4301 = 32,
     TORVALIX4302 = 33,
     TORVALIX4303 = 34,
+    TORVALIX101 = 35,
 }
 
 
