@@ -44,6 +44,11 @@ namespace Logical5130Family
     /// </param>
     /// <returns>Result from Operation</returns>
     CmdResult SendAlarmMask(eOnOff[] mask);
+
+    /// <summary>
+    /// The production menus the production control is built on.
+    /// </summary>
+    ProductionMenus ProductionMenus { get; }
   }
 
   /// <summary>
@@ -194,6 +199,14 @@ namespace Logical5130Family
       }
 
       return result;
+    }
+
+    /// <summary>
+    /// The production menus the production control is built on: the 5130 has none of its own.
+    /// </summary>
+    public ProductionMenus ProductionMenus
+    {
+      get { return new ProductionMenus(); }
     }
 
     /// <summary>
