@@ -1,0 +1,92 @@
+using CYMETRA;
+using Logical5130Family;
+using Xunit;
+
+namespace CYMETRA.Tests
+{
+    public class Logical5130FamilyTests
+    {
+        [Fact]
+        public void OfflineSessionPollsTheStubAndOpensTheForm()
+        {
+            CMPlugInBase plugIn;
+            eModuleFamily family;
+            ICommonMib mib = FamilySession.Start(client => new Torvalix5130PlugIn(client), out plugIn, out family);
+            Assert.Contains(family, plugIn.SupportedFamily);
+            mib.StartPolling(true);
+            try
+            {
+                FamilySession.WaitFirstCycle(mib);
+                Assert.Equal(0, mib.Model.AlarmHistory.NbActiveAlarms);
+                Assert.Equal(eOperatingMode.Tracked, mib.Model.OCX.OperatingMode);
+                eFreq freq;
+                Assert.True(mib.Model.InOut.GetAuxInputFrequency(1, out freq));
+                Assert.Equal(eFreq.Freq10M, freq);
+                Assert.Equal("SN000001", mib.Model.Inventory.SerialNumber);
+                Assert.Equal(1000, mib.Model.OCX.TauUser);
+                Assert.Contains("5130", FamilySession.OpenAndClose(plugIn));
+                Assert.NotNull(plugIn.GetProductionControl());
+            }
+            finally
+            {
+                mib.StopPolling();
+            }
+        }
+
+        [Theory]
+        [InlineData("ALARM_MASK=N;", -1)]
+        [InlineData("ALARM_MASK=4;", (int)eAlarmMask.OcxoFailure)]
+        public void AlarmMaskListsTheMaskedAlarmsFromOne(string answer, int masked)
+        {
+            GPS5130Mib mib = new GPS5130Mib(new Model5130(null), new ScriptedComm("ALARM_MASK;", answer), eUserMode.Standard, null);
+            Assert.False(mib.RetrieveAlarmMask().HasError());
+            for (int i = 0; i < (int)eAlarmMask.MaxAlarmMaskEntries; i++)
+                Assert.Equal(i == masked ? eOnOff.Off : eOnOff.On, mib.Model.GetAlarmMask(i));
+        }
+
+        [Fact]
+        public void AlarmMaskIsSentAsTheListOfMaskedAlarms()
+        {
+            ScriptedComm comm = new ScriptedComm("ALARM_MASK=2,5;", "OK;", "ALARM_MASK=N;", "OK;");
+            GPS5130Mib mib = new GPS5130Mib(new Model5130(null), comm, eUserMode.Standard, null);
+            eOnOff[] mask = new eOnOff[(int)eAlarmMask.MaxAlarmMaskEntries];
+            for (int i = 0; i < mask.Length; i++)
+                mask[i] = eOnOff.On;
+            Assert.False(mib.SendAlarmMask(mask).HasError());
+            mask[(int)eAlarmMask.Holdover] = eOnOff.Off;
+            mask[(int)eAlarmMask.LOSOnInput] = eOnOff.Off;
+            Assert.False(mib.SendAlarmMask(mask).HasError());
+            Assert.Equal(new[] { "ALARM_MASK=N;", "ALARM_MASK=2,5;" }, comm.Sent.ToArray());
+            Assert.True(mib.SendAlarmMask(new eOnOff[3]).HasError());
+        }
+
+        [Fact]
+        public void AlarmsAreNumberedFromOne()
+        {
+            GPS5130Mib mib = new GPS5130Mib(new Model5130(null), new ScriptedComm("ALARM;", "ALARM=2,9;"), eUserMode.Standard, null);
+            Assert.False(mib.RetrieveAlarms().HasError());
+            Assert.True(mib.Model.AlarmHistory.IsActive((int)eAlarms.Holdover));
+            Assert.True(mib.Model.AlarmHistory.IsActive((int)eAlarms.EROnInput));
+            Assert.Equal(2, mib.Model.AlarmHistory.NbActiveAlarms);
+        }
+
+        [Fact]
+        public void InputOcxoAndFactoryRestartReachTheStub()
+        {
+            ICommonMib mib = FamilySession.Start(client => new Torvalix5130PlugIn(client));
+            Assert.False(mib.RetrieveInputConfig(2).HasError());
+            eFreqType type;
+            eCode code;
+            mib.Model.InOut.GetInputConfig(2, out type, out code);
+            Assert.Equal(eFreqType.Mhz, type);
+            Assert.False(mib.SendInputConfig(2, eFreqType.MbitE1, eCode.HDB3).HasError());
+
+            Assert.False(mib.RetrieveConfiguration().HasError());
+            Assert.Equal(eOperatingMode.Automatic, mib.Model.OCX.OperatingModeUser);
+            Assert.False(mib.SendMode(eOperatingMode.Holdover).HasError());
+            Assert.False(mib.SendTau(500).HasError());
+
+            Assert.False(mib.Restart(true).HasError());
+        }
+    }
+}
