@@ -122,6 +122,7 @@ public enum eModuleFamily
     TORVALIX4301 = 32,
     TORVALIX4302 = 33,
     TORVALIX4303 = 34,
+    TORVALIX101 = 35,
 }
 
 
@@ -186,16 +187,6 @@ public enum eRTUValidMeasur
     Na = 2
 }
 
-/// <summary>
-/// No explicit values are given, so the members take 0, 1 and 2.
-/// </summary>
-public enum eUserMode
-{
-	None,
-	Production,
-    CTRLV3
-};
-
 public enum eFrame
 {
 	D4 = 0,
@@ -216,13 +207,6 @@ public enum eCode
 	HDB3 = 1,
 	B8ZS = 2,
 	Na = 3
-};
-
-public enum eSaBit
-{
-    SA0 = 0,
-    SA1 = 1,
-    Na = 2
 };
 
 
@@ -370,15 +354,6 @@ public enum eQuality
 }
 
 
-/// <summary>
-/// The time base for the slip error rate.
-/// </summary>
-public enum eTimeBase
-{
-	SegundoTORVALIX33xx = 0,
-	MinutoTORVALIX33xx = 1
-}
-
 
 public enum ePrivProtocol
 {
@@ -394,13 +369,6 @@ public enum eAuthProtocol
     Na = 2
 }
 
-
-public enum eSSMMode
-{
-    ITUMode = 0,
-	SSMMode = 1,
-    Na = 2
-}
 
 
 public enum eATDCStatus
