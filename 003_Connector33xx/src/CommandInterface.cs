@@ -126,7 +126,7 @@ namespace Connector33xx
             List<string> rError = new List<string>();
             Dictionary<string, string> elements = new Dictionary<string, string>();
 
-            string cmd = string.Format("INV({0});", pCard.ToString());
+            string cmd = string.Format("INV({0});", pCard.CommandName());
 
             if (!mConnector.SendCmd(cmd, out receivedFrm, out err, 5))
             {
@@ -134,7 +134,7 @@ namespace Connector33xx
                 return rError;
             }
 
-            string header = string.Format("INV({0})=", pCard.ToString());
+            string header = string.Format("INV({0})=", pCard.CommandName());
             if (receivedFrm.IndexOf(header) == -1)
             {
                 string errMsg = string.Empty;
@@ -188,7 +188,7 @@ namespace Connector33xx
             keys = Inventory33xxDecoder.EncodeInventoryAnswer(pCard, mNeName, ref rError);
 
             // Example: PSU1 with six values gives "INV(PSU1)=v1,v2,v3,v4,v5,v6;".
-            cmd = string.Format("INV({0})=", pCard.ToString()) + string.Join(",", keys) + ";";
+            cmd = string.Format("INV({0})=", pCard.CommandName()) + string.Join(",", keys) + ";";
 
             if (!mConnector.SendCmd(cmd, out receivedFrm, out err, 5))
             {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 
-using Connector33xx.Helper;
 
 #endregion
 
@@ -456,8 +455,8 @@ namespace Connector33xx
             Dictionary<string, string> dico = new Dictionary<string, string>();
 
             // Every card type with a model receives the same common fields, so all inventories
-            // share one base layout.
-            foreach (eInventory i in Enum.GetValues(typeof(eInventory)))
+            // share one base layout. Distinct: a card named twice in eInventory gets its fields once.
+            foreach (eInventory i in Enum.GetValues(typeof(eInventory)).Cast<eInventory>().Distinct())
             {
                 dico = GetInventoryModel(i);
                 if (dico != null)
