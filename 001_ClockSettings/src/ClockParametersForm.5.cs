@@ -124,7 +124,7 @@ namespace ClockSettings
 
             // Also assigned without a range check, so an altitude outside the control's limits
             // throws.
-            numericSequenceAltitude1.Value = mClockFactory.clockConfig.Sequence.Altitude_m;
+            numericSequenceAltitude1.Value = (decimal)mClockFactory.clockConfig.Sequence.Altitude_m;
 
             textboxSequenceReserved.Text = mClockFactory.clockConfig.Sequence.Reserved.ToString();
         }

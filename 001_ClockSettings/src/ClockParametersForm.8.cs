@@ -1,9 +1,4 @@
 using ClockSettings.Filters;
-using ClockSettings.Inventory;
-using ClockSettings.OCT;
-using ClockSettings.Outputs;
-using ClockSettings.Protections;
-using ClockSettings.Sources;
 using Connector33xx;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using Connector33xx;
-using Connector33xx.EUI;
 
 namespace ClockSettings
 {

@@ -75,15 +75,15 @@ namespace ClockSettings
             // keeps, so the later fields keep their positions.
             FlasherCBUInterface.DeprecatedValueIncrementation(ref tOffset, 4);
             FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mAdevCurrent,
-                                                increaseOffset: false);
+                                                isBigEndian: false);
             FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mStartupCurrent,
-                                                increaseOffset: false);
+                                                isBigEndian: false);
             FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mHeatingTimeout,
-                                                increaseOffset: false);
+                                                isBigEndian: false);
             FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mPowerOnTimeout,
-                                                increaseOffset: false);
+                                                isBigEndian: false);
             FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mMinCurrentThreshold,
-                                                increaseOffset: false);
+                                                isBigEndian: false);
 
             // The offset stopping short of the block's end is only logged, not treated as an
             // error, and the fields already read are kept.
@@ -103,15 +103,15 @@ namespace ClockSettings
 
             FlasherCBUInterface.AddDeprecatedValue(ref listBytes, 4);
             FlasherCBUInterface.AddDataValue(ref listBytes, mAdevCurrent,
-                                             rIncreaseOffset: false);
+                                             addToDataInBigEndian: false);
             FlasherCBUInterface.AddDataValue(ref listBytes, mStartupCurrent,
-                                             rIncreaseOffset: false);
+                                             addToDataInBigEndian: false);
             FlasherCBUInterface.AddDataValue(ref listBytes, mHeatingTimeout,
-                                             rIncreaseOffset: false);
+                                             addToDataInBigEndian: false);
             FlasherCBUInterface.AddDataValue(ref listBytes, mPowerOnTimeout,
-                                             rIncreaseOffset: false);
+                                             addToDataInBigEndian: false);
             FlasherCBUInterface.AddDataValue(ref listBytes, mMinCurrentThreshold,
-                                             rIncreaseOffset: false);
+                                             addToDataInBigEndian: false);
 
             // Pads the block to a multiple of four bytes.
             FlasherCBUInterface.AddPadding(ref listBytes, 4);

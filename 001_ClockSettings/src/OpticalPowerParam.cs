@@ -122,45 +122,45 @@ namespace ClockSettings
         public string YLimHiDfbTemp
         {
             get { return HexaHelper.Bytes2HexStr(mYLimHi[mDFB_TEMP]); }
-            set { mYLimHi[mDFB_TEMP] = HexaHelper.HexStr2Bytes(value, 8, bBiDirect: false); }
+            set { mYLimHi[mDFB_TEMP] = HexaHelper.HexStr2Bytes(value, 8, initializeEmpty: false); }
         }
         public string YLimHiDfbToggle
         {
             get { return HexaHelper.Bytes2HexStr(mYLimHi[mDFB_TOGGLE]); }
-            set { mYLimHi[mDFB_TOGGLE] = HexaHelper.HexStr2Bytes(value, 8, bBiDirect: false); }
+            set { mYLimHi[mDFB_TOGGLE] = HexaHelper.HexStr2Bytes(value, 8, initializeEmpty: false); }
         }
 
         public string YLimLoDfbTemp
         {
             get { return HexaHelper.Bytes2HexStr(mYLimLo[mDFB_TEMP]); }
-            set { mYLimLo[mDFB_TEMP] = HexaHelper.HexStr2Bytes(value, 8, bBiDirect: false); }
+            set { mYLimLo[mDFB_TEMP] = HexaHelper.HexStr2Bytes(value, 8, initializeEmpty: false); }
         }
         public string YLimLoDfbToggle
         {
             get { return HexaHelper.Bytes2HexStr(mYLimLo[mDFB_TOGGLE]); }
-            set { mYLimLo[mDFB_TOGGLE] = HexaHelper.HexStr2Bytes(value, 8, bBiDirect: false); }
+            set { mYLimLo[mDFB_TOGGLE] = HexaHelper.HexStr2Bytes(value, 8, initializeEmpty: false); }
         }
 
         public string ErrLimHiDfbTemp
         {
             get { return HexaHelper.Bytes2HexStr(mErrLimHi[mDFB_TEMP]); }
-            set { mErrLimHi[mDFB_TEMP] = HexaHelper.HexStr2Bytes(value, 8, bBiDirect: false); }
+            set { mErrLimHi[mDFB_TEMP] = HexaHelper.HexStr2Bytes(value, 8, initializeEmpty: false); }
         }
         public string ErrLimHiDfbToggle
         {
             get { return HexaHelper.Bytes2HexStr(mErrLimHi[mDFB_TOGGLE]); }
-            set { mErrLimHi[mDFB_TOGGLE] = HexaHelper.HexStr2Bytes(value, 8, bBiDirect: false); }
+            set { mErrLimHi[mDFB_TOGGLE] = HexaHelper.HexStr2Bytes(value, 8, initializeEmpty: false); }
         }
 
         public string ErrLimLoDfbTemp
         {
             get { return HexaHelper.Bytes2HexStr(mErrLimLo[mDFB_TEMP]); }
-            set { mErrLimLo[mDFB_TEMP] = HexaHelper.HexStr2Bytes(value, 8, bBiDirect: false); }
+            set { mErrLimLo[mDFB_TEMP] = HexaHelper.HexStr2Bytes(value, 8, initializeEmpty: false); }
         }
         public string ErrLimLoDfbToggle
         {
             get { return HexaHelper.Bytes2HexStr(mErrLimLo[mDFB_TOGGLE]); }
-            set { mErrLimLo[mDFB_TOGGLE] = HexaHelper.HexStr2Bytes(value, 8, bBiDirect: false); }
+            set { mErrLimLo[mDFB_TOGGLE] = HexaHelper.HexStr2Bytes(value, 8, initializeEmpty: false); }
         }
 
         public float KpDfbTemp
@@ -306,35 +306,35 @@ namespace ClockSettings
         {
             int tOffset = 0;
 
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mDelay, increaseOffset: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mDelay, isBigEndian: false);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mDecimation);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mSigmaFilterThreshold);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mEnable);
                 // The count passed to each array decode must stay in step with the array sizes set
                 // in the constructor and the matching Add call in GetData.
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mKp, 2, bBiDirect: false);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mKi, 2, bBiDirect: false);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, ref mYLimHi, sameValueByChar: true);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, ref mYLimLo, sameValueByChar: true);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, ref mErrLimHi, sameValueByChar: true);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, ref mErrLimLo, sameValueByChar: true);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mSign, 2, increaseIndex: true, bBiDirect: true);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mFPoint, 2, increaseIndex: true, bBiDirect: true);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mSkip, 2, increaseIndex: true, bBiDirect: true);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mPiStart, 2, bBiDirect: false);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mSetPoint, 2, bBiDirect: false);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mDacToggle, 3, bBiDirect: false);
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mDacHold, increaseOffset: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mKp, 2, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mKi, 2, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, ref mYLimHi, addToValInBigEndian: true, isDataInBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, ref mYLimLo, addToValInBigEndian: true, isDataInBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, ref mErrLimHi, addToValInBigEndian: true, isDataInBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, ref mErrLimLo, addToValInBigEndian: true, isDataInBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mSign, 2, addToValInBigEndian: true, isDataInBigEndian: true);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mFPoint, 2, addToValInBigEndian: true, isDataInBigEndian: true);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mSkip, 2, addToValInBigEndian: true, isDataInBigEndian: true);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mPiStart, 2, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mSetPoint, 2, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mDacToggle, 3, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mDacHold, isBigEndian: false);
 
                 // The first two toggle resolutions sit between DacHold and the power source bytes,
                 // while the third comes last, so the three entries are not contiguous in the
                 // block.
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mToggleRes[0], increaseOffset: false);
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mToggleRes[1], increaseOffset: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mToggleRes[0], isBigEndian: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mToggleRes[1], isBigEndian: false);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mPowerSource);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mZkPowerSel);
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mZkToggleld, increaseOffset: false);
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mToggleRes[2], increaseOffset: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mZkToggleld, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mToggleRes[2], isBigEndian: false);
 
             // Finishing short of the end of the data is only logged; fields already decoded are
             // kept.
@@ -352,30 +352,30 @@ namespace ClockSettings
         {
             List<byte> listBytes = new List<byte>();
             
-            FlasherCBUInterface.AddDataValue(ref listBytes, mDelay, rIncreaseOffset: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, mDelay, addToDataInBigEndian: false);
             FlasherCBUInterface.AddDataValue(ref listBytes, mDecimation);
             FlasherCBUInterface.AddDataValue(ref listBytes, mSigmaFilterThreshold);
             FlasherCBUInterface.AddDataValue(ref listBytes, mEnable);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mKp, bBiDirect: false);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mKi, bBiDirect: false);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mYLimHi, sameValueByChar: true);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mYLimLo, sameValueByChar: true);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mErrLimHi, sameValueByChar: true);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mErrLimLo, sameValueByChar: true);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mSign, increaseIndex: true, bBiDirect: true);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mFPoint, increaseIndex: true, bBiDirect: true);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mSkip, increaseIndex: true, bBiDirect: true);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mPiStart, bBiDirect: false);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mSetPoint, bBiDirect: false);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mDacToggle, bBiDirect: false);
-            FlasherCBUInterface.AddDataValue(ref listBytes, mDacHold, rIncreaseOffset: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mKp, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mKi, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mYLimHi, isValInBigEndian: true, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mYLimLo, isValInBigEndian: true, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mErrLimHi, isValInBigEndian: true, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mErrLimLo, isValInBigEndian: true, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mSign, isValInBigEndian: true, addToDataInBigEndian: true);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mFPoint, isValInBigEndian: true, addToDataInBigEndian: true);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mSkip, isValInBigEndian: true, addToDataInBigEndian: true);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mPiStart, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mSetPoint, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mDacToggle, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, mDacHold, addToDataInBigEndian: false);
             
-            FlasherCBUInterface.AddDataValue(ref listBytes, ToggleRes1, rIncreaseOffset: false);
-            FlasherCBUInterface.AddDataValue(ref listBytes, ToggleRes2, rIncreaseOffset: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, ToggleRes1, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, ToggleRes2, addToDataInBigEndian: false);
             FlasherCBUInterface.AddDataValue(ref listBytes, mPowerSource);
             FlasherCBUInterface.AddDataValue(ref listBytes, mZkPowerSel);
-            FlasherCBUInterface.AddDataValue(ref listBytes, mZkToggleld, rIncreaseOffset: false);
-            FlasherCBUInterface.AddDataValue(ref listBytes, ToggleRes3, rIncreaseOffset: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, mZkToggleld, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, ToggleRes3, addToDataInBigEndian: false);
             
             FlasherCBUInterface.AddPadding(ref listBytes,4);
 

@@ -228,10 +228,10 @@ namespace ClockSettings
 
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mWarmUpWait);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mEquipmentType);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mPerfFactor, 2, bBiDirect: false);
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mFirmwareOption, increaseOffset: false);
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mCBUFileVersion, increaseOffset: false);
-                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mEprtcParam, 3, bBiDirect: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mPerfFactor, 2, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mFirmwareOption, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mCBUFileVersion, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataArray(data, ref tOffset, out mEprtcParam, 3, isBigEndian: false);
 
             // Data ending early is only logged; fields already decoded are kept.
             if (tOffset < data.Length)
@@ -247,12 +247,12 @@ namespace ClockSettings
 
             FlasherCBUInterface.AddDataValue(ref listBytes, mWarmUpWait);
             FlasherCBUInterface.AddDataValue(ref listBytes, mEquipmentType);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mPerfFactor, bBiDirect: false);
-            FlasherCBUInterface.AddDataValue(ref listBytes, mFirmwareOption, rIncreaseOffset: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mPerfFactor, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, mFirmwareOption, addToDataInBigEndian: false);
             // Writes the chosen version rather than mCBUFileVersion, so a version loaded from XML
             // is what the control unit receives.
-            FlasherCBUInterface.AddDataValue(ref listBytes, WrittingFileVersion, rIncreaseOffset: false);
-            FlasherCBUInterface.AddDataArray(ref listBytes, mEprtcParam, bBiDirect: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, WrittingFileVersion, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataArray(ref listBytes, mEprtcParam, addToDataInBigEndian: false);
 
             FlasherCBUInterface.AddPadding(ref listBytes,4);
 

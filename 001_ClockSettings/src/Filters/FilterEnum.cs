@@ -25,6 +25,12 @@ namespace ClockSettings.Filters
         /// <summary>
         /// Count of types, used as the exclusive upper bound when checking.
         /// </summary>
-        FilterTypeNumber
+        FilterTypeNumber,
+
+        // Names FilterDetail uses for the same types, by coefficient format (see
+        // eFilterCoeffValueLen: FIR coefficients are 4-byte floats).
+        FILTER_FLOAT = fir,
+        FILTER_8BIT = exponential8,
+        FILTER_16BIT = exponential16
     }
 }

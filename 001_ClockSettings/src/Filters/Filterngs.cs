@@ -32,7 +32,7 @@ namespace ClockSettings.Filters
 
          switch( filterHeader.filterType )
          {
-            case eFilterType.FILTER_FLOAT:
+            case (byte)eFilterType.FILTER_FLOAT:
                InitiliazeCoefficients( coeffNum, 4 );
                // Float coefficients take 4 bytes each, so 10 coefficients use 40 bytes. Filter
                // types of 8 and 16 bits use 1 and 2 bytes per coefficient.
@@ -40,13 +40,13 @@ namespace ClockSettings.Filters
                coefficientValueSize_B = 4;
                break;
 
-            case eFilterType.FILTER_8BIT:
+            case (byte)eFilterType.FILTER_8BIT:
                InitiliazeCoefficients( coeffNum, 1 );
                memorySize_B = coeffNum;
                coefficientValueSize_B = 1;
                break;
 
-            case eFilterType.FILTER_16BIT:
+            case (byte)eFilterType.FILTER_16BIT:
                InitiliazeCoefficients( coeffNum, 2 );
                memorySize_B = coeffNum * 2;
                coefficientValueSize_B = 2;
@@ -200,7 +200,7 @@ namespace ClockSettings.Filters
       public bool CheckCoefficientsValidity( ref List<string> error )
       {
          double                  sum = 0;
-         if( filterHeader.filterType == eFilterType.FILTER_FLOAT )
+         if( filterHeader.filterType == (byte)eFilterType.FILTER_FLOAT )
          {
             float                   valueFloat;
             byte[]                  data = GetCoefficientsData().ToArray();
