@@ -73,6 +73,7 @@ namespace CYMETRA
                 SetStatus("There is no plugin found for CYMETRA !");
                 return;
             }
+            client.PlugInList.Add(new InventoryPlugIn(client));
             SetStatus(Utilities.Format("{0} plug-ins loaded", client.NbOfPlugIns));
             foreach (ICMPlugIn plugIn in client.PlugInList)
             {

@@ -32,6 +32,7 @@ namespace CYMETRA
 		EngineerMode = Expert,
 		UMOSA4300Eng = Expert,
 		USER_DEVEL_EXPERT = Expert,
+		Admin = Expert,
 		Debug = 2,
 		Development = Debug,
 		eDeveloper = Debug,

@@ -119,7 +119,7 @@ namespace Terminal
                 }
                 else
                 {
-                    if (this.mib.UserMode >= UserModeType.Admin)
+                    if (this.mib.UserMode >= eUserMode.Admin)
                     {
                         listBoxCmd.Items.Add(cmd);
                     }
