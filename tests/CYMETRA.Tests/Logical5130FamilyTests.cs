@@ -54,7 +54,7 @@ namespace CYMETRA.Tests
                 mask[i] = eOnOff.On;
             Assert.False(mib.SendAlarmMask(mask).HasError());
             mask[(int)eAlarmMask.Holdover] = eOnOff.Off;
-            mask[(int)eAlarmMask.LOSOnInput] = eOnOff.Off;
+            mask[(int)eAlarmMask.OOLOnInput] = eOnOff.Off;
             Assert.False(mib.SendAlarmMask(mask).HasError());
             Assert.Equal(new[] { "ALARM_MASK=N;", "ALARM_MASK=2,5;" }, comm.Sent.ToArray());
             Assert.True(mib.SendAlarmMask(new eOnOff[3]).HasError());

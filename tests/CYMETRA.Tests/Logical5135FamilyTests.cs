@@ -58,7 +58,7 @@ namespace CYMETRA.Tests
             Assert.False(mib.SendHBSQ(45).HasError());
             Assert.Equal(45, mib.Model.OCX.HBSQ);
             Assert.False(mib.RetrieveInputConfig(2).HasError());
-            Assert.False(mib.SendInputConfig(2, eFreqType.Pps, eCode.Na).HasError());
+            Assert.False(mib.SendInputConfig(2, eFreqType.MbitE1, eCode.AMI).HasError());
             Assert.False(mib.RetrieveConfiguration().HasError());
             Assert.Equal(1000, mib.Model.OCX.TauReal);
             Assert.False(mib.SendTau(100).HasError());
