@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Net;
+using System.Threading;
 using CYMETRA;
 
 namespace Logical5242Family
@@ -94,6 +95,13 @@ namespace Logical5242Family
         }
 
         /// <summary>
+        /// The time a device on the link takes to answer. The 5242 polling runs its commands back to
+        /// back with no pause of its own, so answers without it would keep the polling thread
+        /// spinning.
+        /// </summary>
+        private const int AnswerDelay = 50;
+
+        /// <summary>
         /// Matches only these exact strings, including the trailing semicolon, for example "TYPE;"
         /// but not "TYPE"; each answer has the form the 5242 mib parses. A setting (a command
         /// with "="), RESTART(...) is accepted with "OK;". Any other command gets an empty answer
@@ -101,6 +109,8 @@ namespace Logical5242Family
         /// </summary>
         public bool SendCmd(string toSend, out string answer, bool waitAnswer)
         {
+            Thread.Sleep(AnswerDelay);
+
             switch (toSend)
             {
                 case ("TYPE;"):
