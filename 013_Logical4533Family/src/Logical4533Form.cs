@@ -225,7 +225,7 @@ namespace Logical4533Family
           // failed query, shows "-".
           if (this.mib.Model.InOut.GetInputOpState(1, out inputOpState))
           {
-            if (inputOpState == eInputOpState.UP)
+            if (inputOpState == eInputOpState.WTR)
             {
               this.labelRemainingWTR.Text = e.RemainingWTR[0].ToString(CultureInfo.InvariantCulture) + " sec";
             }
@@ -379,7 +379,7 @@ namespace Logical4533Family
       int remainingWTR;
       if (this.mib.Model.InOut.GetInputOpState(1, out inputOpState))
       {
-        if (inputOpState == eInputOpState.UP)
+        if (inputOpState == eInputOpState.WTR)
         {
           // WTR is read separately here, and only for input 1 in state UP. Every other path shows
           // "-".
@@ -574,12 +574,12 @@ namespace Logical4533Family
       this.mib.Model.InOut.GetInputOpState(1, out iState);
       switch (iState)
       {
-        case eInputOpState.Invalid:
+        case eInputOpState.DEGRADED:
           pen = greenYellowPen;
           dc.DrawLine(pen, rectGPS.Left, rectGPS.Top + rectGPS.Height / 2, rectGPS.Right, rectGPS.Top + rectGPS.Height / 2);
           dc.DrawImage(imgInput[0], rectGPS.Left, rectGPS.Top, 18, 18);
           break;
-        case eInputOpState.UP:
+        case eInputOpState.WTR:
           pen = bluePen;
           dc.DrawLine(pen, rectGPS.Left, rectGPS.Top + rectGPS.Height / 2, rectGPS.Right, rectGPS.Top + rectGPS.Height / 2);
           dc.DrawImage(imgInput[1], rectGPS.Left, rectGPS.Top, 18, 18);

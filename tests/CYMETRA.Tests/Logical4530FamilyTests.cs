@@ -117,6 +117,10 @@ namespace CYMETRA.Tests
         public void SetModuleFamily(eModuleFamily moduleFamily) { }
     }
 
+    /// <summary>
+    /// The family tests open WinForms windows: one collection keeps them to one thread at a time.
+    /// </summary>
+    [Collection("Family windows")]
     public class Logical4530FamilyTests
     {
         private static ICommonMib Start()

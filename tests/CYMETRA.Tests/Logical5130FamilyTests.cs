@@ -4,6 +4,10 @@ using Xunit;
 
 namespace CYMETRA.Tests
 {
+    /// <summary>
+    /// The family tests open WinForms windows: one collection keeps them to one thread at a time.
+    /// </summary>
+    [Collection("Family windows")]
     public class Logical5130FamilyTests
     {
         [Fact]
