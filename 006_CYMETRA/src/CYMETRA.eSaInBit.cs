@@ -10,6 +10,13 @@ namespace CYMETRA
 		SA6,
 		SA7,
 		SA8,
-		Na
+		Na,
+		// The parts' names for the same bits.
+		Sa4 = SA4,
+		Sa5 = SA5,
+		Sa6 = SA6,
+		Sa7 = SA7,
+		Sa8 = SA8,
+		None = Na
 	}
 }

@@ -8,6 +8,11 @@ namespace CYMETRA
 		NO_AUTH,
 		AUTH_NOPRIV,
 		AUTH_PRIV,
-		Na
+		Na,
+		// The parts' names for the same levels.
+		NoAuth = NO_AUTH,
+		AuthNoPriv = AUTH_NOPRIV,
+		AuthPriv = AUTH_PRIV,
+		Unknown = Na
 	}
 }

@@ -8,7 +8,11 @@ namespace CYMETRA
         SEND,
         RECEIVED,
         SPONTANEOUS,
-        BIN_SPONTANEOUS
+        BIN_SPONTANEOUS,
+        // The parts' names for the same kinds.
+        ecmSend = SEND,
+        ecmAnswer = RECEIVED,
+        ecmSpont = SPONTANEOUS
     }
 
 
