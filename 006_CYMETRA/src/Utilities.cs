@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.Reflection;
 using System.Text;
 
 namespace CYMETRA
@@ -387,9 +388,24 @@ namespace CYMETRA
 
         private static void TraceRxError(IDebugLog pDebugLog, CmdResult pResult, string pDescription, string pAnswer, string pStack)
         {
-            string error = string.Format("CYMETRA: {0}, {1}", pResult.ErrorCode.ToString(), pDescription);
+            string error = string.Format("CYMETRA: {0}, {1}", EnumName(pResult.ErrorCode), pDescription);
             string message = string.Format("{0} | Rx = {1}", error, pAnswer);
             pDebugLog.AddLog(DateTime.Now, "", message, pStack);
+        }
+
+        /// <summary>
+        /// The name a value is declared under first. The core enums declare their own names (the
+        /// ones devices send and answer) before the parts' aliases, and ToString() may give any
+        /// name of a value that has several.
+        /// </summary>
+        public static string EnumName(Enum value)
+        {
+            foreach (FieldInfo field in value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (field.GetValue(null).Equals(value))
+                    return field.Name;
+            }
+            return value.ToString();
         }
 
         public static void TraceLog(string pMessage)
@@ -422,7 +438,7 @@ namespace CYMETRA
             // part of a longer one can match first.
             foreach (eResult value in Enum.GetValues(typeof(eResult)))
             {
-                if (pAnswer.Contains(value.ToString()))
+                if (pAnswer.Contains(EnumName(value)))
                 {
                     pResultRef.ErrorCode = value;
                     break;
