@@ -42,9 +42,9 @@ namespace CYMETRA
             CmdResult res = mib.RetrieveInputConfig(2);
             if (!res.HasError())
             {
-                eFreqType type;
-                eCode code;
-                mib.Model.InOut.GetInputConfig(2, out type, out code);
+                eFreqType type = eFreqType.Na;
+                eCode code = eCode.Na;
+                mib.Model.InOut.GetInputConfig(2, ref type, ref code);
                 SelectInputTypeForCombo(type);
                 if (code == eCode.AMI) radioAMI.Checked = true; else radioHDB3.Checked = true;
                 // Line code applies only to Mbit/s inputs; for MHz and PPS both choices are
@@ -172,9 +172,9 @@ namespace CYMETRA
                 // which has no button, shows as HDB3.
                 if (!radioAMI.Checked && !radioHDB3.Checked)
                 {
-                    eFreqType type;
-                    eCode code;
-                    mib.Model.InOut.GetInputConfig(2, out type, out code);
+                    eFreqType type = eFreqType.Na;
+                    eCode code = eCode.Na;
+                    mib.Model.InOut.GetInputConfig(2, ref type, ref code);
                     switch (code)
                     {
                         case eCode.AMI:

@@ -676,6 +676,14 @@ namespace CYMETRA
         }
 
         /// <summary>
+        /// A command given by its description only starts as OK, like the results the mibs build
+        /// with eResult.OK; the answer check then sets its code.
+        /// </summary>
+        public CmdResult(string CmdDescription) : this(CmdDescription, eResult.OK)
+        {
+        }
+
+        /// <summary>
         /// The default state is Na with a placeholder description, so HasError is true until a code
         /// is set.
         /// </summary>

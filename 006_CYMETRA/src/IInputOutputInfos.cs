@@ -24,7 +24,7 @@ namespace CYMETRA
         bool GetOutputFrequency (int output, out double freq);
 		bool GetOutputSquelch(int output, out eOnOff squelch);
 
-        bool GetInputConfig(int input, out eFreqType freqType, out eCode code);
+        bool GetInputConfig(int input, ref eFreqType freqType, ref eCode code);
         bool GetInputTypeAndFrequency(int input, out eInputType inputType, out eFreq inputFreq);
         bool GetInputFrequency(int input, out eFreqType freqType, out eFreq freq);
         bool GetInputOpState(int input, out eInputOpState opstate);
@@ -70,13 +70,13 @@ namespace CYMETRA
         bool GetPPSInputPolarity(int input, out bool polarity);
         bool SetPPSInputPolarity(int input, bool polarity);
 
-        bool GetPPSOutputPolarity(int output, out bool polarity);
+        bool GetPPSOutputPolarity(int output, ref bool polarity);
         bool SetPPSOutputPolarity(int output, bool polarity);
 
-        bool GetPPSOutputWidth(int output, out int width);
+        bool GetPPSOutputWidth(int output, ref int width);
         bool SetPPSOutputWidth(int output, int width);
 
-        bool GetPPSOutputDelay(int output, out int delay);
+        bool GetPPSOutputDelay(int output, ref int delay);
         bool SetPPSOutputDelay(int output, int delay);
 
         bool GetOutputAIS(int output, out eOnOff ais);
@@ -86,7 +86,7 @@ namespace CYMETRA
         /// <summary>
         /// The Sa bits come as an array holding one entry per bit.
         /// </summary>
-        bool GetOutputSaBit(int output, out eSaBit[] bit);
+        bool GetOutputSaBit(int output, ref eSaBit[] bit);
         bool SetOutputSaBit(int output, eSaBit[] bit);
 
         eSSMMode GetSSMMode();
@@ -124,7 +124,7 @@ namespace CYMETRA
         eQuality GetHoldoverQuality();
         bool SetHoldoverQuality(eQuality quality);
 
-        bool GetInputFrame(int input, out eFrame frame, out eOnOff crc);
+        bool GetInputFrame(int input, ref eFrame frame, ref eOnOff crc);
         bool SetInputFrame(int input, eFrame frame, eOnOff crc);
     }
 }

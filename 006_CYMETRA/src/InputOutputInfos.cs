@@ -408,7 +408,7 @@ namespace CYMETRA
         /// <param name="freqType">The Freqtype of the specified Input port</param>
         /// <param name="code">The Code of the specified Input ports</param>
         /// <returns>True if successfully read</returns>
-        public bool GetInputConfig(int input, out CYMETRA.eFreqType freqType, out CYMETRA.eCode code)
+        public bool GetInputConfig(int input, ref CYMETRA.eFreqType freqType, ref CYMETRA.eCode code)
         {
             // Input numbers are 1-based. Valid inputs run from 1 to the array length, so for 4
             // inputs, input 4 reads index 3 and input 0 is rejected.
@@ -539,7 +539,7 @@ namespace CYMETRA
         /// <param name="frame">Output: the frame of the specified input</param>
         /// <param name="crc">Output the CRC state of the specified input</param>
         /// <returns>True if successfully read</returns>
-        public bool GetInputFrame(int input, out eFrame frame, out eOnOff crc)
+        public bool GetInputFrame(int input, ref eFrame frame, ref eOnOff crc)
         {
             // inputFrame and inputCrc have the same length, so checking one bound covers both
             // reads.
@@ -1255,7 +1255,7 @@ namespace CYMETRA
         /// <param name="output">The number of the output</param>
         /// <param name="polarity">Output: true if the PPS polarity is Positive; False otherwise</param>
         /// <returns>True if successfully read</returns>
-        public bool GetPPSOutputPolarity(int output, out bool polarity)
+        public bool GetPPSOutputPolarity(int output, ref bool polarity)
         {
             if (output < 1 || output > ppsOutputPolarity.Length)
             {
@@ -1291,7 +1291,7 @@ namespace CYMETRA
         /// <param name="output">The number of the output</param>
         /// <param name="width">Output: the width, in percentage</param>
         /// <returns>True if successfully read</returns>
-        public bool GetPPSOutputWidth(int output, out int width)
+        public bool GetPPSOutputWidth(int output, ref int width)
         {
             if (output < 1 || output > ppsOutputWidth.Length)
             {
@@ -1330,7 +1330,7 @@ namespace CYMETRA
         /// <param name="output">The number of the output</param>
         /// <param name="delay">Output: the delay, in nanosecond</param>
         /// <returns>True if successfully read</returns>
-        public bool GetPPSOutputDelay(int output, out int delay)
+        public bool GetPPSOutputDelay(int output, ref int delay)
         {
             if (output < 1 || output > ppsOutputDelay.Length)
             {
@@ -1407,7 +1407,7 @@ namespace CYMETRA
         /// <param name="output">The output number</param>
         /// <param name="bit">Output: The Sa bit of the specified output LIU board</param>
         /// <returns>True if sucessfully successfully read</returns>
-        public bool GetOutputSaBit(int output, out eSaBit[] bit)
+        public bool GetOutputSaBit(int output, ref eSaBit[] bit)
         {
             // A fresh 5-element array is returned on every call, so a caller can modify it without
             // touching the stored bits. The order is Sa4, Sa5, Sa6, Sa7, Sa8.
