@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ClockSettings;
+using Connector33xx;
+using Xunit;
+
+namespace CYMETRA.Tests
+{
+    /// <summary>
+    /// The 33xx clock parameter editor's jobs (ClockSettings) and its command layer
+    /// (Connector33xx), on a connector that answers as a 33xx clock does.
+    /// </summary>
+    public class ClockSettingsTests
+    {
+        /// <summary>
+        /// Stand-in for a 33xx clock behind its DeviceConnector: parameter pages kept as the hex
+        /// text WRITE_PARAM sends (factory content: 512 zero bytes, erased 0xFF for the filter
+        /// pages), DEFAULT_PARAM restores the factory page, and INV / CESIUM_CLOCK_ID answer what
+        /// the 3300 offline stub (Torvalix33xxComStub) answers.
+        /// </summary>
+        private class Clock33xx : DeviceConnector
+        {
+            public readonly Dictionary<int, string> Pages = new Dictionary<int, string>();
+            public readonly List<string> Sent = new List<string>();
+            public string SysAnswer = "INV(SYS)=TORVALIX-33xx,-,0000,1047020164-01,01.00.00,20190626,NA,NA,-,-,-,-,-,NA,20200101000000F,NA;";
+            public string WriteAnswer = "OK;";
+
+            private static string Factory(int page)
+            {
+                // The first filter page holds one FIR filter at address 0x27 with the two
+                // coefficients 0.5 (big-endian floats); the rest of the filter memory is erased.
+                string filter = page == ParamPageId.FILTER_FIRST_PAGE ? "002711023F0000003F000000" : string.Empty;
+                byte fill = page >= ParamPageId.FILTER_FIRST_PAGE ? (byte)0xFF : (byte)0x00;
+                return filter + string.Concat(Enumerable.Repeat(fill.ToString("X2"), 512 - filter.Length / 2));
+            }
+
+            public override void SetTimeout(int timeout) { }
+            public override void ResetTimeout() { }
+            public override void Clear() { }
+            public override bool Connect(out string error, bool noCheck) { return Connect(out error); }
+            public override bool Connect(out string error) { error = string.Empty; return true; }
+            public override void Disconnect() { }
+
+            public override bool SendCmd(string toSend, out string answer, out string error, int timeout)
+            {
+                Sent.Add(toSend);
+                error = string.Empty;
+                if (toSend == "INV(SYS);") answer = SysAnswer;
+                else if (toSend == "INV(BATU);") answer = "INV(BATU)=-,-,-,-,-,-;";
+                else if (toSend == "CESIUM_CLOCK_ID;") answer = "CESIUM_CLOCK_ID=;";
+                else if (toSend.StartsWith("INV(") && toSend.Contains(")=")) answer = "OK;";
+                else answer = "UNKNOWN_CMD;";
+                return true;
+            }
+
+            public override bool ReadData(string cmdName, int pageOffset, out string answer, int timeout)
+            {
+                Sent.Add(string.Format("{0}({1});", cmdName, pageOffset));
+                if (cmdName == "DEFAULT_PARAM")
+                {
+                    Pages.Remove(pageOffset);
+                    answer = "OK;";
+                    return true;
+                }
+                string data;
+                if (!Pages.TryGetValue(pageOffset, out data))
+                    data = Factory(pageOffset);
+                answer = string.Format("READ_PARAM({0})={1};", pageOffset, data);
+                return true;
+            }
+
+            public override bool WriteData(string cmdName, string data, int pageOffset, out string answer, int timeout)
+            {
+                Sent.Add(string.Format("{0}({1})={2};", cmdName, pageOffset, data));
+                if (WriteAnswer == "OK;")
+                    Pages[pageOffset] = data;
+                answer = WriteAnswer;
+                return true;
+            }
+
+            public override bool SendCmd(byte[] toSend, out byte[] answer, out string error, int nbBytesToRead, bool waitAnswer)
+            {
+                throw new NotSupportedException();
+            }
+        }
+
+        private static Factory NewFactory(Clock33xx clock, string neName)
+        {
+            return new Factory(new ParamReadWrite(clock), new ClockConfig(neName));
+        }
+
+        /// <summary>
+        /// Sets values on three pages (two of them coded with the other revision's argument
+        /// names) so that every field kind is exercised.
+        /// </summary>
+        private static void SetSomeValues(ClockConfig cfg)
+        {
+            cfg.TORVALIX.FirmwareOption = 7;
+            cfg.TORVALIX.PerfFactor1 = -12;
+            cfg.TORVALIX.Wfm = 1.5e-3f;
+            cfg.OpticalPower.Delay = 1234;
+            cfg.OpticalPower.Decimation = 3;
+            cfg.OpticalPower.YLimHiDfbTemp = "0x0000ABCD";
+            cfg.Clock.WorkingDays = 321;
+            cfg.Clock.BetaCES = 77;
+        }
+
+        [Fact]
+        public void PageIsWrittenReadBackAndResetThroughFactory()
+        {
+            Clock33xx clock = new Clock33xx();
+            Factory editor = NewFactory(clock, "CS-page");
+            SetSomeValues(editor.clockConfig);
+
+            Assert.True(editor.WriteTORVALIX());
+            Assert.True(editor.WriteOpticalPower());
+            Assert.True(editor.WriteClock());
+            Assert.Equal(HexaHelper.ByteArrayToHexString(editor.clockConfig.OpticalPower.GetData()), clock.Pages[ParamPageId.OPTICAL_POWER]);
+
+            Factory reader = NewFactory(clock, "CS-page");
+            Assert.True(reader.ReadTORVALIX());
+            Assert.True(reader.ReadOpticalPower());
+            Assert.True(reader.ReadClock());
+            Assert.Equal(7u, reader.clockConfig.TORVALIX.FirmwareOption);
+            Assert.Equal((short)-12, reader.clockConfig.TORVALIX.PerfFactor1);
+            Assert.Equal(1.5e-3f, reader.clockConfig.TORVALIX.Wfm);
+            Assert.Equal(1234u, reader.clockConfig.OpticalPower.Delay);
+            Assert.Equal((byte)3, reader.clockConfig.OpticalPower.Decimation);
+            Assert.Equal("0x0000ABCD", reader.clockConfig.OpticalPower.YLimHiDfbTemp);
+            Assert.Equal(321u, reader.clockConfig.Clock.WorkingDays);
+            Assert.Equal(77u, reader.clockConfig.Clock.BetaCES);
+
+            Assert.True(reader.DefaultOpticalPower());
+            Assert.Contains("DEFAULT_PARAM(19);", clock.Sent);
+            Assert.True(reader.ReadOpticalPower());
+            Assert.Equal(0u, reader.clockConfig.OpticalPower.Delay);
+        }
+
+        [Theory]
+        [InlineData("KO;")]
+        [InlineData("ERROR_PARAM;")]
+        public void PageWriteFailsWithoutTheDevicesOk(string answer)
+        {
+            Clock33xx clock = new Clock33xx { WriteAnswer = answer };
+            Factory editor = NewFactory(clock, "CS-refused");
+            Assert.False(editor.WriteClock());
+            Assert.False(editor.WriteRS());
+            Assert.False(clock.Pages.ContainsKey(ParamPageId.CLOCK));
+        }
+
+        [Fact]
+        public void SettingsFileIsExportedEncryptedAndImportedAgain()
+        {
+            Clock33xx clock = new Clock33xx();
+            Factory editor = NewFactory(clock, "CS-file");
+            Assert.Empty(new CommandInterface(clock, "CS-file").ReadInventory(eInventory.System));
+            Assert.True(editor.ReadFilters());
+            SetSomeValues(editor.clockConfig);
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".torvalix");
+            try
+            {
+                ClockFileManager export = new ClockFileManager(editor.clockConfig, path);
+                Assert.True(export.Write(true), export.Error);
+                Assert.DoesNotContain("FlasherTORVALIX33xx", File.ReadAllText(path));
+
+                ClockConfig imported = new ClockConfig("CS-file-import");
+                ClockFileManager import = new ClockFileManager(imported, path);
+                Assert.True(import.Read(true), import.Error);
+                Assert.Equal(3.48f, imported.APPInfo.XMLVersion);
+                Assert.Equal("0000", imported.Inventories.System["SerialNumber"]);
+                Assert.Equal(editor.clockConfig.TORVALIX.GetData(), imported.TORVALIX.GetData());
+                Assert.Equal(editor.clockConfig.OpticalPower.GetData(), imported.OpticalPower.GetData());
+                Assert.Equal(editor.clockConfig.Clock.GetData(), imported.Clock.GetData());
+                List<string> errors = new List<string>();
+                Assert.Equal(editor.clockConfig.Filters.PageList[0].GetData(ref errors), imported.Filters.PageList[0].GetData(ref errors));
+                Assert.Empty(errors);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// This installation's file encryption (CryptoManager is internal to ClockSettings).
+        /// </summary>
+        private static string Crypt(string method, string text)
+        {
+            Type crypto = typeof(ClockFileManager).Assembly.GetType("ClockSettings.CryptoManager");
+            return (string)crypto.GetMethod(method).Invoke(null, new object[] { text });
+        }
+
+        /// <summary>
+        /// What frmEncryptedSettings' import checks rest on: a file encrypted with another key does
+        /// not load, and a loaded file brings its own serial number and format version, which the
+        /// form compares with the device's serial number and with 3.48.
+        /// </summary>
+        [Theory]
+        [InlineData("other key")]
+        [InlineData("other device")]
+        [InlineData("other version")]
+        public void ImportedFileCarriesWhatTheImportChecksRefuse(string fault)
+        {
+            Clock33xx clock = new Clock33xx();
+            clock.SysAnswer = clock.SysAnswer.Replace(",0000,", ",4711,");
+            Factory other = NewFactory(clock, "CS-other-" + fault);
+            Assert.Empty(new CommandInterface(clock, "CS-other-" + fault).ReadInventory(eInventory.IP54));
+            Assert.True(other.ReadFilters());
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".torvalix");
+            try
+            {
+                Assert.True(new ClockFileManager(other.clockConfig, path).Write(true));
+                string xml = Crypt("DecryptData", File.ReadAllText(path));
+                if (fault == "other key")
+                {
+                    using (var aes = new System.Security.Cryptography.RijndaelManaged())
+                    using (var ms = new MemoryStream())
+                    {
+                        using (var cs = new System.Security.Cryptography.CryptoStream(ms, aes.CreateEncryptor(new byte[32], new byte[16]), System.Security.Cryptography.CryptoStreamMode.Write))
+                        using (var sw = new StreamWriter(cs))
+                            sw.Write(xml);
+                        File.WriteAllText(path, Convert.ToBase64String(ms.ToArray()));
+                    }
+                }
+                if (fault == "other version")
+                {
+                    File.WriteAllText(path, Crypt("EncryptData", xml.Replace("\"3.48\"", "\"" + 3.47f.ToString("0.00") + "\"")));
+                }
+
+                ClockConfig device = new ClockConfig("CS-device-" + fault);
+                Assert.Empty(new CommandInterface(new Clock33xx(), "CS-device-" + fault).ReadInventory(eInventory.IP54));
+                string deviceSerial = device.Inventories.System["SerialNumber"];
+                ClockFileManager import = new ClockFileManager(device, path);
+                bool loaded = import.Read(true);
+                Assert.Equal(fault != "other key", loaded);
+                if (loaded)
+                {
+                    Assert.Equal("0000", deviceSerial);
+                    Assert.Equal("4711", device.Inventories.System["SerialNumber"]);
+                    Assert.Equal(fault == "other version" ? 3.47f : 3.48f, device.APPInfo.XMLVersion);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void InventoryIsDecodedFromTheAnswerAndEncodedBackInFieldOrder()
+        {
+            List<string> errors = new List<string>();
+            Dictionary<string, string> mngu = Inventory33xxDecoder.DecodeInventoryAnswer(
+                "INV(MNGU)=MNGU,PENDING,12345,A00000,00:01:20:04:00:01,01.00.00,20160422,1.06,4.06.221;", eInventory.Mngu, errors);
+            Assert.Empty(errors);
+            Assert.Equal("00:01:20:04:00:01", mngu["BasePhyAddr"]);
+            Assert.Equal("4.06.221", mngu["ApplicationVersion"]);
+
+            Inventory33xxDataBase.Instance["CS-inv"].SetInventory(mngu, eInventory.MNGU, errors);
+            List<string> values = Inventory33xxDecoder.EncodeInventoryAnswer(eInventory.MNGU, "CS-inv", ref errors);
+            Assert.Equal(new[] { "MNGU", "PENDING", "12345", "A00000", "00:01:20:04:00:01", "01.00.00", "20160422" }, values);
+
+            Inventory33xxDecoder.DecodeInventoryAnswer("INV(NA)=a;", eInventory.NA, errors);
+            Assert.Equal(2, errors.Count);
+        }
+
+        [Fact]
+        public void InventoryCommandsUseTheDeviceCardNames()
+        {
+            Clock33xx clock = new Clock33xx();
+            CommandInterface commands = new CommandInterface(clock, "CS-names");
+            Assert.Empty(commands.ReadInventory(eInventory.IP54));
+            Assert.Empty(commands.ReadInventory(eInventory.USB));
+            Assert.Equal(new[] { "INV(SYS);", "CESIUM_CLOCK_ID;", "INV(BATU);" }, clock.Sent);
+            Assert.Equal("TORVALIX-33xx", Inventory33xxDataBase.Instance["CS-names"].System["UnitName"]);
+
+            List<string> errors = new List<string>();
+            Inventory33xxDataBase.Instance["CS-names"].SetInventory("SerialNumber", "S42", eInventory.SYSTEM, ref errors);
+            Assert.True(commands.WriteInventory(eInventory.MAIN, ref errors));
+            Assert.StartsWith("INV(SYS)=TORVALIX-33xx,-,S42,1047020164-01,", clock.Sent.Last());
+
+            clock.SysAnswer = "KO;";
+            Assert.Contains("not detected", commands.ReadInventory(eInventory.SYSTEM).Single());
+        }
+    }
+}
