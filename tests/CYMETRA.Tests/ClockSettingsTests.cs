@@ -18,7 +18,7 @@ namespace CYMETRA.Tests
         /// Stand-in for a 33xx clock behind its DeviceConnector: parameter pages kept as the hex
         /// text WRITE_PARAM sends (factory content: 512 zero bytes, erased 0xFF for the filter
         /// pages), DEFAULT_PARAM restores the factory page, and INV / CESIUM_CLOCK_ID answer what
-        /// the 3300 offline stub (Torvalix33xxComStub) answers.
+        /// the 3300 offline stub (Torvalix33xxComStub) answers; other settings are kept as set.
         /// </summary>
         private class Clock33xx : DeviceConnector
         {
@@ -26,6 +26,15 @@ namespace CYMETRA.Tests
             public readonly List<string> Sent = new List<string>();
             public string SysAnswer = "INV(SYS)=TORVALIX-33xx,-,0000,1047020164-01,01.00.00,20190626,NA,NA,-,-,-,-,-,NA,20200101000000F,NA;";
             public string WriteAnswer = "OK;";
+            /// <summary>
+            /// Settings set by "NAME=value;" and answered to "NAME;" as "NAME=value;".
+            /// </summary>
+            public readonly Dictionary<string, string> Values = new Dictionary<string, string>
+            {
+                { "CESIUM_CLOCK_ID", "" },
+                { "STAGING_MEASURE", "DISABLED,DISABLED" },
+                { "SYSLOG_MONITORING_DATA_PERIOD", "0,ENABLED" },
+            };
 
             private static string Factory(int page)
             {
@@ -49,8 +58,14 @@ namespace CYMETRA.Tests
                 error = string.Empty;
                 if (toSend == "INV(SYS);") answer = SysAnswer;
                 else if (toSend == "INV(BATU);") answer = "INV(BATU)=-,-,-,-,-,-;";
-                else if (toSend == "CESIUM_CLOCK_ID;") answer = "CESIUM_CLOCK_ID=;";
                 else if (toSend.StartsWith("INV(") && toSend.Contains(")=")) answer = "OK;";
+                else if (toSend.Contains("="))
+                {
+                    string[] nameValue = toSend.TrimEnd(';').Split(new[] { '=' }, 2);
+                    Values[nameValue[0]] = nameValue[1];
+                    answer = "OK;";
+                }
+                else if (Values.ContainsKey(toSend.TrimEnd(';'))) answer = toSend.TrimEnd(';') + "=" + Values[toSend.TrimEnd(';')] + ";";
                 else answer = "UNKNOWN_CMD;";
                 return true;
             }
@@ -283,6 +298,38 @@ namespace CYMETRA.Tests
 
             clock.SysAnswer = "KO;";
             Assert.Contains("not detected", commands.ReadInventory(eInventory.SYSTEM).Single());
+        }
+
+        private static void Click(System.Windows.Forms.Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void StagingFormSetsTheClockIdAndStartsAndStopsTheMeasure()
+        {
+            Clock33xx clock = new Clock33xx();
+            using (EditStagingForm staging = new EditStagingForm(new CommandInterface(clock, "CS-staging"), "CLK-1"))
+            {
+                System.Windows.Forms.Control start = staging.Controls.Find("buttonOK", true).Single();
+                Click(staging, "buttonRefresh_Click");
+                Assert.Equal("START MEASURE", start.Text);
+
+                Click(staging, "OnUpdate");
+                Assert.Equal("ENABLED", clock.Values["STAGING_MEASURE"].Split(',')[1]);
+                Assert.Equal("10,ENABLED", clock.Values["SYSLOG_MONITORING_DATA_PERIOD"]);
+                Assert.Equal("STOP MEASURE", start.Text);
+
+                Click(staging, "OnUpdate");
+                Assert.Equal("DISABLED,DISABLED", clock.Values["STAGING_MEASURE"]);
+                Assert.Equal("0,ENABLED", clock.Values["SYSLOG_MONITORING_DATA_PERIOD"]);
+                Assert.Equal("START MEASURE", start.Text);
+
+                staging.Controls.Find("textBoxClocId", true).Single().Text = " CLK-9 ";
+                Click(staging, "buttonSet_Click");
+                Assert.Equal("CLK-9", clock.Values["CESIUM_CLOCK_ID"]);
+            }
         }
     }
 }
