@@ -779,7 +779,7 @@ namespace ClockSettings
             //
             this.dataGridSysInventory.AllowUserToAddRows = false;
             this.dataGridSysInventory.AllowUserToDeleteRows = false;
-            this.dataGridSysInventory.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dataGridSysInventory.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridSysInventory.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridSysInventory.Location = new System.Drawing.Point(8, 40);
             this.dataGridSysInventory.Name = "dataGridSysInventory";
