@@ -132,7 +132,7 @@ namespace CYMETRA.Tests
             Assert.True(editor.WriteTORVALIX());
             Assert.True(editor.WriteOpticalPower());
             Assert.True(editor.WriteClock());
-            Assert.Equal(HexaHelper.ByteArrayToHexString(editor.clockConfig.OpticalPower.GetData()), clock.Pages[ParamPageId.OPTICAL_POWER]);
+            Assert.Equal(Connector33xx.HexaHelper.ByteArrayToHexString(editor.clockConfig.OpticalPower.GetData()), clock.Pages[ParamPageId.OPTICAL_POWER]);
 
             Factory reader = NewFactory(clock, "CS-page");
             Assert.True(reader.ReadTORVALIX());
