@@ -9,7 +9,7 @@ namespace CYMETRA
 		/// <summary>
 		/// Observer modes: read only, no graphs, light polling.
 		/// </summary>
-		Monitoring = -2,
+		Monitoring = -3,
 		Monitor = Monitoring,
 		READ_ONLY = Monitoring,
 		Client = Monitoring,
@@ -18,7 +18,11 @@ namespace CYMETRA
 		/// <summary>
 		/// Restricted GPS view of the cesium clock.
 		/// </summary>
-		Gps = -1,
+		Gps = -2,
+		/// <summary>
+		/// The cesium clock's standard mode: no monitoring, no DAC/ADC access.
+		/// </summary>
+		StandardMode = -1,
 		/// <summary>
 		/// Standard is zero and is the default mode.
 		/// </summary>
@@ -26,23 +30,27 @@ namespace CYMETRA
 		Assistant = Standard,
 		OPERATOR = Standard,
 		USER = Standard,
-		StandardMode = Standard,
 		Stand_Alone = Standard,
 		Expert = 1,
 		EngineerMode = Expert,
 		UMOSA4300Eng = Expert,
 		USER_DEVEL_EXPERT = Expert,
 		Admin = Expert,
+		/// <summary>
+		/// From Debug up the Production, debug log and communication viewer plug-ins are shown.
+		/// </summary>
 		Debug = 2,
-		Development = Debug,
 		eDeveloper = Debug,
-		FULL_CONTROL = Debug,
-		Production = 3,
-		FACTORY = Production,
-		Factory = Production,
-		Manufacturing = Production,
+		/// <summary>
+		/// The factory line: fewer windows than Production, slower polling.
+		/// </summary>
+		Factory = 3,
+		Manufacturing = Factory,
+		Production = 4,
 		ProductionMode = Production,
 		USERMODE_PRODUCTION = Production,
+		Development = Production,
+		FULL_CONTROL = Production,
 		HP = Production,
 		Server_Operations = Production
 	}

@@ -317,8 +317,7 @@ public enum eModuleFamily
     Torvalix4518CESM = 46,
     T_x5230_II = 47,
     T_x5230_III = 48,
-    PowerCharger = 49,
-    NEW = 50,
+    NEW = 49,
     // The cesium 3030 and 3030B (TYPE=3030 and TYPE=3030B).
     TORVALIX3030 = MELVIREL,
     TORVALIX3030B = MELVIRELB,
@@ -337,6 +336,7 @@ public enum eModuleFamily
     MI_5585B = TORVALIX5585,
     Family5585 = TORVALIX5585,
     OM5585 = TORVALIX5585,
+    PowerCharger = TORVALIX5585,
     // 3300 and 3200 (OCXO and Qlab, 500H) carry no TELU; 3350 and 3250 (1/3U) are the telecom
     // ones with TELU and SSM; the 32xx take the FPGA32xx image.
     TORVALIX_Pro = TORVALIX3300,
