@@ -50,6 +50,7 @@ namespace LogicalCesiumFamily
 		ScanRF = 5,
 		Off = 6,
 		IonPumpOnly = 7,
+		CsOvenStabilization = Idle,
 		/// <summary>
 		/// Na is 99, not 8, so it is not contiguous with the real states. Code must not treat it as
 		/// a count.
@@ -115,6 +116,7 @@ namespace LogicalCesiumFamily
 		CFieldCoarseTuning = 2,
 		OcxoFineTuning = 3,
 		LockedTuning = 4,
+		NoMod = NoModulation,
 		Na = 99,
 	}
 }

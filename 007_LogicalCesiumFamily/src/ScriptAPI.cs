@@ -31,7 +31,7 @@ namespace LogicalCesiumFamily
 
         public bool LoadScript(string file, out eScriptError error, out int lineError)
         {
-            byte[] arrEncryption = Encoding.Unicode.GetBytes("KEYPLACE");
+            byte[] arrEncryption = new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
             CryptoString.Key = arrEncryption;
             CryptoString.IV = arrEncryption;
 
