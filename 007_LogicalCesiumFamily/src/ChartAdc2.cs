@@ -405,7 +405,7 @@ namespace LogicalCesiumFamily
             if (sender == tChart1.Axes.Bottom)
             {
                 // Labels that do not parse as a number are left unchanged.
-                if (MibConvert.ConvertToDouble(e.LabelText, ref labelNumber))
+                if (MibConvert.ConvertToDouble(e.LabelText, out labelNumber))
                 {
                     // Bottom-axis values are measure indices. Multiplying by MonitorRefreshRate /
                     // 1000 gives seconds, so index 120 at a rate of 2000 is shown as 240.0.
@@ -918,13 +918,13 @@ namespace LogicalCesiumFamily
             {
                 double maximum = 0, minimum = 0;
                 // Manual Case : disable autoscale. 
-                if (!MibConvert.ConvertToDouble(textMinimum.Text, ref minimum))
+                if (!MibConvert.ConvertToDouble(textMinimum.Text, out minimum))
                 {
                     // If either limit does not parse, the method returns before Automatic is
                     // changed, so the axis keeps its previous mode.
                     return;
                 }
-                if (!MibConvert.ConvertToDouble(textMaximum.Text, ref maximum))
+                if (!MibConvert.ConvertToDouble(textMaximum.Text, out maximum))
                 {
                     return;
                 }
@@ -954,7 +954,7 @@ namespace LogicalCesiumFamily
 
             if (senderBox.Checked)
             {
-                if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref NbPoints))
+                if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
                 {
                     // A count that cannot be parsed leaves limited mode off.
                     checkLimitedPoints.Checked = false;
@@ -989,7 +989,7 @@ namespace LogicalCesiumFamily
             if (!checkAutoScale.Checked)
             {
                 // Manual scale ==> update Chart
-                if (!MibConvert.ConvertToDouble(textMinimum.Text, ref minimum))
+                if (!MibConvert.ConvertToDouble(textMinimum.Text, out minimum))
                 {
                     return;
                 }
@@ -1009,7 +1009,7 @@ namespace LogicalCesiumFamily
             if (!checkAutoScale.Checked)
             {
                 // Manual scale ==> update Chart
-                if (!MibConvert.ConvertToDouble(textMaximum.Text, ref maximum))
+                if (!MibConvert.ConvertToDouble(textMaximum.Text, out maximum))
                 {
                     return;
                 }
@@ -1080,7 +1080,7 @@ namespace LogicalCesiumFamily
         private void OnChangeNbPoints(object sender, EventArgs e)
         {
             var value = 0;
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref value))
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out value))
             {
                 // The new count applies on the next incoming value, which trims every updated
                 // series down to it.

@@ -255,7 +255,7 @@ namespace LogicalCesiumFamily
             {
                 // Bottom-axis labels hold sample indices. They are re-rendered as seconds, and
                 // labels that do not parse are left unchanged.
-                if(!CYMETRA.MibConvert.ConvertToDouble(e.LabelText, ref dVal))
+                if(!CYMETRA.MibConvert.ConvertToDouble(e.LabelText, out dVal))
                 {
                     return ;
                 }
@@ -402,11 +402,11 @@ namespace LogicalCesiumFamily
             // current mode.
             if(!checkBox.Checked)
             {
-                if(!CYMETRA.MibConvert.ConvertToDouble(textMinimum.Text, ref MinVal))
+                if(!CYMETRA.MibConvert.ConvertToDouble(textMinimum.Text, out MinVal))
                 {
                     return ;
                 }
-                if(!CYMETRA.MibConvert.ConvertToDouble(textMaximum.Text, ref MaxVal))
+                if(!CYMETRA.MibConvert.ConvertToDouble(textMaximum.Text, out MaxVal))
                 {
                     return ;
                 }
@@ -427,7 +427,7 @@ namespace LogicalCesiumFamily
             { 
                 // NbPoints is parsed straight into the field. If parsing fails, the box is
                 // unchecked so the limit is never on with a bad count.
-                if(!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref this.NbPoints))
+                if(!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out this.NbPoints))
                 {
                     checkLimitedPoints.Checked = false ;
                     return ;
@@ -455,7 +455,7 @@ namespace LogicalCesiumFamily
                 return ;
             }
             double MinVal = 0;
-            if(!CYMETRA.MibConvert.ConvertToDouble(textMinimum.Text, ref MinVal))
+            if(!CYMETRA.MibConvert.ConvertToDouble(textMinimum.Text, out MinVal))
             {
                 return ;
             }
@@ -469,7 +469,7 @@ namespace LogicalCesiumFamily
                 return ;
             }
             double MaxVal = 0;
-            if(!CYMETRA.MibConvert.ConvertToDouble(textMaximum.Text, ref MaxVal))
+            if(!CYMETRA.MibConvert.ConvertToDouble(textMaximum.Text, out MaxVal))
             {
                 return ;
             }
@@ -498,7 +498,7 @@ namespace LogicalCesiumFamily
         {
             // The local shadows the field, so the field changes only when the text parses.
             int NbPoints = 0 ;
-            if(!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref NbPoints))
+            if(!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
             {
                 return ;
             }

@@ -1,4 +1,3 @@
-using ICMPlugIn;
 
 namespace LogicalCesiumFamily
 {

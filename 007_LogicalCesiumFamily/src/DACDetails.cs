@@ -266,7 +266,7 @@ namespace LogicalCesiumFamily
                     double dacValue = 0;
                     // The text is parsed a second time here. A success in CheckValueForDac does
                     // not hand over the parsed value.
-                    if (MibConvert.ConvertToDouble(dicoText[dac].Text, ref dacValue))
+                    if (MibConvert.ConvertToDouble(dicoText[dac].Text, out dacValue))
                     {
                         CmdResult result = mib.SendDac(dac, dacValue);
                         if (!result.HasError())
@@ -314,7 +314,7 @@ namespace LogicalCesiumFamily
         private bool CheckValueForDac(eMonitorInfo dac, TextBox textBox,out string errMsg)
         {
             double valueToSend = 0;
-            if (!MibConvert.ConvertToDouble(textBox.Text, ref valueToSend))
+            if (!MibConvert.ConvertToDouble(textBox.Text, out valueToSend))
             {
                 errMsg = "Invalid format !";
                 return false;

@@ -189,7 +189,7 @@ namespace LogicalCesiumFamily
                 if (l[i] == "Firmware Version")
                 {
                     double value = 1.0;
-                    if (MibConvert.ConvertToDouble(infos[i], ref value))
+                    if (MibConvert.ConvertToDouble(infos[i], out value))
                     {
                         if (value >= 1.52)
                         {

@@ -1001,7 +1001,7 @@ namespace LogicalCesiumFamily
                     // No key check is needed here, because InitDicoValues gave every info a list.
                     this.Values[fields[i-1]].Add(0);
                 }
-                else if (MibConvert.ConvertToDouble(vals[i], ref val))
+                else if (MibConvert.ConvertToDouble(vals[i], out val))
                 {
                     if (this.Values.ContainsKey(fields[i - 1]))
                     {

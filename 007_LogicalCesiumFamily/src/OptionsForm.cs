@@ -206,7 +206,7 @@ namespace LogicalCesiumFamily
 				monitor.ClearAllMeasures();
 
 				int period = 0;
-				if (MibConvert.ConvertToInt(textPeriod.Text, ref period))
+				if (MibConvert.ConvertToInt(textPeriod.Text, out period))
 				{
 					// This converts seconds back to milliseconds, so 10 becomes 10000. CheckPeriod
 					// has already limited the value to 1..999, so the largest result is 999000. If
@@ -255,7 +255,7 @@ namespace LogicalCesiumFamily
 			// The period is in whole seconds and must be between 1 and 999.
 			string errorMessage = "Please enter a valid value for refresh (1 to 999 sec)";
 			int val = 0;
-			if (!MibConvert.ConvertToInt(textPeriod.Text, ref val))
+			if (!MibConvert.ConvertToInt(textPeriod.Text, out val))
 			{
 				DisplayErrorMessage(errorMessage);
 				return false;

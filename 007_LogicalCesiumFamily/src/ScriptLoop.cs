@@ -28,7 +28,7 @@ namespace LogicalCesiumFamily
                 return;
             }
 
-            if (MibConvert.ConvertToInt(param, ref NbIteration) == false)
+            if (MibConvert.ConvertToInt(param, out NbIteration) == false)
             {
                 lastError = eScriptError.INVALID_PARAMETER;
                 return;
