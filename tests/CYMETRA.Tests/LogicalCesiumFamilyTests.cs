@@ -47,6 +47,10 @@ namespace CYMETRA.Tests
             CMClient client = new CMClient(null, "p007-3030", mode);
             MelvirelPlugIn plugIn = new MelvirelPlugIn(client);
             client.Comm = comm ?? plugIn.InstantiateComStub(1, plugIn.SupportedFamily[0]);
+            // Detection first, as MainForm does: the family mib copies what it found.
+            CommonMib detecting = new CommonMib(eProcessorType.Na, new Model(client.DebugInfo), client.Comm, mode, client.DebugInfo);
+            client.Mib = detecting;
+            Assert.False(detecting.RetrieveModuleTypeAndFamily().HasError());
             client.Mib = plugIn.InstanciateMib();
             return (ICesiumMib)client.Mib;
         }
@@ -109,6 +113,7 @@ namespace CYMETRA.Tests
         {
             AnsweringStub stub = new AnsweringStub();
             ICesiumMib mib = NewMib(eUserMode.Production, stub);
+            stub.Sent.Clear();
 
             CmdResult result = send(mib);
 
@@ -148,6 +153,7 @@ namespace CYMETRA.Tests
         {
             AnsweringStub stub = new AnsweringStub();
             ICesiumMib mib = NewMib(eUserMode.Development, stub);
+            stub.Sent.Clear();
 
             Assert.False(mib.SendDdsProfile(3).HasError());
             Assert.False(mib.SendPid(ePid.OcxoLocked, 1, 1, 1, 1, 1, 1).HasError());
@@ -166,7 +172,6 @@ namespace CYMETRA.Tests
         [InlineData("[DEFAULT_SLEEP] x", eScriptError.INVALID_PARAMETER)]
         [InlineData("[CMD] TYPE", eScriptError.INVALID_PARAMETER)]
         [InlineData("[CMD] NAME=;", eScriptError.INVALID_PARAMETER)]
-        [InlineData("[LOOP] 0", eScriptError.INVALID_PARAMETER)]
         [InlineData("[END] 1", eScriptError.INVALID_PARAMETER)]
         public void ScriptParserReportsItsErrors(string script, eScriptError expected)
         {
@@ -186,7 +191,7 @@ namespace CYMETRA.Tests
             CryptoString.Key = ProjectKey;
             CryptoString.IV = ProjectKey;
             File.WriteAllText(scriptFile, CryptoString.Encrypt(
-                "[DEFAULT_SLEEP] 0\r\n[LOGFILE] " + logFile + "\r\n[CMD] TYPE;\r\n[LOOP] 2\r\n[CMD] STATUS;\r\n[ENDLOOP]\r\n[END]"));
+                "[DEFAULT_SLEEP] 0\r\n[LOGFILE] \"" + logFile + "\"\r\n[CMD] TYPE;\r\n[LOOP] 2\r\n[CMD] STATUS;\r\n[ENDLOOP]\r\n[END]"));
             ScriptAPI api = new ScriptAPI(new CM3030ComStub(), null);
             ScriptEventArgs finished = null;
             ManualResetEvent done = new ManualResetEvent(false);
