@@ -1,4 +1,5 @@
 using System;
+using CYMETRA;
 using System.Text;
 using System.Windows.Forms;
 using Steema.TeeChart;

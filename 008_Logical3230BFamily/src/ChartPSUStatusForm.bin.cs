@@ -1,4 +1,5 @@
 using System;
+using CYMETRA;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,3 +1,5 @@
+using CYMETRA;
+
 namespace Logical3230BFamily
 {
     /// <summary>
@@ -290,7 +292,14 @@ namespace Logical3230BFamily
         /// <summary>
         /// State unknown or not applicable.
         /// </summary>
-        Na
+        Na,
+
+        /// <summary>
+        /// Other names the part uses: NoBattery for NoBatt; NotAvailable (Polling polls the
+        /// battery while the state is not NotAvailable) also means no battery is fitted.
+        /// </summary>
+        NoBattery = NoBatt,
+        NotAvailable = NoBatt
     }
 
     /// <summary>

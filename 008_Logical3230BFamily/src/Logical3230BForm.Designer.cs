@@ -1,4 +1,5 @@
 using System;
+using CYMETRA;
 
 namespace Logical3230BFamily
 {
