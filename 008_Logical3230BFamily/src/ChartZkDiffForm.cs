@@ -1,4 +1,3 @@
-using ICMPlugIn;
 using CYMETRA;
 using System;
 using System.Collections.Generic;

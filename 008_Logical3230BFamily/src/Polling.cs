@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Threading;
 
 using CYMETRA;
-using ICMPlugIn;
 
 namespace Logical3230BFamily
 {
