@@ -97,14 +97,14 @@ namespace Logical3230BFamily
 
 			eInputOpState inputOpState = default(eInputOpState);
 			// The same variable is reused for input 2 and is passed by ref to both calls.
-			mib.Model.InOut.GetInputOpState(1, ref inputOpState);
+			mib.Model.InOut.GetInputOpState(1, out inputOpState);
 			if (inputOpState == eInputOpState.Disable)
 			{
 				this.checkLossPPSIn1.Enabled = false;
 				this.checkLossPPSIn1.Checked = false;
 				this.checkLossPPSIn1.Visible = false;
 			}
-			mib.Model.InOut.GetInputOpState(2, ref inputOpState);
+			mib.Model.InOut.GetInputOpState(2, out inputOpState);
 			if (inputOpState == eInputOpState.Disable)
 			{
 				this.checkLossPPSIn2.Enabled = false;
@@ -138,7 +138,7 @@ namespace Logical3230BFamily
 			int index = mib.Model.Inventory.GetListOfInfoName().IndexOf("PSU Layout Version");
 			if (index != -1)
 			{
-				if (!MibConvert.ConvertToInt(mib.Model.Inventory.GetListOfInfo()[index], ref psuLayoutVersion))
+				if (!MibConvert.ConvertToInt(mib.Model.Inventory.GetListOfInfo()[index], out psuLayoutVersion))
 				{
 					psuLayoutVersion = 1;
 				}

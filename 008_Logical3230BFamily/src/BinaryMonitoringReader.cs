@@ -133,25 +133,25 @@ namespace Logical3230BFamily
                             int second = 0;
                             int _period = 0;
 
-                            if (!MibConvert.ConvertToInt(parts[0], ref day))
+                            if (!MibConvert.ConvertToInt(parts[0], out day))
                                 bPass = false;
 
-                            if (!MibConvert.ConvertToInt(parts[1], ref month))
+                            if (!MibConvert.ConvertToInt(parts[1], out month))
                                 bPass = false;
 
-                            if (!MibConvert.ConvertToInt(parts[2], ref year))
+                            if (!MibConvert.ConvertToInt(parts[2], out year))
                                 bPass = false;
 
-                            if (!MibConvert.ConvertToInt(parts[3], ref hour))
+                            if (!MibConvert.ConvertToInt(parts[3], out hour))
                                 bPass = false;
 
-                            if (!MibConvert.ConvertToInt(parts[4], ref minute))
+                            if (!MibConvert.ConvertToInt(parts[4], out minute))
                                 bPass = false;
 
-                            if (!MibConvert.ConvertToInt(parts[5], ref second))
+                            if (!MibConvert.ConvertToInt(parts[5], out second))
                                 bPass = false;
 
-                            if (!MibConvert.ConvertToInt(parts[6], ref _period))
+                            if (!MibConvert.ConvertToInt(parts[6], out _period))
                                 bPass = false;
 
                             // If any field fails to parse, timeStamp and period keep their values

@@ -39,7 +39,7 @@ namespace Logical3230BFamily
             eModuleFamily family = default(eModuleFamily);
             string deviceName = null;
 
-            mib.GetMibFamily(ref family, ref deviceName);
+            mib.GetMibFamily(out family, out deviceName);
 
             // The list must be replaced before OnRefresh sets SelectedIndex 2. The designer list
             // has only two items.
@@ -80,7 +80,7 @@ namespace Logical3230BFamily
             if (!IsChanged)
                 return true;
 
-            mib.GetMibFamily(ref family, ref deviceName);
+            mib.GetMibFamily(out family, out deviceName);
 
             eBuzzer buzzer;
             if (family == eModuleFamily.PowerCharger)
@@ -141,7 +141,7 @@ namespace Logical3230BFamily
                 eModuleFamily family = default(eModuleFamily);
                 string deviceName = null;
 
-                mib.GetMibFamily(ref family, ref deviceName);
+                mib.GetMibFamily(out family, out deviceName);
 
                 if (family == eModuleFamily.PowerCharger)
                 {

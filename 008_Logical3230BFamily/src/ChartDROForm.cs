@@ -529,12 +529,12 @@ namespace Logical3230BFamily
                 // does not parse, the method returns before Automatic is changed.
                 if (!check.Checked)
                 {
-                    if (!MibConvert.ConvertToDouble(textMinimum.Text, ref min))
+                    if (!MibConvert.ConvertToDouble(textMinimum.Text, out min))
                     {
                         return;
                     }
 
-                    if (!MibConvert.ConvertToDouble(textMaximum.Text, ref max))
+                    if (!MibConvert.ConvertToDouble(textMaximum.Text, out max))
                     {
                         return;
                     }
@@ -566,7 +566,7 @@ namespace Logical3230BFamily
                 {
                     // A point count that does not parse unticks the box again and leaves the chart
                     // unchanged.
-                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref NbPoints))
+                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
                     {
                         checkLimitedPoints.Checked = false; return;
                     }
@@ -613,7 +613,7 @@ namespace Logical3230BFamily
             // is turned off.
             if (!checkAutoScale.Checked)
             {
-                if (!MibConvert.ConvertToDouble(textMinimum.Text, ref newMin))
+                if (!MibConvert.ConvertToDouble(textMinimum.Text, out newMin))
                 {
                     return;
                 }
@@ -628,7 +628,7 @@ namespace Logical3230BFamily
             double newMax = 0;
             if (!checkAutoScale.Checked)
             {
-                if (!MibConvert.ConvertToDouble(textMaximum.Text, ref newMax))
+                if (!MibConvert.ConvertToDouble(textMaximum.Text, out newMax))
                 {
                     return;
                 }
@@ -683,7 +683,7 @@ namespace Logical3230BFamily
             // change halfway through. A value that does not parse keeps the previous limit.
             mutex.WaitOne();
             int newNb = 0;
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref newNb))
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out newNb))
             {
                 NbPoints = newNb;
             }

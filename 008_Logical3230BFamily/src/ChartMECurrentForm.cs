@@ -466,9 +466,9 @@ namespace Logical3230BFamily
                 if (!check.Checked)
                 {
                     double fmin = 0.0, fmax = 0.0;
-                    if (!MibConvert.ConvertToDouble(textMinimumV.Text, ref fmin))
+                    if (!MibConvert.ConvertToDouble(textMinimumV.Text, out fmin))
                         return;
-                    if (!MibConvert.ConvertToDouble(textMaximumV.Text, ref fmax))
+                    if (!MibConvert.ConvertToDouble(textMaximumV.Text, out fmax))
                         return;
                     tChart1.Axes.Left.Maximum = fmax;
                     tChart1.Axes.Left.Minimum = fmin;
@@ -492,9 +492,9 @@ namespace Logical3230BFamily
                 if (!check.Checked)
                 {
                     double fmin = 0.0, fmax = 0.0;
-                    if (!MibConvert.ConvertToDouble(textMinimumI.Text, ref fmin))
+                    if (!MibConvert.ConvertToDouble(textMinimumI.Text, out fmin))
                         return;
-                    if (!MibConvert.ConvertToDouble(textMaximumI.Text, ref fmax))
+                    if (!MibConvert.ConvertToDouble(textMaximumI.Text, out fmax))
                         return;
                     tChart1.Axes.Right.Maximum = fmax;
                     tChart1.Axes.Right.Minimum = fmin;
@@ -519,7 +519,7 @@ namespace Logical3230BFamily
                 {
                     // A point count that does not parse unticks the option instead of leaving the
                     // cap on with a stale value.
-                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref NbPoints))
+                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
                     {
                         checkLimitedPoints.Checked = false;
                         return;
@@ -558,7 +558,7 @@ namespace Logical3230BFamily
             if (!checkAutoScaleV.Checked)
             {
                 double fmin = 0.0;
-                if (!MibConvert.ConvertToDouble(textMinimumV.Text, ref fmin))
+                if (!MibConvert.ConvertToDouble(textMinimumV.Text, out fmin))
                     return;
                 tChart1.Axes.Left.Minimum = fmin;
             }
@@ -568,7 +568,7 @@ namespace Logical3230BFamily
             if (!checkAutoScaleV.Checked)
             {
                 double fmax = 0.0;
-                if (!MibConvert.ConvertToDouble(textMaximumV.Text, ref fmax))
+                if (!MibConvert.ConvertToDouble(textMaximumV.Text, out fmax))
                     return;
                 tChart1.Axes.Left.Maximum = fmax;
             }
@@ -578,7 +578,7 @@ namespace Logical3230BFamily
             if (!checkAutoScaleI.Checked)
             {
                 double fmin = 0.0;
-                if (!MibConvert.ConvertToDouble(textMinimumI.Text, ref fmin))
+                if (!MibConvert.ConvertToDouble(textMinimumI.Text, out fmin))
                     return;
                 tChart1.Axes.Right.Minimum = fmin;
             }
@@ -588,7 +588,7 @@ namespace Logical3230BFamily
             if (!checkAutoScaleI.Checked)
             {
                 double fmax = 0.0;
-                if (!MibConvert.ConvertToDouble(textMaximumI.Text, ref fmax))
+                if (!MibConvert.ConvertToDouble(textMaximumI.Text, out fmax))
                     return;
                 tChart1.Axes.Right.Maximum = fmax;
             }
@@ -638,7 +638,7 @@ namespace Logical3230BFamily
         {
             mutex.WaitOne();
             int val = 0;
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref val))
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out val))
                 NbPoints = val;
             mutex.ReleaseMutex();
         }

@@ -627,7 +627,7 @@ namespace Logical3230BFamily
                 if (check.Checked)
                 {
                     // verify entered value
-                    if (!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref NbPoints))
+                    if (!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
                     {
                         checkLimitedPoints.Checked = false;
                         return;
@@ -675,7 +675,7 @@ namespace Logical3230BFamily
             double value = 0;
             if (!checkAutoScaleT.Checked)
             {
-                if (!CYMETRA.MibConvert.ConvertToDouble(textMinT.Text, ref value)) return;
+                if (!CYMETRA.MibConvert.ConvertToDouble(textMinT.Text, out value)) return;
                 tChart1.Axes.Left.Minimum = value;
             }
         }
@@ -685,7 +685,7 @@ namespace Logical3230BFamily
             double value = 0;
             if (!checkAutoScaleT.Checked)
             {
-                if (!CYMETRA.MibConvert.ConvertToDouble(textMaxT.Text, ref value)) return;
+                if (!CYMETRA.MibConvert.ConvertToDouble(textMaxT.Text, out value)) return;
                 tChart1.Axes.Left.Maximum = value;
             }
         }
@@ -695,7 +695,7 @@ namespace Logical3230BFamily
             double value = 0;
             if (!checkAutoScaleI.Checked)
             {
-                if (!CYMETRA.MibConvert.ConvertToDouble(textMinI.Text, ref value)) return;
+                if (!CYMETRA.MibConvert.ConvertToDouble(textMinI.Text, out value)) return;
                 tChart1.Axes.Right.Minimum = value;
             }
         }
@@ -705,7 +705,7 @@ namespace Logical3230BFamily
             double value = 0;
             if (!checkAutoScaleI.Checked)
             {
-                if (!CYMETRA.MibConvert.ConvertToDouble(textMaxI.Text, ref value)) return;
+                if (!CYMETRA.MibConvert.ConvertToDouble(textMaxI.Text, out value)) return;
                 tChart1.Axes.Right.Maximum = value;
             }
         }
@@ -768,7 +768,7 @@ namespace Logical3230BFamily
             mutex.WaitOne();
 
             int value = 0;
-            if (CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref value))
+            if (CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out value))
             {
                 NbPoints = value;
             }
@@ -878,9 +878,9 @@ namespace Logical3230BFamily
                 if (!(check.Checked))
                 {
                     // verify min
-                    if (!CYMETRA.MibConvert.ConvertToDouble(textMinT.Text, ref valueMin)) return;
+                    if (!CYMETRA.MibConvert.ConvertToDouble(textMinT.Text, out valueMin)) return;
                     // verify max
-                    if (!CYMETRA.MibConvert.ConvertToDouble(textMaxT.Text, ref valueMax)) return;
+                    if (!CYMETRA.MibConvert.ConvertToDouble(textMaxT.Text, out valueMax)) return;
 
                     // correction axis
                     tChart1.Axes.Left.Maximum = valueMax;
@@ -908,9 +908,9 @@ namespace Logical3230BFamily
                 if (!(check.Checked))
                 {
                     // verify min
-                    if (!CYMETRA.MibConvert.ConvertToDouble(textMinI.Text, ref valueMin)) return;
+                    if (!CYMETRA.MibConvert.ConvertToDouble(textMinI.Text, out valueMin)) return;
                     // verify max
-                    if (!CYMETRA.MibConvert.ConvertToDouble(textMaxI.Text, ref valueMax)) return;
+                    if (!CYMETRA.MibConvert.ConvertToDouble(textMaxI.Text, out valueMax)) return;
 
                     // correction axis
                     tChart1.Axes.Right.Maximum = valueMax;

@@ -604,10 +604,10 @@ namespace Logical3230BFamily
 					// Both bounds must parse before either is applied; if one is invalid, the left
 					// axis keeps its current scale mode.
 					double newMin = 0;
-					if (!MibConvert.ConvertToDouble(textMinimum.Text, ref newMin)) { return; }
+					if (!MibConvert.ConvertToDouble(textMinimum.Text, out newMin)) { return; }
 					
 					double newMax = 0;
-					if (!MibConvert.ConvertToDouble(textMaximum.Text, ref newMax)) { return; }
+					if (!MibConvert.ConvertToDouble(textMaximum.Text, out newMax)) { return; }
 
 					this.tChart.Axes.Left.Maximum = newMax;
 					this.tChart.Axes.Left.Minimum = newMin;
@@ -634,7 +634,7 @@ namespace Logical3230BFamily
 				{
 					// If the point count text does not parse, the cap is switched off again and
 					// the chart is left as it is.
-					if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref NbPoints))
+					if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
 					{
 						checkLimitedPoints.Checked = false;
 						return;
@@ -673,7 +673,7 @@ namespace Logical3230BFamily
 			if (!checkAutoScale.Checked)
 			{
 				double newMin = 0;
-				if (!MibConvert.ConvertToDouble(textMinimum.Text, ref newMin)) { return; }
+				if (!MibConvert.ConvertToDouble(textMinimum.Text, out newMin)) { return; }
 				tChart.Axes.Left.Minimum = newMin;
 			}
 		}
@@ -683,7 +683,7 @@ namespace Logical3230BFamily
 			if (!checkAutoScale.Checked)
 			{
 				double newMax = 0;
-				if (!MibConvert.ConvertToDouble(textMaximum.Text, ref newMax)) { return; }
+				if (!MibConvert.ConvertToDouble(textMaximum.Text, out newMax)) { return; }
 				tChart.Axes.Left.Maximum = newMax;
 			}
 		}
@@ -796,7 +796,7 @@ namespace Logical3230BFamily
 		{
 			mutex.WaitOne();
 			int nbPoints = 0;
-			if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, ref nbPoints))
+			if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out nbPoints))
 			{ NbPoints = nbPoints; }
 			mutex.ReleaseMutex();
 		}
@@ -826,7 +826,7 @@ namespace Logical3230BFamily
 			{
 				// Each checkbox Tag holds the series index from "0" to "5"; a Tag that does not
 				// parse does nothing.
-				if(MibConvert.ConvertToInt((check.Tag as string), ref nPlotIndex) == false) { return; }
+				if(MibConvert.ConvertToInt((check.Tag as string), out nPlotIndex) == false) { return; }
 				tChart.Series[nPlotIndex].Active = check.Checked;
 
 				CursorTool cursor;

@@ -118,7 +118,7 @@ namespace Logical3230BFamily
             {
                 string variant = null;
                 eModuleFamily family = default(eModuleFamily);
-                ClientInterface.Mib.GetMibFamily(ref family, ref variant);
+                ClientInterface.Mib.GetMibFamily(out family, out variant);
                 IDebugLog debugLog = ClientInterface.DebugInfo;
 
                 string slot = string.Empty;
@@ -180,7 +180,7 @@ namespace Logical3230BFamily
         {
             string variant = null;
             eModuleFamily family = default(eModuleFamily);
-            ClientInterface.Mib.GetMibFamily(ref family, ref variant);
+            ClientInterface.Mib.GetMibFamily(out family, out variant);
 
             IDebugLog debugLog = ClientInterface.DebugInfo;
 

@@ -317,7 +317,7 @@ namespace Logical3230BFamily
 			// onOff is reused for both outputs. When a GetOutputSquelch call returns false, the
 			// matching check marks keep their previous state.
 			eOnOff onOff = eOnOff.On;
-			if (mib.Model.InOut.GetOutputSquelch(1, ref onOff))
+			if (mib.Model.InOut.GetOutputSquelch(1, out onOff))
 			{
 				if (onOff == eOnOff.On)
 				{
@@ -330,7 +330,7 @@ namespace Logical3230BFamily
 					squelchOff10MHzMenuItem.Checked = true;
 				}
 			}
-			if (mib.Model.InOut.GetOutputSquelch(2, ref onOff))
+			if (mib.Model.InOut.GetOutputSquelch(2, out onOff))
 			{
 				if (onOff == eOnOff.On)
 				{
@@ -531,7 +531,7 @@ namespace Logical3230BFamily
 			if (item == null)
 				return;
 			int output = 0;
-			if (!MibConvert.ConvertToInt(item.Tag.ToString(), ref output))
+			if (!MibConvert.ConvertToInt(item.Tag.ToString(), out output))
 				return;
 
 			Cursor.Current = Cursors.WaitCursor;
@@ -554,7 +554,7 @@ namespace Logical3230BFamily
 			if (item == null)
 				return;
 			int output = 0;
-			if (!MibConvert.ConvertToInt(item.Tag.ToString(), ref output))
+			if (!MibConvert.ConvertToInt(item.Tag.ToString(), out output))
 				return;
 
 			Cursor.Current = Cursors.WaitCursor;
@@ -645,7 +645,7 @@ namespace Logical3230BFamily
 				// Defaults to Up, so a failed read of the admin state falls through to the
 				// operational state.
 				eAdmState admState = eAdmState.Up;
-				mib.Model.InOut.GetInputAdmState(1, ref admState);
+				mib.Model.InOut.GetInputAdmState(1, out admState);
 				if (admState == eAdmState.Down)
 				{
 					pen = grayPen;
@@ -658,7 +658,7 @@ namespace Logical3230BFamily
 				}
 				eInputOpState opState = eInputOpState.SignalSync;
 				// When the operational state cannot be read, nothing is drawn for the input.
-				if (!mib.Model.InOut.GetInputOpState(1, ref opState))
+				if (!mib.Model.InOut.GetInputOpState(1, out opState))
 					return;
 
 				switch (opState)
@@ -766,8 +766,8 @@ namespace Logical3230BFamily
 				}
 				else
 				{
-					mib.Model.InOut.GetOutputSquelch(i + 1, ref squelch);
-					mib.Model.InOut.GetOutputState(i + 1, ref oupState);
+					mib.Model.InOut.GetOutputSquelch(i + 1, out squelch);
+					mib.Model.InOut.GetOutputState(i + 1, out oupState);
 					Image img;
 					// A squelched output is shown gray regardless of its signal state.
 					if (squelch == eOnOff.On)
@@ -974,12 +974,12 @@ namespace Logical3230BFamily
 			Model3230B model = mib.Model as Model3230B;
 			bool risingEdge = model.PPS.GetInputPolarity();
 			eInputOpState oState = eInputOpState.SignalSync;
-			model.InOut.GetInputOpState(1, ref oState);
+			model.InOut.GetInputOpState(1, out oState);
 			if (oState == eInputOpState.Error)
 				return;
 
 			eAdmState admState = eAdmState.Up;
-			model.InOut.GetInputAdmState(1, ref admState);
+			model.InOut.GetInputAdmState(1, out admState);
 
 			ToolStripMenuItem risingEdgeMI = new ToolStripMenuItem("Rising Edge", null, new System.EventHandler(OnPPSInputRisingEdge));
 			ToolStripMenuItem fallingEdgeMI = new ToolStripMenuItem("Falling Edge", null, new System.EventHandler(OnPPSInputFallingEdge));
@@ -1035,7 +1035,7 @@ namespace Logical3230BFamily
 		{
 			Model3230B model = mib.Model as Model3230B;
 			eOnOff onOff = eOnOff.On;
-			if (!model.InOut.GetOutputSquelch(output, ref onOff))
+			if (!model.InOut.GetOutputSquelch(output, out onOff))
 				return;
 
 			ToolStripMenuItem onMI = new ToolStripMenuItem("Squelch On", null, new System.EventHandler(OnOutputSquelchOn));
@@ -1069,7 +1069,7 @@ namespace Logical3230BFamily
 		{
 			Model3230B model = mib.Model as Model3230B;
 			eOnOff onOff = eOnOff.On;
-			if (!model.InOut.GetOutputSquelch(output, ref onOff))
+			if (!model.InOut.GetOutputSquelch(output, out onOff))
 				return;
 
 			ToolStripItem[] menuItems = new ToolStripItem[4];
@@ -1228,9 +1228,9 @@ namespace Logical3230BFamily
 			eInputOpState oState = eInputOpState.SignalSync;
 			// Both reads start from defaults (SignalSync, Up), so a failed read leaves Sync
 			// enabled and Enabled checked.
-			model.InOut.GetInputOpState(1, ref oState);
+			model.InOut.GetInputOpState(1, out oState);
 			eAdmState admState = eAdmState.Up;
-			model.InOut.GetInputAdmState(1, ref admState);
+			model.InOut.GetInputAdmState(1, out admState);
 			if (oState == eInputOpState.SignalSync)
 				syncOnPPS1ToolStripMenuItem1.Enabled = true;
 			else
@@ -1544,7 +1544,7 @@ namespace Logical3230BFamily
 			ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
 			if (menuItem == null)
 				return;
-			if (!MibConvert.ConvertToInt(menuItem.Tag.ToString(), ref output))
+			if (!MibConvert.ConvertToInt(menuItem.Tag.ToString(), out output))
 				return;
 			int key;
 			switch (output)

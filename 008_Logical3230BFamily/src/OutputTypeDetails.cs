@@ -229,7 +229,7 @@ namespace Logical3230BFamily
             {
                 // The retrieve command updates the model; the value is then read back from it. If
                 // the model has no value, the checkbox is left as it was.
-                if (model.InOut.GetOutputSquelch(OutputNumber, ref state))
+                if (model.InOut.GetOutputSquelch(OutputNumber, out state))
                 {
                     if (state == eOnOff.Off)
                         checkSquelch.Checked = true;
@@ -253,7 +253,7 @@ namespace Logical3230BFamily
             {
 		        // The model stores eOutputSignalType while commands take eFreqType; the two are
 		        // mapped through the same combo index.
-		        if (model.InOut.GetOutputSignalType(OutputNumber, ref signalType))
+		        if (model.InOut.GetOutputSignalType(OutputNumber, out signalType))
                 {
                     //Set Combobox
                     switch (signalType)

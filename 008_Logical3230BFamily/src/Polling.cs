@@ -203,7 +203,7 @@ namespace Logical3230BFamily
             // If "Firmware Version" is missing, IndexOf returns -1 and indexing the list throws.
             // This is outside any try block. firmVersion keeps 1 when the text does not convert.
             int index = this.mib.Model.Inventory.GetListOfInfoName().IndexOf("Firmware Version");
-            MibConvert.ConvertToDouble(this.mib.Model.Inventory.GetListOfInfo()[index], ref firmVersion);
+            MibConvert.ConvertToDouble(this.mib.Model.Inventory.GetListOfInfo()[index], out firmVersion);
 
             // Check if Expansion FPGA is present
             bool ExpInventoryPolling = false;
@@ -309,7 +309,7 @@ namespace Logical3230BFamily
             this.mib.UpdatePollingProgress(26);
 
             // Get Module Family
-            this.mib.GetMibFamily(ref mibFamily, ref name);
+            this.mib.GetMibFamily(out mibFamily, out name);
             // For an OM5585 mib the same object is cast to ICesium5585Mib. A failed read here also
             // starts the link-recovery check.
             if (mibFamily == eModuleFamily.OM5585)
@@ -411,7 +411,7 @@ namespace Logical3230BFamily
                             break;
                         this.mib.UpdatePollingProgress(55);
                         // Control GPS?
-                        if (MibConvert.ConvertToDouble(this.mib.Model.Inventory.GetListOfInfo()[5], ref firmVersion))
+                        if (MibConvert.ConvertToDouble(this.mib.Model.Inventory.GetListOfInfo()[5], out firmVersion))
                         {
                             // Control GPS available for version 1.02 or higher
                             if (firmVersion >= 1.02)
