@@ -18,7 +18,7 @@ namespace Logical3230BFamily
 
         private Form form;
         private bool disposed;
-        private ICesium5585Mib mib;
+        private ICesium3230BMib mib;
 
         #endregion Attributes
 
@@ -128,7 +128,7 @@ namespace Logical3230BFamily
                 }
 
                 if (family == eModuleFamily.Family5585)
-                    form = new Logical5585Form(parent, mib, debugLog, slot);
+                    form = new Logical5585Form(parent, mib as ICesium5585Mib, debugLog, slot);
                 else
                     form = new Logical3230BForm(parent, mib, debugLog, slot);
 
@@ -173,7 +173,8 @@ namespace Logical3230BFamily
         }
 
         /// <summary>
-        /// Instanciate the mib: Cesium5585Mib extends Cesium3230BMib, so it serves every family.
+        /// Instanciate the mib: the 5585 gets Cesium5585Mib (which extends Cesium3230BMib with the
+        /// OIU cards, the MAC buzzer and its own inventory), the other families Cesium3230BMib.
         /// </summary>
         /// <returns>Instance of the mib</returns>
         public override ICommonMib InstanciateMib()
@@ -191,7 +192,10 @@ namespace Logical3230BFamily
             }
 
             Model3230B model = new Model3230B(ClientInterface.Comm, debugLog);
-            mib = new Cesium5585Mib(model, ClientInterface.Comm, ClientInterface.UserMode, debugLog);
+            if (family == eModuleFamily.Family5585)
+                mib = new Cesium5585Mib(model, ClientInterface.Comm, ClientInterface.UserMode, debugLog);
+            else
+                mib = new Cesium3230BMib(model, ClientInterface.Comm, ClientInterface.UserMode, debugLog);
             mib.SetMibFamilyAndVariant(family, variant);
             mib.SessionId = ClientInterface.Mib.SessionId;
             mib.LoggedUser = ClientInterface.Mib.LoggedUser;
