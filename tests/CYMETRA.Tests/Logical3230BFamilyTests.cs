@@ -76,10 +76,10 @@ namespace CYMETRA.Tests
             frame[2] = (byte)' ';
             frame[3] = 0;
             frame[4] = 155;
-            if (fill != null)
-                fill(frame);
             frame[153] = 0x0D;
             frame[154] = 0x0A;
+            if (fill != null)
+                fill(frame);
             return frame;
         }
 
@@ -129,10 +129,10 @@ namespace CYMETRA.Tests
             Assert.Equal("LOCKED", model.StateMachine);
             // BATTERY_INFO=14000,0; in mV and mA.
             Assert.Equal(14.0, model.VBatt);
-            // OUTPUT_FREQ=00CCCCCCCCCC; is a 48-bit word of 320 MHz: 16 MHz.
+            // OUTPUT_FREQ=00CCCCCCCCCC; is a 48-bit word of 320 MHz: 1 MHz.
             double freq;
             Assert.True(mib.Model.InOut.GetOutputFrequency(6, out freq));
-            Assert.Equal(16000000.0, freq, 0);
+            Assert.Equal(1000000.0, freq, 3);
         }
 
         [Fact]
@@ -145,7 +145,9 @@ namespace CYMETRA.Tests
             List<string> names = mib.Model.Inventory.GetListOfInfoName();
             List<string> info = mib.Model.Inventory.GetListOfInfo();
             Assert.Equal("3.01", info[names.IndexOf("FPGA Version")]);
-            Assert.Equal("3", info[names.IndexOf("PSU Layout Version")]);
+            // The reported layout 3 ("undefined") is shown as 4, the layout the battery formulas want.
+            Assert.Equal("4", info[names.IndexOf("PSU Layout Version")]);
+            Assert.Equal("1.00", info[names.IndexOf("PSU Firmware Version")]);
         }
 
         public static IEnumerable<object[]> Sends()
