@@ -114,6 +114,8 @@ namespace CYMETRA
 
         private string LinkName()
         {
+            if (startParams.OfflineFamily != eModuleFamily.Na)
+                return "the offline stub";
             if (startParams.IpConnection)
                 return Utilities.IPV4ToString(prefs.IpAddress) + ":" + prefs.IPPort;
             return startParams.ComPort;
@@ -166,7 +168,7 @@ namespace CYMETRA
             commonMib.RetrieveSupportedFuntionalities();
             commonMib.RetrieveInventory();
             string serial = commonMib.Model.Inventory.SerialNumber;
-            labelEquipment.Text = Utilities.Format("{0}\n{1} {2}{3}", client.EquipmentName, commonMib.GetDetectedFamilyString(), variant,
+            labelEquipment.Text = Utilities.Format("{0}\n{1} {2}{3}", client.EquipmentName, Utilities.EnumName(family), variant,
                 startParams.DisplaySn && !string.IsNullOrEmpty(serial) ? " - S/N " + serial : string.Empty);
 
             familyPlugIn = client.PlugInList.Find(p => !p.IsCommonPlugIn && p.SupportedFamily.Contains(family));

@@ -24,7 +24,7 @@ namespace DeviceStandIn
 
             // The plug-ins are loaded from the program's folder bin/ by the program's own loader.
             string pluginFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin"));
-            CMClient client = new CMClient(null, "DeviceStandIn", eUserMode.Standard);
+            CMClient client = new CMClient(new Preferences("DeviceStandIn"), "DeviceStandIn", eUserMode.Standard);
             CMClientBase host = new CMClientBase("DeviceStandIn", false);
             foreach (string file in Directory.GetFiles(pluginFolder, "*.dll"))
             {
