@@ -95,5 +95,29 @@ namespace CYMETRA.Tests
             Assert.Equal(family, read);
             Assert.Equal(detected, mib.IsEquipmentDetected);
         }
+
+        [Fact]
+        public void PlugInsAreLoadedAndDetectedThroughTheirOfflineStub()
+        {
+            CMClient client = new CMClient(new Preferences("NE", Path.GetTempFileName()), "NE", eUserMode.Standard);
+            CMClientBase host = new CMClientBase("NE", false);
+            Assert.False(host.LoadPlugIn(null, typeof(LogicalCesiumFamily.MelvirelPlugIn).Assembly.Location));
+            Assert.True(host.LoadPlugIn(client, typeof(Xunit.Assert).Assembly.Location));
+            Assert.Equal(0, host.NbOfPlugIns);
+
+            Assert.True(host.LoadPlugIn(client, typeof(LogicalCesiumFamily.MelvirelPlugIn).Assembly.Location));
+            ICMPlugIn plugIn = host.PlugInList.Find(p => p.SupportedFamily.Contains(eModuleFamily.TORVALIX3030));
+            Assert.NotNull(plugIn);
+            Assert.Same(client, plugIn.ClientInterface);
+
+            CommonMib mib = new CommonMib(eProcessorType.Na, new Model(null), plugIn.InstantiateComStub(1, eModuleFamily.TORVALIX3030), eUserMode.Standard, null);
+            Assert.False(mib.RetrieveModuleTypeAndFamily().HasError());
+            Assert.False(mib.RetrieveSupportedFuntionalities().HasError());
+            eModuleFamily family;
+            string variant;
+            mib.GetMibFamily(out family, out variant);
+            Assert.Equal(eModuleFamily.TORVALIX3030, family);
+            Assert.Contains(StrMsg.PlugInEventViewerName, mib.GetMibSupportedFunctionalities());
+        }
     }
 }
