@@ -152,7 +152,7 @@ namespace CYMETRA.Tests
         public void ProductionOnlyCommandsAreNotSentInOtherModes()
         {
             AnsweringStub stub = new AnsweringStub();
-            ICesiumMib mib = NewMib(eUserMode.Development, stub);
+            ICesiumMib mib = NewMib(eUserMode.Factory, stub);
             stub.Sent.Clear();
 
             Assert.False(mib.SendDdsProfile(3).HasError());
