@@ -128,7 +128,7 @@ namespace CYMETRA
                 ICMPlugIn plugIn = client.PlugInList.Find(p => !p.IsCommonPlugIn && p.SupportedFamily.Contains(startParams.OfflineFamily));
                 if (plugIn == null)
                 {
-                    SetStatus("No plug-in supports the offline family " + startParams.OfflineFamily);
+                    SetStatus("No plug-in supports the offline family " + Utilities.EnumName(startParams.OfflineFamily));
                     return null;
                 }
                 return plugIn.InstantiateComStub(startParams.HardwareVersion, startParams.OfflineFamily);
@@ -174,7 +174,7 @@ namespace CYMETRA
             familyPlugIn = client.PlugInList.Find(p => !p.IsCommonPlugIn && p.SupportedFamily.Contains(family));
             if (familyPlugIn == null)
             {
-                SetStatus("No plug-in supports the family " + family);
+                SetStatus("No plug-in supports the family " + Utilities.EnumName(family));
                 NotifyDetected(commonMib, true);
                 return;
             }
@@ -193,7 +193,7 @@ namespace CYMETRA
                 waitForInit.Close();
                 NotifyDetected(mib, true);
                 AddToolBar();
-                SetStatus(Utilities.Format("{0} detected, {1} plug-ins loaded", family, client.NbOfPlugIns));
+                SetStatus(Utilities.Format("{0} detected, {1} plug-ins loaded", Utilities.EnumName(family), client.NbOfPlugIns));
                 client.OpenPlugIn(familyPlugIn, client.EquipmentName);
             };
             initTimer.Start();

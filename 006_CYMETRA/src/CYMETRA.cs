@@ -827,7 +827,7 @@ namespace CYMETRA
                     // Codes without a message fall back to the enum member name. Several
                     // login-related codes share one generic text.
                     default:
-                        sTmp = eErrorCode.ToString();
+                        sTmp = Utilities.EnumName(eErrorCode);
                         break;                    
                 }
                 return sTmp;
