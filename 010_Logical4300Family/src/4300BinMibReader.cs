@@ -19,9 +19,5 @@ namespace Logical4300Family
     /// Delegate used to create user shutdown event.
     /// </summary>
     public delegate void MonitoringAllMeasuresClearedEventHandler(object sender, MonitoringEventArgs e);
-    /// <summary>
-    /// Event that will be raised during monitoring file load.
-    /// </summary>
-    public delegate void BinaryMonitoringReaderLoadEventHandler(object sender, BinaryReadEventArgs e);
     #endregion
 }

@@ -409,7 +409,7 @@ namespace Logical4300Family
 
 			bool risingEgde;
 			// If the polarity cannot be read, both edge items keep their previous check state.
-			if (mib.Model.InOut.GetPPSInputPolarity(2, out risingEgde))
+			if (mib.Model.InOut.GetPPSInputPolarity(1, out risingEgde))
 			{
 				risingEdgeToolStripMenuItem.Checked = risingEgde;
 				fallingEdgeToolStripMenuItem.Checked = (risingEgde == false);

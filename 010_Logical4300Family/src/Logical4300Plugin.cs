@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Globalization;
 
 using CYMETRA;
-using CYMETRA.DialogBoxes;
 
 using CalvaLor.Properties;
 
