@@ -1,4 +1,5 @@
 using System;
+using CYMETRA;
 
 namespace Logical4300Family
 {

@@ -141,7 +141,7 @@ namespace Logical4300Family
                 // Get mib info
                 string variant = null;
                 eModuleFamily family = default(eModuleFamily);
-                ClientInterface.Mib.GetMibFamily(ref family, ref variant);
+                ClientInterface.Mib.GetMibFamily(out family, out variant);
                 IDebugLog debugLog = ClientInterface.DebugInfo;
                 
                 // Create Logical4300 form
@@ -236,7 +236,7 @@ namespace Logical4300Family
             eModuleFamily family = default(eModuleFamily);
             // Family and variant come from the client's generic mib and are copied to the new
             // family-specific mib below.
-            ClientInterface.Mib.GetMibFamily(ref family, ref variant);
+            ClientInterface.Mib.GetMibFamily(out family, out variant);
 
             IDebugLog debugLog = ClientInterface.DebugInfo;
 

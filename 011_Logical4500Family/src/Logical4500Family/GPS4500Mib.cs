@@ -136,7 +136,7 @@ namespace Logical4500Family
 				}
 				
 				string[] arrayParams = null;
-				if(!Utilities.ParseAnswer(answer, ref arrayParams))
+				if(!Utilities.ParseAnswer(answer, out arrayParams))
 				{
 					AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
 					res.ErrorCode = eResult.Error;
@@ -165,7 +165,7 @@ namespace Logical4500Family
 					for(int i = 0;i < size;i++)
 					{
 						int val = 0;
-						if(MibConvert.ConvertToInt(arrayParams[i], ref val))
+						if(MibConvert.ConvertToInt(arrayParams[i], out val))
 						{
 							// The unit numbers alarms from 1 and the model from 0; reply "3,10"
 							// sets slots 2 and 9 and clears the other nine. Unparsable entries are
@@ -221,7 +221,7 @@ namespace Logical4500Family
 				}
 				
 				string[]	arrayParams = null;
-				if(!Utilities.ParseAnswer(answer, ref arrayParams))
+				if(!Utilities.ParseAnswer(answer, out arrayParams))
 				{
 					AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
 					res.ErrorCode = eResult.Error;
@@ -237,7 +237,7 @@ namespace Logical4500Family
 					for(int i = 0;i < size;++i)
 					{
 						int val = 0;
-						if(MibConvert.ConvertToInt(arrayParams[i], ref val))
+						if(MibConvert.ConvertToInt(arrayParams[i], out val))
 						{
 							// Device numbers start at 1; entry "1" masks model slot 0. Numbers
 							// outside 1 to 11 are added but never matched by the loop below.
@@ -370,7 +370,7 @@ namespace Logical4500Family
 					return res;
 				}
 				string[]	arrayParams = null;
-				if(!Utilities.ParseAnswer(answer, ref arrayParams))
+				if(!Utilities.ParseAnswer(answer, out arrayParams))
 				{
 					AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
 					res.ErrorCode = eResult.Error;
@@ -380,7 +380,7 @@ namespace Logical4500Family
 				if(arrayParams.Length >= 3)
 				{
 					int val = 0;
-					if(!MibConvert.ConvertToInt(arrayParams[0], ref val))
+					if(!MibConvert.ConvertToInt(arrayParams[0], out val))
 					{
 						AddDebugLog(Utilities.Format("Cannot convert Tau User ({0})", arrayParams[0]), Environment.StackTrace);
 						// Each field that fails to convert is logged and set to zero or Unknown
@@ -391,7 +391,7 @@ namespace Logical4500Family
 					{
 						Model.OCX.SetTauUser(val);
 					}
-					if(!MibConvert.ConvertToInt(arrayParams[1], ref val))
+					if(!MibConvert.ConvertToInt(arrayParams[1], out val))
 					{
 						AddDebugLog(Utilities.Format("Cannot convert Real Tau ({0})", arrayParams[1]), Environment.StackTrace);
 						Model.OCX.SetTauReal(0);
@@ -438,7 +438,7 @@ namespace Logical4500Family
 							// The hour is the text between the sign character and the colon, e.g.
 							// "+05:30" gives hour 5.
 							string strVal = arrayParams[3].Substring(1, pos - 1);
-							if(!MibConvert.ConvertToInt(strVal, ref val))
+							if(!MibConvert.ConvertToInt(strVal, out val))
 							{
 								AddDebugLog(Utilities.Format("Cannot convert Hour of UTC offset ({0})", strVal), Environment.StackTrace);
 								Model.GPS.SetUTCOffsetHour(0);
@@ -455,7 +455,7 @@ namespace Logical4500Family
 							// e.g. "+05:30" gives 30. The catch covers Substring throwing on
 							// malformed text.
 							string strVal = arrayParams[3].Substring(pos + 1, arrayParams[3].Length - (pos + 1));
-							if(!MibConvert.ConvertToInt(strVal, ref val))
+							if(!MibConvert.ConvertToInt(strVal, out val))
 							{
 								AddDebugLog(Utilities.Format("Cannot convert Minute of UTC offset ({0})", strVal), Environment.StackTrace);
 								Model.GPS.SetUTCOffsetMinute(0);
@@ -473,7 +473,7 @@ namespace Logical4500Family
 					}
 					if(arrayParams.Length > 4)
 					{
-						if(!MibConvert.ConvertToInt(arrayParams[4], ref val))
+						if(!MibConvert.ConvertToInt(arrayParams[4], out val))
 						{
 							AddDebugLog(Utilities.Format("Cannot convert PPS correction ({0})", arrayParams[4]), Environment.StackTrace);
 							Model.GPS.SetPPSCorrection(0);

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using CMResources;
 using CYMETRA;
 using System.Globalization;
 
