@@ -218,7 +218,7 @@ namespace CYMETRA.Tests
             }
             Assert.Equal(new List<double> { 0, 1, 2 }, monitoring.GetYValues(eMonitorInfo.AdcErrors));
             Assert.Equal(new List<double> { 0, 5, 10 }, monitoring.GetYValues(eMonitorInfo.PPSPhase));
-            Assert.Equal(2.0, monitoring.GetLastXValue());
+            Assert.Equal(new List<double> { 0, 1, 2 }, monitoring.GetXValues());
 
             File.WriteAllText(path, "not a monitoring file");
             Assert.False(new BinaryMonitoringReader(null).Read(path));

@@ -38,7 +38,7 @@ namespace CYMETRA.Tests
 
             Assert.False(mib.RetrieveConfiguration().HasError());
             Assert.Equal(2000, mib.Model.OCX.TauUser);
-            Assert.Equal(eOperatingMode.Automatic, mib.Model.OCX.OperatingModeUser);
+            Assert.Equal(eOperatingMode.Auto, mib.Model.OCX.OperatingModeUser);
 
             Assert.False(mib.RetrieveAlarms().HasError());
             Assert.False(mib.RetrieveAlarmMask().HasError());
