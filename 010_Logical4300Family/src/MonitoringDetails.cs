@@ -313,26 +313,26 @@ namespace Logical4300Family
             // 
             // radioEnabled
             // 
-            this.radioEnabled.AutoSize = true;
             this.radioEnabled.Location = new System.Drawing.Point(30, 44);
             this.radioEnabled.Name = "radioEnabled";
+            this.radioEnabled.Size = new System.Drawing.Size(75, 20);
             this.radioEnabled.TabIndex = 1;
             this.radioEnabled.Text = "Enabled";
             this.radioEnabled.Click += new System.EventHandler(this.OnEnabled);
             // 
             // radioDisabled
             // 
-            this.radioDisabled.AutoSize = true;
             this.radioDisabled.Location = new System.Drawing.Point(110, 44);
             this.radioDisabled.Name = "radioDisabled";
+            this.radioDisabled.Size = new System.Drawing.Size(80, 20);
             this.radioDisabled.TabIndex = 2;
             this.radioDisabled.Text = "Disabled";
             this.radioDisabled.Click += new System.EventHandler(this.OnDisabled);
             // 
             // labelPeriodTitle
             // 
-            this.labelPeriodTitle.AutoSize = true;
-            this.labelPeriodTitle.Location = new System.Drawing.Point(200, 46);
+            this.labelPeriodTitle.Location = new System.Drawing.Point(205, 46);
+            this.labelPeriodTitle.Size = new System.Drawing.Size(60, 16);
             this.labelPeriodTitle.Name = "labelPeriodTitle";
             this.labelPeriodTitle.Text = "Period (s)";
             // 
