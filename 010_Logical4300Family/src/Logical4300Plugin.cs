@@ -151,7 +151,7 @@ namespace Logical4300Family
                 string familyName;
                 // Names shorter than three characters cannot lose the three-character prefix, so
                 // "Na" is shown instead.
-                if (family.ToString().Length < 3)
+                if (family.ToString().Length < 8)
                 {
                     familyName = "Na";
                 }
@@ -159,7 +159,7 @@ namespace Logical4300Family
                 {
                     // Drops the first three characters of the enum name, so TORVALIX4300B becomes
                     // "4300B".
-                    familyName = family.ToString().Substring(3, family.ToString().Length-3);
+                    familyName = family.ToString().Substring(8, family.ToString().Length-8);
                 }
 
                 string slot = string.Empty;
