@@ -114,7 +114,7 @@ namespace Logical4300Family
                 bool isPositive = false;
                 // A control is updated only when its getter returns true; otherwise it keeps its
                 // previous value, and that value is what Apply would send.
-                if (this.mib.Model.InOut.GetPPSOutputPolarity(4, out isPositive))
+                if (this.mib.Model.InOut.GetPPSOutputPolarity(4, ref isPositive))
                 {
                     if (isPositive)
                     {
@@ -129,7 +129,7 @@ namespace Logical4300Family
                 }
 
                 int outputWidth = 0;
-                if (this.mib.Model.InOut.GetPPSOutputWidth(4, out outputWidth))
+                if (this.mib.Model.InOut.GetPPSOutputWidth(4, ref outputWidth))
                 {
                     // Values outside the control's range are pinned to the nearest bound, because
                     // assigning an out-of-range Value to a NumericUpDown throws. For example, a
@@ -144,7 +144,7 @@ namespace Logical4300Family
                 }
 
                 int outputDelay = 0;
-                if (this.mib.Model.InOut.GetPPSOutputDelay(4, out outputDelay))
+                if (this.mib.Model.InOut.GetPPSOutputDelay(4, ref outputDelay))
                 {
                     // Delay has a minimum of 0 and a maximum of 999999990, so a negative device
                     // delay shows as 0.

@@ -127,19 +127,19 @@ namespace CYMETRA.Tests
         {
             IHoldover4300Mib mib = NewMib();
             Assert.False(mib.SendPPSOutputConfig(4, 200, 1000, false).HasError());
-            int width, delay;
-            bool polarity;
-            mib.Model.InOut.GetPPSOutputWidth(4, out width);
-            mib.Model.InOut.GetPPSOutputDelay(4, out delay);
-            mib.Model.InOut.GetPPSOutputPolarity(4, out polarity);
+            int width = 0, delay = 0;
+            bool polarity = true;
+            mib.Model.InOut.GetPPSOutputWidth(4, ref width);
+            mib.Model.InOut.GetPPSOutputDelay(4, ref delay);
+            mib.Model.InOut.GetPPSOutputPolarity(4, ref polarity);
             Assert.Equal(200, width);
             Assert.Equal(1000, delay);
             Assert.False(polarity);
 
             // Read back: the stub's own setting 10,0,POS.
             Assert.False(mib.RetrievePPSOutputConfig(4).HasError());
-            mib.Model.InOut.GetPPSOutputWidth(4, out width);
-            mib.Model.InOut.GetPPSOutputPolarity(4, out polarity);
+            mib.Model.InOut.GetPPSOutputWidth(4, ref width);
+            mib.Model.InOut.GetPPSOutputPolarity(4, ref polarity);
             Assert.Equal(10, width);
             Assert.True(polarity);
         }
