@@ -75,6 +75,23 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void OpenShowsTheLogicalViewNamedAfterTheFamily()
+        {
+            Logical4300PlugIn plugIn;
+            NewMib(out plugIn);
+            System.Windows.Forms.Form form = plugIn.Open(new CMClientBase("NE", false));
+            try
+            {
+                Assert.IsType<Logical4300Form>(form);
+                Assert.Equal("Logical View of 4300 Family", form.Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void ConfigurationCommandsReachTheStubAndUpdateTheModel()
         {
             IHoldover4300Mib mib = NewMib();

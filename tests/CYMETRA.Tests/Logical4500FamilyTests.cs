@@ -13,8 +13,14 @@ namespace CYMETRA.Tests
         /// </summary>
         private static ICommonMib NewMib(string variant)
         {
+            Logical4500PlugIn plugIn;
+            return NewMib(variant, out plugIn);
+        }
+
+        private static ICommonMib NewMib(string variant, out Logical4500PlugIn plugIn)
+        {
             CMClient client = new CMClient(null, "4500-" + Guid.NewGuid(), eUserMode.Standard);
-            Logical4500PlugIn plugIn = new Logical4500PlugIn(client);
+            plugIn = new Logical4500PlugIn(client);
             client.Comm = plugIn.InstantiateComStub(0, eModuleFamily.BraneVex);
             CommonMib generic = new CommonMib(eProcessorType.Na, new Model(null), client.Comm, eUserMode.Standard, null);
             Assert.False(generic.RetrieveModuleTypeAndFamily().HasError());
@@ -28,6 +34,24 @@ namespace CYMETRA.Tests
             }
             client.Mib = generic;
             return plugIn.InstanciateMib();
+        }
+
+        [Theory]
+        [InlineData(null, typeof(Logical4500Form))]
+        [InlineData("AUX_INPUT", typeof(Logical4500NoGPSForm))]
+        public void OpenShowsTheFormOfTheVariant(string variant, Type formType)
+        {
+            Logical4500PlugIn plugIn;
+            NewMib(variant, out plugIn);
+            System.Windows.Forms.Form form = plugIn.Open(new CMClientBase("NE", false));
+            try
+            {
+                Assert.IsType(formType, form);
+            }
+            finally
+            {
+                form.Close();
+            }
         }
 
         [Fact]
