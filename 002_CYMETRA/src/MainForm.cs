@@ -114,6 +114,8 @@ namespace CYMETRA
 
         private string LinkName()
         {
+            if (startParams.OfflineFamily != eModuleFamily.Na)
+                return "the offline stub";
             if (startParams.IpConnection)
                 return Utilities.IPV4ToString(prefs.IpAddress) + ":" + prefs.IPPort;
             return startParams.ComPort;
@@ -126,7 +128,7 @@ namespace CYMETRA
                 ICMPlugIn plugIn = client.PlugInList.Find(p => !p.IsCommonPlugIn && p.SupportedFamily.Contains(startParams.OfflineFamily));
                 if (plugIn == null)
                 {
-                    SetStatus("No plug-in supports the offline family " + startParams.OfflineFamily);
+                    SetStatus("No plug-in supports the offline family " + Utilities.EnumName(startParams.OfflineFamily));
                     return null;
                 }
                 return plugIn.InstantiateComStub(startParams.HardwareVersion, startParams.OfflineFamily);
@@ -166,13 +168,13 @@ namespace CYMETRA
             commonMib.RetrieveSupportedFuntionalities();
             commonMib.RetrieveInventory();
             string serial = commonMib.Model.Inventory.SerialNumber;
-            labelEquipment.Text = Utilities.Format("{0}\n{1} {2}{3}", client.EquipmentName, commonMib.GetDetectedFamilyString(), variant,
+            labelEquipment.Text = Utilities.Format("{0}\n{1} {2}{3}", client.EquipmentName, Utilities.EnumName(family), variant,
                 startParams.DisplaySn && !string.IsNullOrEmpty(serial) ? " - S/N " + serial : string.Empty);
 
             familyPlugIn = client.PlugInList.Find(p => !p.IsCommonPlugIn && p.SupportedFamily.Contains(family));
             if (familyPlugIn == null)
             {
-                SetStatus("No plug-in supports the family " + family);
+                SetStatus("No plug-in supports the family " + Utilities.EnumName(family));
                 NotifyDetected(commonMib, true);
                 return;
             }
@@ -191,7 +193,7 @@ namespace CYMETRA
                 waitForInit.Close();
                 NotifyDetected(mib, true);
                 AddToolBar();
-                SetStatus(Utilities.Format("{0} detected, {1} plug-ins loaded", family, client.NbOfPlugIns));
+                SetStatus(Utilities.Format("{0} detected, {1} plug-ins loaded", Utilities.EnumName(family), client.NbOfPlugIns));
                 client.OpenPlugIn(familyPlugIn, client.EquipmentName);
             };
             initTimer.Start();
