@@ -203,7 +203,7 @@ namespace Logical5130Family
 
             // Input config is read at index 2 and the frequency at index 1. Only a Norm frequency
             // type gives a frequency text; any other type is shown as "E1".
-            mib.Model.InOut.GetInputConfig(2, out type, out code);
+            mib.Model.InOut.GetInputConfig(2, ref type, ref code);
             if (type == eFreqType.eFreqType_Norm)
             {
                 eFreq eFreq = eFreq.eFreq_NotFound;
@@ -392,7 +392,7 @@ namespace Logical5130Family
                 // inputs
                 eFreqType type1 = eFreqType.eFreqType_NotFound;
                 eCode code = eCode.eCode_NotFound;
-                mib.Model.InOut.GetInputConfig(2, out type1, out code);
+                mib.Model.InOut.GetInputConfig(2, ref type1, ref code);
                 if (type1 == eFreqType.eFreqType_Norm)
                 {
                     eFreq eFreq = eFreq.eFreq_NotFound;

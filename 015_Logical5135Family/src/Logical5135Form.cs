@@ -171,11 +171,11 @@ namespace Logical5135Family
 			if( ocxoDetails != null )
 				ocxoDetails.UpdateWindow();
 
-			eFreqType freqTypeIn;
-			eCode codeIn;
+			eFreqType freqTypeIn = eFreqType.Na;
+			eCode codeIn = eCode.Na;
 			// Any frequency type other than standard is displayed as "E1". For a standard type,
 			// the label comes from the reported frequency.
-			this.mib.Model.InOut.GetInputConfig( 2, out freqTypeIn, out codeIn );
+			this.mib.Model.InOut.GetInputConfig( 2, ref freqTypeIn, ref codeIn );
 			eFreq freqIn;
 
 			if( freqTypeIn == eFreqType.eStandardFreq )
@@ -601,9 +601,9 @@ namespace Logical5135Family
 			// Only the first output is displayed, and labelOutput1 is hidden in the designer.
 			this.labelOutput1.Text = outputs[0];
 
-			eFreqType freqTypeIn;
-			eCode codeIn;
-			this.mib.Model.InOut.GetInputConfig( 2, out freqTypeIn, out codeIn );
+			eFreqType freqTypeIn = eFreqType.Na;
+			eCode codeIn = eCode.Na;
+			this.mib.Model.InOut.GetInputConfig( 2, ref freqTypeIn, ref codeIn );
 			eFreq freqIn;
 
 			if( freqTypeIn == eFreqType.eStandardFreq )

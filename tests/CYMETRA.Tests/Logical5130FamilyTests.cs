@@ -79,9 +79,9 @@ namespace CYMETRA.Tests
         {
             ICommonMib mib = FamilySession.Start(client => new Torvalix5130PlugIn(client));
             Assert.False(mib.RetrieveInputConfig(2).HasError());
-            eFreqType type;
-            eCode code;
-            mib.Model.InOut.GetInputConfig(2, out type, out code);
+            eFreqType type = eFreqType.Na;
+            eCode code = eCode.Na;
+            mib.Model.InOut.GetInputConfig(2, ref type, ref code);
             Assert.Equal(eFreqType.Mhz, type);
             Assert.False(mib.SendInputConfig(2, eFreqType.MbitE1, eCode.HDB3).HasError());
 
