@@ -87,6 +87,8 @@ namespace Logical5242Family
 		public Logical5242Form(ICMClientBase parent, IRTC5242Mib mib, IDebugLog debugLog, string windowText) : base(debugLog)
 		{
 			InitializeComponent();
+			// The designer has no entry for the alarm mask window; it opens from Configuration like the other families' windows.
+			configurationToolStripMenuItem.DropDownItems.Insert(0, new ToolStripMenuItem("Alarm Mask", null, OnAlarmMask));
 			if(!String.IsNullOrEmpty(windowText))
 			{
 				Text = Text + " [" + windowText + "]";
