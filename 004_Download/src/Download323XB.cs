@@ -398,7 +398,7 @@ namespace Download
                 // Equipment reporting a firmware version below 1.02 has to be powered off to start
                 // the new firmware. A version that cannot be converted to a number skips the
                 // message.
-                if (MibConvert.ConvertToDouble(firmwareVersion, ref num2) && (num2 < 1.02))
+                if (MibConvert.ConvertToDouble(firmwareVersion, out num2) && (num2 < 1.02))
                 {
                     displayMsg("Please switch off the equipment in order to restart with the new firmware !");
                 }
@@ -428,7 +428,7 @@ namespace Download
                 else
                 {
                     Console.WriteLine($"Reading Flash at address {num3}...");
-                    if (this.mib.ReadFlash(num3, ref data).HasError())
+                    if (this.mib.ReadFlash(num3, out data).HasError())
                     {
                         return false;
                     }

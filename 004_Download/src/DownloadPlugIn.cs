@@ -99,7 +99,7 @@ namespace Download
             {
                 // Needs three entries, because list[2] is read; a list of exactly two throws
                 // IndexOutOfRangeException.
-                if (list.Length > 1)
+                if (list.Length > 2)
                 {
                     string filePath = (string)list[0];
                     eProcessorType processorType = (eProcessorType)list[1];

@@ -166,7 +166,7 @@ namespace Download
             if (i == -1)
                 return false;
 
-            if (MibConvert.ConvertToDouble(line.Substring(i + 2, line.Length - (i + 2)), ref version))
+            if (MibConvert.ConvertToDouble(line.Substring(i + 2, line.Length - (i + 2)), out version))
                 return true;
             return false;
         }
@@ -185,7 +185,7 @@ namespace Download
 
             string strVal = line.Substring(i + 2, line.Length - (i + 2));
 
-            if (MibConvert.ConvertToInt(strVal, ref address))
+            if (MibConvert.ConvertToInt(strVal, out address))
                 return true;
             return false;
         }

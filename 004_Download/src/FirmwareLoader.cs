@@ -271,7 +271,7 @@ namespace Download
                 return false;
 
             int val = 0;
-            if (MibConvert.ConvertToInt("" + line[1], ref val) == false)
+            if (MibConvert.ConvertToInt("" + line[1], out val) == false)
                 return false;
 
             switch (val)
