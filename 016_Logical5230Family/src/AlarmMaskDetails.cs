@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using CYMETRA;
-using CMResources;
 
 namespace Logical5230Family
 {
@@ -91,7 +90,7 @@ namespace Logical5230Family
 			eModuleFamily Family = default(eModuleFamily);
 			string DenormalizedVersion = null;
 
-			mib.GetMibFamily(ref Family, ref DenormalizedVersion);
+			mib.GetMibFamily(out Family, out DenormalizedVersion);
 
 			switch (Family)
 			{

@@ -180,11 +180,11 @@ namespace Logical5230Family
             bool RetCode;
             if (isInput)
             {
-                RetCode = mib.Model.InOut.GetInputForcedQuality(number, ref value);
+                RetCode = mib.Model.InOut.GetInputForcedQuality(number, out value);
             }
             else
             {
-                RetCode = mib.Model.InOut.GetOutputForcedQuality(number, ref value);
+                RetCode = mib.Model.InOut.GetOutputForcedQuality(number, out value);
             }
 
             if (RetCode == true)

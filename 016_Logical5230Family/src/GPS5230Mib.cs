@@ -154,7 +154,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                if (Utilities.ParseAnswer(answer, ref parameter) == false)
+                if (Utilities.ParseAnswer(answer, out parameter) == false)
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     result.ErrorCode = eResult.SyntaxError;
@@ -178,7 +178,7 @@ namespace Logical5230Family
                     {
                         int number = 0;
 
-                        if (MibConvert.ConvertToInt(parameter[i], ref number))
+                        if (MibConvert.ConvertToInt(parameter[i], out number))
                         {
                             // Set alarm
                             Model.AlarmHistory.SetAlarm(number - 1);
@@ -247,7 +247,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                if (Utilities.ParseAnswer(answer, ref parameter) == false)
+                if (Utilities.ParseAnswer(answer, out parameter) == false)
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     result.ErrorCode = eResult.SyntaxError;
@@ -264,7 +264,7 @@ namespace Logical5230Family
                     {
                         int number = 0;
 
-                        if (MibConvert.ConvertToInt(parameter[i], ref number))
+                        if (MibConvert.ConvertToInt(parameter[i], out number))
                         {
                             // Wire numbers are 1-based. "1,4" masks slots 0 and 3.
                             masked.Add(number - 1);
@@ -434,7 +434,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                if (Utilities.ParseAnswer(answer, ref parameter) == false)
+                if (Utilities.ParseAnswer(answer, out parameter) == false)
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     result.ErrorCode = eResult.SyntaxError;
@@ -448,7 +448,7 @@ namespace Logical5230Family
                     int tau = 0;
 
                     // User TAU
-                    if (MibConvert.ConvertToInt(parameter[0], ref tau) == false)
+                    if (MibConvert.ConvertToInt(parameter[0], out tau) == false)
                     {
                         AddDebugLog(Utilities.Format("Cannot convert User Tau ({0})", parameter[0]), Environment.StackTrace);
                         // Fields that cannot be parsed are stored as 0 and logged, so the model
@@ -461,7 +461,7 @@ namespace Logical5230Family
                     }
 
                     // Real TAU
-                    if (MibConvert.ConvertToInt(parameter[1], ref tau) == false)
+                    if (MibConvert.ConvertToInt(parameter[1], out tau) == false)
                     {
                         AddDebugLog(Utilities.Format("Cannot convert Real Tau ({0})", parameter[1]), Environment.StackTrace);
                         Model.OCX.SetTauReal(0);
@@ -513,7 +513,7 @@ namespace Logical5230Family
                         // minutes, taken below, are "30". The first character is skipped here
                         // because it holds the sign, which was read just above.
                         string hour = parameter[3].Substring(1, positionSign - 1);
-                        if (MibConvert.ConvertToInt(hour, ref tau) == false)
+                        if (MibConvert.ConvertToInt(hour, out tau) == false)
                         {
                             AddDebugLog(Utilities.Format("Cannot convert Hour of UTC Offset ({0})", hour), Environment.StackTrace);
                             Model.GPS.SetUTCOffsetHour(0);
@@ -526,7 +526,7 @@ namespace Logical5230Family
 
                     // UTC Offset Minute
                     var minute = parameter[3].Substring(positionSign + 1, parameter[3].Length - (positionSign + 1));
-                    if (MibConvert.ConvertToInt(minute, ref tau) == false)
+                    if (MibConvert.ConvertToInt(minute, out tau) == false)
                     {
                         AddDebugLog(Utilities.Format("Cannot convert Minute of UTC Offset ({0})", minute), Environment.StackTrace);
                         Model.GPS.SetUTCOffsetMinute(0);
@@ -537,7 +537,7 @@ namespace Logical5230Family
                     }
 
                     // PPS Correction
-                    if (MibConvert.ConvertToInt(parameter[4], ref tau) == false)
+                    if (MibConvert.ConvertToInt(parameter[4], out tau) == false)
                     {
                         AddDebugLog(Utilities.Format("Cannot convert PPS Correction ({0})", parameter[4]), Environment.StackTrace);
                         Model.GPS.SetPPSCorrection(0);
@@ -602,7 +602,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                if (Utilities.ParseAnswer(answer, ref parameter) == false)
+                if (Utilities.ParseAnswer(answer, out parameter) == false)
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     result.ErrorCode = eResult.SyntaxError;
@@ -1272,7 +1272,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                if (Utilities.ParseAnswer(answer, ref parameter) == false)
+                if (Utilities.ParseAnswer(answer, out parameter) == false)
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     result.ErrorCode = eResult.SyntaxError;
@@ -1287,7 +1287,7 @@ namespace Logical5230Family
 
                     // If the count cannot be parsed, the model is left as it is and the view is
                     // not refreshed, yet the result still reports Ok.
-                    if (MibConvert.ConvertToInt(parameter[0], ref nbOut))
+                    if (MibConvert.ConvertToInt(parameter[0], out nbOut))
                     {
                         // Number of output
                         model.InOut.SetNbOutput(nbOut);
@@ -1595,7 +1595,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                if (Utilities.ParseAnswer(answer, ref parameter) == false)
+                if (Utilities.ParseAnswer(answer, out parameter) == false)
                 {
                     AddDebugLog(StrMsg.SyntaxError, Environment.StackTrace);
                     result.ErrorCode = eResult.SyntaxError;
@@ -1769,7 +1769,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 // The reply must carry five values, one each for Sa4 to Sa8 in that order.
                 // Unrecognised values become Unknown.
@@ -1978,7 +1978,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 if (parameter != null && parameter.Length >= 0)
                 {
@@ -2113,7 +2113,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 // The reply holds the frame type followed by the CRC setting.
                 if (parameter != null && parameter.Length >= 2)
@@ -2290,7 +2290,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 if (parameter != null && parameter.Length >= 0)
                 {
@@ -2463,7 +2463,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 if (parameter != null && parameter.Length >= 0)
                 {
@@ -2634,7 +2634,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 if (parameter != null && parameter.Length >= 0)
                 {
@@ -2731,7 +2731,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 if (parameter != null && parameter.Length >= 0)
                 {
@@ -2824,7 +2824,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 if (parameter != null && parameter.Length >= 0)
                 {
@@ -2988,7 +2988,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 if (parameter != null && parameter.Length >= 0)
                 {
@@ -3150,7 +3150,7 @@ namespace Logical5230Family
                 string[] parameter = null;
 
                 // Parse answer
-                Utilities.ParseAnswer(answer, ref parameter);
+                Utilities.ParseAnswer(answer, out parameter);
 
                 if (parameter != null && parameter.Length >= 0)
                 {

@@ -306,8 +306,8 @@ namespace Logical5230Family
             if (actualWtr == -1)
             {
                 actualWtr = mib.Model.InOut.WTR;
-                mib.Model.InOut.GetRemainingWtr(1, ref e.RemainingWTR[0]);
-                mib.Model.InOut.GetRemainingWtr(2, ref e.RemainingWTR[1]);
+                mib.Model.InOut.GetRemainingWtr(1, out e.RemainingWTR[0]);
+                mib.Model.InOut.GetRemainingWtr(2, out e.RemainingWTR[1]);
             }
 
             // WTR
