@@ -337,7 +337,7 @@ namespace Download
 
 	#region Enumerations
 
-	public enum ePackageType { FirmwareUpgrade = 0, SettingsUpgrade, Na };
+	public enum ePackageType { FirmwareUpgrade = 0, SettingsUpgrade, Na, Update = FirmwareUpgrade };
 	public enum eFlashType { Integer = 0, Float, Na };
 	public enum eFlashOp { NewData = 0, MoveData, ModifyData, ConvertData, Na };
 	public enum eFirmwareFormat { LDR = 0, RBF, Na };

@@ -271,7 +271,7 @@ namespace Download
             PacketList.Clear();
             for (int i = 0; i < 4 * 256; i++)
             {
-                PacketList.Add(data);
+                PacketList.Add((byte[])data.Clone());
             }
         }
 		

@@ -157,7 +157,7 @@ namespace Download
             return false;
           }
 
-          dPackageVersion = System.Convert.ToDouble(line.Substring(pos + 32, line.Length - 32));
+          dPackageVersion = System.Convert.ToDouble(line.Substring(pos + 35, line.Length - 35));
 
           line = ReadLine(fs);
           pos = line.IndexOf("Package Type                  : ");
