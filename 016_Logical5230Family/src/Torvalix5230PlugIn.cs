@@ -4,6 +4,7 @@ using eModuleFamily = CYMETRA.eModuleFamily;
 using Utilities = CYMETRA.Utilities;
 using ICMClientBase = CYMETRA.ICMClientBase;
 using ProductionUserControl = CYMETRA.ProductionUserControl;
+using ProductionControl = CYMETRA.ProductionControl;
 using ICMCom = CYMETRA.ICMCom;
 using ICommonMib = CYMETRA.ICommonMib;
 using IDebugLog = CYMETRA.IDebugLog;
