@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using CYMETRA;
+using Logical5230Family;
+using Xunit;
+
+namespace CYMETRA.Tests
+{
+    /// <summary>
+    /// 016_Logical5230Family: the plug-in, its GPS5230Mib and its offline stub CM5230ComStub, joined
+    /// as the program joins them.
+    /// </summary>
+    [Collection("WinForms")]
+    public class Logical5230FamilyTests
+    {
+        /// <summary>
+        /// A client whose comm is the plug-in's stub and whose first mib has detected the family
+        /// (through TYPE; when family is null, else set as detection would), then the plug-in's mib.
+        /// </summary>
+        private static Torvalix5230PlugIn NewPlugIn(eModuleFamily? family, out IGPS5230Mib mib)
+        {
+            CMClient client = new CMClient(null, "T5230", eUserMode.None);
+            Torvalix5230PlugIn plugIn = new Torvalix5230PlugIn(client);
+            client.Comm = plugIn.InstantiateComStub(0, eModuleFamily.Na);
+            CommonMibV2 detect = new CommonMibV2(eProcessorType.Na, new Model5230(8, client.DebugInfo), client.Comm, eUserMode.None, client.DebugInfo);
+            if (family == null)
+                detect.RetrieveModuleTypeAndFamily();
+            else
+                detect.SetMibFamilyAndVariant(family.Value, "BASE");
+            client.Mib = detect;
+            mib = (IGPS5230Mib)plugIn.InstanciateMib();
+            return plugIn;
+        }
+
+        [Theory]
+        [InlineData(null, typeof(Logical5230Form))]              // TYPE=5210,BASE from the stub
+        [InlineData(eModuleFamily.FAMILY_5230, typeof(Logical5230Form))]
+        [InlineData(eModuleFamily.FAMILY_5201, typeof(Logical5201Form))]
+        [InlineData(eModuleFamily.FAMILY_5125, typeof(Logical5201Form))]
+        public void PlugIn_SupportsTheFamily_AndOpensItsForm(eModuleFamily? family, Type formType)
+        {
+            IGPS5230Mib mib;
+            Torvalix5230PlugIn plugIn = NewPlugIn(family, out mib);
+            eModuleFamily detected;
+            string variant;
+            mib.GetMibFamily(out detected, out variant);
+            Assert.Contains(detected, plugIn.SupportedFamily);
+
+            Form form = plugIn.Open(new CMClientBase("T5230", false));
+            try
+            {
+                Assert.IsType(formType, form);
+            }
+            finally
+            {
+                form.Close();
+                form.Dispose();
+                mib.StopPolling();
+            }
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void NTPDetails_ShowsTheNetworkSettingsTheStubAnswers()
+        {
+            IGPS5230Mib mib;
+            NewPlugIn(eModuleFamily.FAMILY_5201, out mib);
+            using (NTPDetails form = new NTPDetails(mib))
+            {
+                form.Show();
+                Assert.True(Find<CheckBox>(form, "checkDHCP").Checked);
+                Assert.Equal("203.0.113.10", Find<TextBox>(form, "textIPAddress").Text);
+                Assert.Equal("255.255.254.0", Find<TextBox>(form, "textNetMask").Text);
+                Assert.Equal("127.128.3.4", Find<TextBox>(form, "textGateway").Text);
+                Assert.False(Find<TextBox>(form, "textIPAddress").Enabled);  // DHCP on
+                Assert.Equal(eEthernetMode.AUTO, Find<ComboBox>(form, "comboEthernetMode").SelectedItem);
+                Assert.Equal(10, Find<ComboBox>(form, "comboEthernetSpeed").SelectedItem);
+                Assert.Equal(eEthernetDuplex.FULL, Find<ComboBox>(form, "comboEthernetDuplex").SelectedItem);
+                form.Close();
+            }
+        }
+
+        public static IEnumerable<object[]> Retrievals()
+        {
+            yield return new object[] { "NTP_KEY", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveNTPKeys()), (Func<IGPS5230Mib, object>)(m => m.Model.NTP.GetKey(8)), "Key8" };
+            yield return new object[] { "HOLDOVER_QL", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveHoldoverQuality()), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.GetHoldoverQuality()), eQuality.SEC };
+            yield return new object[] { "UNK_MAP", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveUnknownMap()), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.GetUnknownMapQuality()), eQuality.SSU_A };
+            yield return new object[] { "SSM_IQL(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveInputQuality(2)), (Func<IGPS5230Mib, object>)(m => { eQuality q; m.Model.InOut.GetInputQuality(2, out q); return q; }), eQuality.PRC };
+            yield return new object[] { "SSM_IN(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveInputSSMBit(2)), (Func<IGPS5230Mib, object>)(m => { eSaInBit b; m.Model.InOut.GetInputSSMBit(2, out b); return b; }), eSaInBit.SA4 };
+            yield return new object[] { "SSM_OUT", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveOutputSSMBit()), (Func<IGPS5230Mib, object>)(m => { eSaBit[] b; m.Model.InOut.GetOutputSaBit(1, out b); return b; }), new[] { eSaBit.SA_ON, eSaBit.SA_OFF, eSaBit.SA_SSM, eSaBit.SA_ON, eSaBit.SA_OFF } };
+            yield return new object[] { "INPUT_CODE(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveInputCode(2)), (Func<IGPS5230Mib, object>)(m => { eFrame f; eOnOff c; m.Model.InOut.GetInputFrame(2, out f, out c); return Tuple.Create(f, c); }), Tuple.Create(eFrame.CAS, eOnOff.ON) };
+            yield return new object[] { "GNSS_MODE", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveGnssMode()), (Func<IGPS5230Mib, object>)(m => m.Model.GPS.Mode), eGPSMode.GPGLSB };
+            yield return new object[] { "HBSQ", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveHBSQ()), (Func<IGPS5230Mib, object>)(m => m.Model.OCX.HBSQ), 7200 };
+        }
+
+        [Theory]
+        [MemberData(nameof(Retrievals))]
+        public void Mib_RetrievesWhatTheStubAnswers(string command, Func<IGPS5230Mib, CmdResult> retrieve, Func<IGPS5230Mib, object> read, object expected)
+        {
+            IGPS5230Mib mib;
+            NewPlugIn(eModuleFamily.FAMILY_5201, out mib);
+            CmdResult result = retrieve(mib);
+            Assert.False(result.HasError(), command + ": " + result.Message);
+            Assert.Equal(expected, read(mib));
+        }
+
+        [Fact]
+        public void Mib_SendsSSMModeAndForcedQualities_AndReadsThemBack()
+        {
+            IGPS5230Mib mib;
+            NewPlugIn(eModuleFamily.FAMILY_5201, out mib);
+            eQuality quality;
+
+            Assert.False(mib.SendSSMMode(eSSMMode.ON).HasError());
+            Assert.False(mib.RetrieveSSMMode().HasError());
+            Assert.Equal(eSSMMode.ON, mib.Model.InOut.GetSSMMode());
+
+            Assert.False(mib.SendInputForcedQuality(2, eQuality.SEC).HasError());
+            Assert.False(mib.RetrieveInputForcedQuality(2).HasError());
+            mib.Model.InOut.GetInputForcedQuality(2, out quality);
+            Assert.Equal(eQuality.SEC, quality);
+
+            Assert.False(mib.SendOutputForcedQuality(eQuality.DNU).HasError());
+            Assert.False(mib.RetrieveOutputForcedQuality().HasError());
+            mib.Model.InOut.GetOutputForcedQuality(1, out quality);
+            Assert.Equal(eQuality.DNU, quality);
+        }
+
+        [Fact]
+        public void Mib_ReportsAnErrorForACommandTheStubDoesNotAnswer()
+        {
+            IGPS5230Mib mib;
+            NewPlugIn(eModuleFamily.FAMILY_5201, out mib);
+            // APPLY_CHANGES; gets the stub's empty answer, which must not pass for OK.
+            Assert.True(mib.SendNTPApplyChanges().HasError());
+        }
+    }
+}
