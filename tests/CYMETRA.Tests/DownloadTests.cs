@@ -16,7 +16,6 @@ namespace CYMETRA.Tests
     /// 004_Download: the Downloader plug-in, its form and the file formats it reads, offline (the
     /// core's CMCommunicationStub keeps the downloader and answers nothing).
     /// </summary>
-    [Collection("WinForms")]
     public class DownloadTests
     {
         private static IDebugLog Log

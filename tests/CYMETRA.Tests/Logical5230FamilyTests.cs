@@ -11,7 +11,6 @@ namespace CYMETRA.Tests
     /// 016_Logical5230Family: the plug-in, its GPS5230Mib and its offline stub CM5230ComStub, joined
     /// as the program joins them.
     /// </summary>
-    [Collection("WinForms")]
     public class Logical5230FamilyTests
     {
         /// <summary>
