@@ -1,4 +1,5 @@
 using System;
+using CYMETRA;
 
 namespace Logical4300Family
 {
@@ -19,9 +20,5 @@ namespace Logical4300Family
     /// Delegate used to create user shutdown event.
     /// </summary>
     public delegate void MonitoringAllMeasuresClearedEventHandler(object sender, MonitoringEventArgs e);
-    /// <summary>
-    /// Event that will be raised during monitoring file load.
-    /// </summary>
-    public delegate void BinaryMonitoringReaderLoadEventHandler(object sender, BinaryReadEventArgs e);
     #endregion
 }

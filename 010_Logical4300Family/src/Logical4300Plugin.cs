@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Globalization;
 
 using CYMETRA;
-using CYMETRA.DialogBoxes;
 
 using CalvaLor.Properties;
 
@@ -142,7 +141,7 @@ namespace Logical4300Family
                 // Get mib info
                 string variant = null;
                 eModuleFamily family = default(eModuleFamily);
-                ClientInterface.Mib.GetMibFamily(ref family, ref variant);
+                ClientInterface.Mib.GetMibFamily(out family, out variant);
                 IDebugLog debugLog = ClientInterface.DebugInfo;
                 
                 // Create Logical4300 form
@@ -152,7 +151,7 @@ namespace Logical4300Family
                 string familyName;
                 // Names shorter than three characters cannot lose the three-character prefix, so
                 // "Na" is shown instead.
-                if (family.ToString().Length < 3)
+                if (family.ToString().Length < 8)
                 {
                     familyName = "Na";
                 }
@@ -160,7 +159,7 @@ namespace Logical4300Family
                 {
                     // Drops the first three characters of the enum name, so TORVALIX4300B becomes
                     // "4300B".
-                    familyName = family.ToString().Substring(3, family.ToString().Length-3);
+                    familyName = family.ToString().Substring(8, family.ToString().Length-8);
                 }
 
                 string slot = string.Empty;
@@ -237,7 +236,7 @@ namespace Logical4300Family
             eModuleFamily family = default(eModuleFamily);
             // Family and variant come from the client's generic mib and are copied to the new
             // family-specific mib below.
-            ClientInterface.Mib.GetMibFamily(ref family, ref variant);
+            ClientInterface.Mib.GetMibFamily(out family, out variant);
 
             IDebugLog debugLog = ClientInterface.DebugInfo;
 
