@@ -102,7 +102,7 @@ namespace Logical5230Family
             {
                 // The device index 2 is used in every retrieve and send call on this form, so a
                 // change to it has to be made in all of them together.
-                mib.Model.InOut.GetInputConfig(2, out freqType, out code);
+                mib.Model.InOut.GetInputConfig(2, ref freqType, ref code);
 
                 // Type
                 SelectInputTypeForCombo(freqType);
@@ -152,7 +152,7 @@ namespace Logical5230Family
 
             if (!result.HasError())
             {
-                mib.Model.InOut.GetInputFrame(2, out frame, out crc);
+                mib.Model.InOut.GetInputFrame(2, ref frame, ref crc);
 
                 // frame
                 if (frame == eFrame.CAS)
@@ -345,7 +345,7 @@ namespace Logical5230Family
                 {
                     eCode code = eCode.AMI;
                     eFreqType freqType = eFreqType.Mhz;
-                    mib.Model.InOut.GetInputConfig(2, out freqType, out code);
+                    mib.Model.InOut.GetInputConfig(2, ref freqType, ref code);
                     if (code == eCode.AMI)
                     {
                         radioAMI.Checked = true;

@@ -215,7 +215,7 @@ namespace Logical5230Family
 
 				// The array is indexed 0 to 4 for Sa4 to Sa8, so it must hold at least five
 				// entries.
-				if(mib.Model.InOut.GetOutputSaBit(number, out saBits))
+				if(mib.Model.InOut.GetOutputSaBit(number, ref saBits))
 				{
 					for(i=0; i<5; i++)
 					{

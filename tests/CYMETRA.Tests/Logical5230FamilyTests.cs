@@ -33,7 +33,7 @@ namespace CYMETRA.Tests
         }
 
         [Theory]
-        [InlineData(null, typeof(Logical5230Form))]              // TYPE=5210,BASE from the stub
+        [InlineData(null, typeof(Logical5201Form))]              // TYPE=5210,BASE from the stub: FAMILY_5125
         [InlineData(eModuleFamily.FAMILY_5230, typeof(Logical5230Form))]
         [InlineData(eModuleFamily.FAMILY_5201, typeof(Logical5201Form))]
         [InlineData(eModuleFamily.FAMILY_5125, typeof(Logical5201Form))]
@@ -91,8 +91,8 @@ namespace CYMETRA.Tests
             yield return new object[] { "UNK_MAP", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveUnknownMap()), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.GetUnknownMapQuality()), eQuality.SSU_A };
             yield return new object[] { "SSM_IQL(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveInputQuality(2)), (Func<IGPS5230Mib, object>)(m => { eQuality q; m.Model.InOut.GetInputQuality(2, out q); return q; }), eQuality.PRC };
             yield return new object[] { "SSM_IN(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveInputSSMBit(2)), (Func<IGPS5230Mib, object>)(m => { eSaInBit b; m.Model.InOut.GetInputSSMBit(2, out b); return b; }), eSaInBit.SA4 };
-            yield return new object[] { "SSM_OUT", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveOutputSSMBit()), (Func<IGPS5230Mib, object>)(m => { eSaBit[] b; m.Model.InOut.GetOutputSaBit(1, out b); return b; }), new[] { eSaBit.SA_ON, eSaBit.SA_OFF, eSaBit.SA_SSM, eSaBit.SA_ON, eSaBit.SA_OFF } };
-            yield return new object[] { "INPUT_CODE(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveInputCode(2)), (Func<IGPS5230Mib, object>)(m => { eFrame f; eOnOff c; m.Model.InOut.GetInputFrame(2, out f, out c); return Tuple.Create(f, c); }), Tuple.Create(eFrame.CAS, eOnOff.ON) };
+            yield return new object[] { "SSM_OUT", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveOutputSSMBit()), (Func<IGPS5230Mib, object>)(m => { eSaBit[] b = null; m.Model.InOut.GetOutputSaBit(1, ref b); return b; }), new[] { eSaBit.SA_ON, eSaBit.SA_OFF, eSaBit.SA_SSM, eSaBit.SA_ON, eSaBit.SA_OFF } };
+            yield return new object[] { "INPUT_CODE(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveInputCode(2)), (Func<IGPS5230Mib, object>)(m => { eFrame f = eFrame.Na; eOnOff c = eOnOff.NA; m.Model.InOut.GetInputFrame(2, ref f, ref c); return Tuple.Create(f, c); }), Tuple.Create(eFrame.CAS, eOnOff.ON) };
             yield return new object[] { "GNSS_MODE", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveGnssMode()), (Func<IGPS5230Mib, object>)(m => m.Model.GPS.Mode), eGPSMode.GPGLSB };
             yield return new object[] { "HBSQ", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveHBSQ()), (Func<IGPS5230Mib, object>)(m => m.Model.OCX.HBSQ), 7200 };
         }
