@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Analysis33xx;
-using CMResources;
 using CYMETRA;
 
 namespace Logical3300Family

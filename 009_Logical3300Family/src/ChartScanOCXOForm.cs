@@ -6,7 +6,6 @@ namespace Logical3300Family
     using System.Threading;
     using System.Windows.Forms;
     using CYMETRA;
-    using MFGControls;
     using Steema.TeeChart.Drawing;
     using Steema.TeeChart.Styles;
 

@@ -123,7 +123,7 @@ namespace Logical3300Family
             ApplySelmevoControlFormat(this);
             // The family must be known before the card list, the inventory list and the catalog
             // names are built.
-            mib.GetMibFamily(ref deviceFamily, ref hwType);
+            mib.GetMibFamily(out deviceFamily, out hwType);
             mModuleId.DeviceFamily = deviceFamily;
 
             // Hide TELU menu if TELU is not available

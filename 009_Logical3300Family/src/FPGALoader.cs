@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.IO;
-using CMFunctions;
 using CYMETRA;
 
 namespace Logical3300Family

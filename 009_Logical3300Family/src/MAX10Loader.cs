@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using CYMETRA;
-using CMFunctions;
 
 namespace Logical3300Family
 {

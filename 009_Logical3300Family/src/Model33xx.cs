@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CYMETRA;
-using Connector33xx.MonitoringFolder;
 
 namespace Logical3300Family
 {
@@ -141,7 +140,7 @@ namespace Logical3300Family
             monRecord = new MonitoringRecord();
 
             // The slogan object must exist before the defaults are loaded and passed to it below.
-            alarmEventSlogan = new AlarmEventSlogan();
+            alarmEventSlogan = new AlarmEventSlogan(null);
 
             alarmInfo = new List<AlarmInfo>();
 

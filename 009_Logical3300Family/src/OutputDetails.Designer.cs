@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Connector33xx;
-using Telica;
 
 namespace Logical3300Family
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Connector33xx;
-using Telica;
 
 namespace Logical3300Family
 {

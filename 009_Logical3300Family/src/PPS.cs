@@ -1,5 +1,4 @@
 using CYMETRA;
-using Telica;
 
 namespace Logical3300Family
 {

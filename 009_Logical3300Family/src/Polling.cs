@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Connector33xx;
 using CYMETRA;
 using System.Diagnostics;
-using Telica;
 using System.Reflection;
 
 namespace Logical3300Family
@@ -108,12 +107,12 @@ namespace Logical3300Family
 
         private void OnPollingThread(Object param)
         {
-            Model33xx model = mib.Model as Model33xx;
+            Model33xx model = this.mib.Model as Model33xx;
             // The local copy shadows the field, so the thread keeps the mib it started with.
             ITorvalix33xxMib mib = this.mib;
             eModuleFamily mibFamily = default(eModuleFamily);
             string unused = null;
-            mib.GetMibFamily(ref mibFamily, ref unused); 
+            mib.GetMibFamily(out mibFamily, out unused); 
 
             CmdResult ret = mib.RetrieveInventory(Connector33xx.eInventory.Topology23, m_neName);
 

@@ -1,4 +1,3 @@
-using CMCommon;
 using CYMETRA;
 using System;
 using System.Collections.Generic;

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Threading;
 using Connector33xx;
 using CYMETRA;
-using ICMPlugIn;
-using CoreManagement;
 
 namespace Logical3300Family
 {
@@ -33,7 +31,7 @@ namespace Logical3300Family
 
             // The USB card is queried under the name "BATU". Every other card is sent by its enum
             // name. The same name is used again when the answer prefix is checked.
-            string eCard = pCard == eInventory.USB ? "BATU" : pCard.ToString();
+            string eCard = pCard == eInventory.USB ? "BATU" : pCard.CommandName();
 
             // user ask for cesiumcard inventory
             CmdResult cmdResult = new CmdResult("Retrieve Inventory", eResult.OK);

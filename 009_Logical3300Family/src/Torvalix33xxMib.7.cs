@@ -3,13 +3,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 
-using TeeChart;
-using TeeChart.Styles;
-using TeeChart.Tools;
 
 using CYMETRA;
 using Connector33xx;
-using ICMPlugIn;
 
 namespace Logical3300Family {
     public partial class Torvalix33xxMib : CommonMibV2, ITorvalix33xxMib {

@@ -10,7 +10,7 @@ namespace Logical3300Family
 	/// <summary>
 	/// Class for managing the Torvalix33xx MIB.
 	/// </summary>
-	public class Torvalix33xxMib : CommonMibV2, ITorvalix33xxMib
+	public partial class Torvalix33xxMib : CommonMibV2, ITorvalix33xxMib
 	{
 		#region Members
 

@@ -38,10 +38,10 @@ namespace Logical3300Family
             // The minor number is padded to two digits with the invariant culture, so assembly
             // version 3.5 shows as "3.05" on any locale.
             Version = Utilities.Format("{0}.{1}", version.Major, version.Minor.ToString("00", CultureInfo.InvariantCulture));
-            SupportedFamily.Add(eModuleFamily.TORVALIX_Pro);
-            SupportedFamily.Add(eModuleFamily.TORVALIX_Pro_IP);
-            SupportedFamily.Add(eModuleFamily.TORVALIX_Pro_Cs);
-            SupportedFamily.Add(eModuleFamily.TORVALIX_Pro_Rb);
+            SupportedFamily.Add(eModuleFamily.TORVALIX3300);
+            SupportedFamily.Add(eModuleFamily.TORVALIX3350);
+            SupportedFamily.Add(eModuleFamily.TORVALIX3200);
+            SupportedFamily.Add(eModuleFamily.TORVALIX3250);
 
             SupportedVariant.Add("ALL");
 

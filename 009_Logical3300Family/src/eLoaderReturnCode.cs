@@ -4,6 +4,7 @@ namespace Logical3300Family {
   /// </summary>
   public enum eLoaderReturnCode {
       Succeed=0,
+    Successful = Succeed,
     Failed=1,
     ErrorNeedMnguBootloader1_06=2,
     ErrorNeedMnguApp4_06_221=3,
