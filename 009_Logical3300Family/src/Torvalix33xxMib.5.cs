@@ -890,9 +890,9 @@ namespace Logical3300Family
 
             // Sa bits are written with their enum names in slot order 0 to 4; the list must hold
             // at least five entries.
-            string sa = String.Format("{0},{1},{2},{3},{4}", sabit[0], sabit[1], sabit[2], sabit[3], sabit[4]);
+            string sa = String.Format("{0},{1},{2},{3},{4}", DeviceText.Of(sabit[0]), DeviceText.Of(sabit[1]), DeviceText.Of(sabit[2]), DeviceText.Of(sabit[3]), DeviceText.Of(sabit[4]));
             string command = String.Format("TELU_BITS[{0}]({1})={2},{3},{4},{5},{6},{7},{8},{9};", 
-                sessionId, output, freqType, code, frame, ais, idleCode, crc4, sa, ssmbit);
+                sessionId, output, freqType, code, frame, DeviceText.Of(ais), idleCode, DeviceText.Of(crc4), sa, ssmbit);
 
             string answer;
 
@@ -946,7 +946,7 @@ namespace Logical3300Family
             // T1 carries no CRC4, Sa or SSM fields, so those parts of the model are left
             // untouched.
             string command = String.Format("TELU_BITS[{0}]({1})={2},{3},{4},{5},{6};",
-                sessionId, output, freqType, code, frame, ais, idleCode);
+                sessionId, output, freqType, code, frame, DeviceText.Of(ais), idleCode);
 
             string answer;
 

@@ -30,7 +30,7 @@ namespace Logical3300Family
             string answer;
             // The session id in brackets addresses the command to this session. The enum is
             // written by its name, which the unit must accept as the value.
-            string command = string.Format("SSM[{0}]={1};", sessionId, mode);
+            string command = string.Format("SSM[{0}]={1};", sessionId, DeviceText.Of(mode));
             if (comm.SendCmd(command, out answer, true, base.IsPolling))
             {
                 base.SetLossOfCommunication(false);
@@ -243,7 +243,7 @@ namespace Logical3300Family
         {
             CYMETRA.CmdResult result = new CYMETRA.CmdResult("Send TELU Squelch", CYMETRA.eResult.SUCCESS);
             string answer;
-            string command = string.Format("TELU_SQ[{0}]({1})={2};", sessionId, output, sq);
+            string command = string.Format("TELU_SQ[{0}]({1})={2};", sessionId, output, DeviceText.Of(sq));
             if (comm.SendCmd(command, out answer, true, base.IsPolling))
             {
                 base.SetLossOfCommunication(false);
@@ -656,11 +656,11 @@ namespace Logical3300Family
         {
             CYMETRA.CmdResult result = new CYMETRA.CmdResult("Create SNMP User", CYMETRA.eResult.SUCCESS);
             string answer;
-            string command = string.Format("SNMP_USER_CREATE[{0}]={1},{2},{3},{4},{5},{6},{7};", sessionId, name, accessType, seclevel, authprotocol, authkey, privprotocol, privkey);
+            string command = string.Format("SNMP_USER_CREATE[{0}]={1},{2},{3},{4},{5},{6},{7};", sessionId, name, DeviceText.Of(accessType), DeviceText.Of(seclevel), DeviceText.Of(authprotocol), authkey, DeviceText.Of(privprotocol), privkey);
             // This is the same command with both keys masked as ****. Only this form goes to the
             // debug log and to SendCmdFailed, so the keys never reach the logs, while the unmasked
             // command is what gets sent.
-            string loggedCommand = string.Format("SNMP_USER_CREATE[{0}]={1},{2},{3},{4},****,{5},****;", sessionId, name, accessType, seclevel, authprotocol, privprotocol);
+            string loggedCommand = string.Format("SNMP_USER_CREATE[{0}]={1},{2},{3},{4},****,{5},****;", sessionId, name, DeviceText.Of(accessType), DeviceText.Of(seclevel), DeviceText.Of(authprotocol), DeviceText.Of(privprotocol));
             if (comm.SendCmd(command, out answer, true, base.IsPolling))
             {
                 base.SetLossOfCommunication(false);
