@@ -570,13 +570,14 @@ namespace Logical3300Family
                 {
                     int date, month, year, hour, min, sec;
 
-                    // The device answers time as "ss:mm:hh" in pars[0] (seconds first) and date as
+                    // The device answers time as "hh:mm:ss" in pars[0] (the layout SendDateTime
+                    // writes) and date as
                     // "dd.MM.yyyy" in pars[1]; each field is cut by fixed offsets, so a shorter
                     // field throws ArgumentOutOfRangeException from Substring rather than falling
                     // back to a default.
-                    sec = Utilities.ConvertWithDefault(pars[0].Substring(0, 2), 0);
+                    hour = Utilities.ConvertWithDefault(pars[0].Substring(0, 2), 0);
                     min = Utilities.ConvertWithDefault(pars[0].Substring(3, 2), 0);
-                    hour = Utilities.ConvertWithDefault(pars[0].Substring(6, 2), 0);
+                    sec = Utilities.ConvertWithDefault(pars[0].Substring(6, 2), 0);
 
                     date = Utilities.ConvertWithDefault(pars[1].Substring(0, 2), 0);
                     month = Utilities.ConvertWithDefault(pars[1].Substring(3, 2), 0);
