@@ -62,6 +62,7 @@ namespace Logical3300Family
 
         private void InitializeComponent(string[] titles)
         {
+            ClientSize = new Size(900, 560);
             chartController1 = new Steema.TeeChart.ChartController();
             tChart1 = new Steema.TeeChart.TChart();
             tChart1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
@@ -136,7 +137,6 @@ namespace Logical3300Family
             textBoxNbOfpoints.TextChanged += OnChangeNbPoints;
 
             Controls.AddRange(new Control[] { checkAutoScale, labelMin, textMinimum, labelMax, textMaximum, checkShowCursor, checkLimitedPoints, labelNb, textBoxNbOfpoints, tChart1, chartController1 });
-            ClientSize = new Size(900, 560);
             Load += OnLoad;
             FormClosing += OnClosing;
         }

@@ -41,6 +41,7 @@ namespace Logical3300Family
 
         private void InitializeComponent()
         {
+            ClientSize = new Size(850, 572);
             tChart1 = new Steema.TeeChart.TChart();
             line1 = new Steema.TeeChart.Styles.Line();
             MenuStrip menuStrip1 = new MenuStrip();
@@ -71,7 +72,6 @@ namespace Logical3300Family
             line1.XValues.Order = Steema.TeeChart.Styles.ValueListOrder.Ascending;
 
             BackColor = Color.FromArgb(156, 186, 206);
-            ClientSize = new Size(850, 572);
             Controls.Add(tChart1);
             Controls.Add(menuStrip1);
             MainMenuStrip = menuStrip1;
