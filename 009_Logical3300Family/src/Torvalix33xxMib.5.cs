@@ -570,13 +570,14 @@ namespace Logical3300Family
                 {
                     int date, month, year, hour, min, sec;
 
-                    // The device answers time as "ss:mm:hh" in pars[0] (seconds first) and date as
+                    // The device answers time as "hh:mm:ss" in pars[0] (the layout SendDateTime
+                    // writes) and date as
                     // "dd.MM.yyyy" in pars[1]; each field is cut by fixed offsets, so a shorter
                     // field throws ArgumentOutOfRangeException from Substring rather than falling
                     // back to a default.
-                    sec = Utilities.ConvertWithDefault(pars[0].Substring(0, 2), 0);
+                    hour = Utilities.ConvertWithDefault(pars[0].Substring(0, 2), 0);
                     min = Utilities.ConvertWithDefault(pars[0].Substring(3, 2), 0);
-                    hour = Utilities.ConvertWithDefault(pars[0].Substring(6, 2), 0);
+                    sec = Utilities.ConvertWithDefault(pars[0].Substring(6, 2), 0);
 
                     date = Utilities.ConvertWithDefault(pars[1].Substring(0, 2), 0);
                     month = Utilities.ConvertWithDefault(pars[1].Substring(3, 2), 0);
@@ -890,9 +891,9 @@ namespace Logical3300Family
 
             // Sa bits are written with their enum names in slot order 0 to 4; the list must hold
             // at least five entries.
-            string sa = String.Format("{0},{1},{2},{3},{4}", sabit[0], sabit[1], sabit[2], sabit[3], sabit[4]);
+            string sa = String.Format("{0},{1},{2},{3},{4}", DeviceText.Of(sabit[0]), DeviceText.Of(sabit[1]), DeviceText.Of(sabit[2]), DeviceText.Of(sabit[3]), DeviceText.Of(sabit[4]));
             string command = String.Format("TELU_BITS[{0}]({1})={2},{3},{4},{5},{6},{7},{8},{9};", 
-                sessionId, output, freqType, code, frame, ais, idleCode, crc4, sa, ssmbit);
+                sessionId, output, freqType, code, frame, DeviceText.Of(ais), idleCode, DeviceText.Of(crc4), sa, ssmbit);
 
             string answer;
 
@@ -946,7 +947,7 @@ namespace Logical3300Family
             // T1 carries no CRC4, Sa or SSM fields, so those parts of the model are left
             // untouched.
             string command = String.Format("TELU_BITS[{0}]({1})={2},{3},{4},{5},{6};",
-                sessionId, output, freqType, code, frame, ais, idleCode);
+                sessionId, output, freqType, code, frame, DeviceText.Of(ais), idleCode);
 
             string answer;
 
