@@ -199,6 +199,7 @@ namespace CYMETRA
         public void SetDownload(ICMDownload download)
         {
             this.download = download;
+            this.download.SetSerialPort(this);
         }
 
         public bool Write(string msg)

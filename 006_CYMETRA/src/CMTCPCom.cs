@@ -146,6 +146,7 @@ namespace CYMETRA
         public void SetDownload(ICMDownload download)
         {
             this.download = download;
+            this.download.SetSerialPort(this);
         }
 
         public void FlushPort()

@@ -735,9 +735,10 @@ public enum eDownloadType
     PsuBootloader = 6,
     Na = 7,
     LICENSE_FILE = 8,
-    Bootloader = 9,
-    // The parts' names for the same types: the clock settings are the PARAMS download.
-    Application = DSP,
+    // The parts' names for the same types: the clock settings are the PARAMS download, the
+    // application and boot loader of an S3 file are the PSU's.
+    Bootloader = PsuBootloader,
+    Application = PsuApplication,
     eEntreTout = DSP,
     FPGAEXT = FPGAExpansion,
     FPGA_EXP = FPGAExpansion,
