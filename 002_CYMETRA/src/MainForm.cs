@@ -29,6 +29,8 @@ namespace CYMETRA
         public MainForm(StartParams startParams)
         {
             this.startParams = startParams;
+            // Files the plug-ins and their stubs open by a relative path lie beside the program.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string name = string.IsNullOrEmpty(startParams.DiviceName) ? "CYMETRA" : startParams.DiviceName;
             prefs = new Preferences(name);
             prefs.ReadPrefs();
@@ -166,6 +168,12 @@ namespace CYMETRA
             }
             commonMib.GetMibFamily(out family, out variant);
             commonMib.RetrieveSupportedFuntionalities();
+            // A device that lists SECU answers only within a session: the user logs in first.
+            if (commonMib.GetMibSupportedFunctionalities().Contains("SECU") && !LogIn(commonMib))
+            {
+                SetStatus("Not logged in to the equipment on " + LinkName());
+                return;
+            }
             commonMib.RetrieveInventory();
             string serial = commonMib.Model.Inventory.SerialNumber;
             labelEquipment.Text = Utilities.Format("{0}\n{1} {2}{3}", client.EquipmentName, Utilities.EnumName(family), variant,
@@ -199,6 +207,28 @@ namespace CYMETRA
             initTimer.Start();
         }
 
+        private bool LogIn(ICommonMib mib)
+        {
+            using (Form login = new Form { Text = "Login", FormBorderStyle = FormBorderStyle.FixedDialog, ClientSize = new Size(260, 100), StartPosition = FormStartPosition.CenterParent })
+            {
+                TextBox user = new TextBox { Location = new Point(90, 10), Width = 160 };
+                TextBox password = new TextBox { Location = new Point(90, 38), Width = 160, UseSystemPasswordChar = true };
+                Button ok = new Button { Text = "OK", Location = new Point(90, 68), DialogResult = DialogResult.OK };
+                login.Controls.AddRange(new Control[] { new Label { Text = "User", Location = new Point(10, 13), AutoSize = true }, user,
+                    new Label { Text = "Password", Location = new Point(10, 41), AutoSize = true }, password, ok,
+                    new Button { Text = "Cancel", Location = new Point(175, 68), DialogResult = DialogResult.Cancel } });
+                login.AcceptButton = ok;
+                while (login.ShowDialog(this) == DialogResult.OK)
+                {
+                    CmdResult res = mib.Login(user.Text, password.Text);
+                    if (!res.HasError())
+                        return true;
+                    MessageBox.Show(res.Message, StrMsg.AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                return false;
+            }
+        }
+
         private void NotifyDetected(ICommonMib mib, bool detected)
         {
             foreach (ICMPlugIn plugIn in client.PlugInList)
@@ -217,7 +247,8 @@ namespace CYMETRA
                 button.ToolTipText = plugIn.Description;
                 button.Click += delegate
                 {
-                    if (target.NamePlugIn == StrMsg.PlugInDownloadName)
+                    // The 33xx plug-in downloads with its own window; the others with the Downloader.
+                    if (target.NamePlugIn == StrMsg.PlugInDownloadName && familyPlugIn.NamePlugIn == StrMsg.PlugInTorvalix33xxName)
                         client.OpenDownloadOfPlugIn(family);
                     else
                         client.OpenPlugIn(target, client.EquipmentName);
