@@ -120,7 +120,7 @@ namespace Logical5242Family
                     answer = "FUNC=;";
                     break;
                 case ("INV;"):
-                    answer = "INV=5242,P5242-01,000001,A,F5242-01,1.03,01/01/2020,1.0,NONE,1.00;";
+                    answer = "INV=5242,P5242-01,000001,A,F5242-01,0103,01012020,0098,NONE,0100;";
                     break;
                 case ("INPUT(1);"):
                     answer = "INPUT(1)=E1,H;";

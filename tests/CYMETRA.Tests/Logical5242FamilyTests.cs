@@ -85,8 +85,8 @@ namespace CYMETRA.Tests
 
         [Theory]
         [InlineData(eInventoryType.SERIAL_NUMBER, "123456", "INV(N)=123456;", 2)]
-        [InlineData(eInventoryType.DATE_OF_TEST, "02/03/2024", "INV(D)=02/03/2024;", 6)]
-        [InlineData(eInventoryType.VERSION_OF_TEST_SYSTEM, "2.1", "INV(V)=2.1;", 7)]
+        [InlineData(eInventoryType.DATE_OF_TEST, "02032024", "INV(D)=02032024;", 6)]
+        [InlineData(eInventoryType.VERSION_OF_TEST_SYSTEM, "0099", "INV(V)=0099;", 7)]
         public void SetInventorySendsEachValue(eInventoryType type, string value, string command, int index)
         {
             ScriptedComm comm = new ScriptedComm(command, "OK;");
