@@ -296,10 +296,10 @@ namespace Logical3300Family
 
                     // A legacy shelf matches only when the device family name contains it; "3350"
                     // matches TORVALIX_3350 and OXC_3350 but not the 3300 families.
-                    bool irrelevant = !mModuleId.DeviceFamily.ToString().ToUpper().Contains(SystemCatalog[0].ToUpper());
+                    bool irrelevant = !Utilities.EnumName(mModuleId.DeviceFamily).ToUpper().Contains(SystemCatalog[0].ToUpper());
                     if (irrelevant)
                     {
-                        string promptMessage = " Loading a file that does not fit the device type is not allowed. Device type : " + mModuleId.DeviceFamily.ToString() + ", Catalog shelf " + SystemCatalog[0];
+                        string promptMessage = " Loading a file that does not fit the device type is not allowed. Device type : " + Utilities.EnumName(mModuleId.DeviceFamily) + ", Catalog shelf " + SystemCatalog[0];
 
                         // This compares against the mode just below Expert, so that mode and any
                         // higher one may override the mismatch after confirming. Lower modes are
@@ -603,7 +603,7 @@ namespace Logical3300Family
 
             // The first three characters of the family name are dropped for display; TORVALIX_3300
             // shows as "MENEX_3300".
-            SystemCurrent[0] = mModuleId.DeviceFamily.ToString().Substring(3);
+            SystemCurrent[0] = Utilities.EnumName(mModuleId.DeviceFamily).Substring(3);
 
             // Nominal and Actual release are the same in 33XX
             CmdResult cmd = mib.RetrieveShelfRelease();

@@ -84,7 +84,7 @@ namespace Logical3300Family
 				case eModuleFamily.OA:
 				case eModuleFamily.ASE:
 				case eModuleFamily.OTP:
-					return family.ToString();
+					return Utilities.EnumName(family);
 				default:
 					return string.Empty;
 			}

@@ -85,12 +85,13 @@ namespace Logical3300Family
             var priviledges = new List<eUserAuthority>();
             // In create mode the list offers only privileges at or below the logged-in user's own
             // level, so no one can grant more than they hold.
-            foreach ( eUserAuthority p in typeof( eUserAuthority ).GetEnumValues() )
+            foreach ( eUserAuthority p in typeof( eUserAuthority ).GetEnumValues().Cast<eUserAuthority>().Distinct() )
             {
                if ( p <= usagelevel )
                   priviledges.Add( p );
             }
             comboPrivilege.DataSource = priviledges;
+            comboPrivilege.Format += ( s, e ) => e.Value = Utilities.EnumName( (eUserAuthority)e.ListItem );
          }
       }
 
