@@ -119,5 +119,29 @@ namespace CYMETRA.Tests
             Assert.Equal(eModuleFamily.TORVALIX3030, family);
             Assert.Contains(StrMsg.PlugInEventViewerName, mib.GetMibSupportedFunctionalities());
         }
+
+        [Fact]
+        public void OpeningTheDownloaderClosesTheOtherPlugInWindows()
+        {
+            CMClient client = new CMClient(new Preferences("NE", Path.GetTempFileName()), "Lock-" + Guid.NewGuid(), eUserMode.Standard);
+            Logical4300Family.Logical4300PlugIn family = new Logical4300Family.Logical4300PlugIn(client);
+            client.Comm = family.InstantiateComStub(1, eModuleFamily.TORVALIX4300);
+            CommonMib generic = new CommonMib(eProcessorType.Na, new Model(null), client.Comm, eUserMode.Standard, null);
+            Assert.False(generic.RetrieveModuleTypeAndFamily().HasError());
+            client.Mib = generic;
+            client.Mib = family.InstanciateMib();
+            CMClientBase host = new CMClientBase("NE", false);
+
+            Assert.False(host.OpenPlugIn(null));
+            Assert.True(host.OpenPlugIn(family, "NE"));
+            Form familyForm = (Form)typeof(Logical4300Family.Logical4300PlugIn).GetField("form", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(family);
+            Assert.False(familyForm.IsDisposed);
+
+            Download.DownloadPlugIn downloader = new Download.DownloadPlugIn(client);
+            Assert.True(host.OpenPlugIn(downloader, "NE"));
+            Assert.True(familyForm.IsDisposed);
+            Assert.Same(downloader, host.GetOpenedPlugInByName(StrMsg.PlugInDownloadName));
+            host.CloseAllOpenedPlugIn();
+        }
     }
 }
