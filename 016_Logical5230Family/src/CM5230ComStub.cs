@@ -28,6 +28,7 @@ namespace Logical5230Family
         /// Starts at SSUB and changes only through an SSM_OFQL set command.
         /// </summary>
         private eQuality m_OutputQuality;
+        private ICMDownload m_Download;
 
         #endregion
 
@@ -781,14 +782,19 @@ namespace Logical5230Family
         /// Get the download interface
         /// </summary>
         public ICMDownload Download
-        { get { return null; } }
+        { get { return m_Download; } }
 
         /// <summary>
         /// Set the download interface
         /// </summary>
         /// <param name="download">The download interface</param>
         public void SetDownload(ICMDownload download)
-        { }
+        {
+            // Kept and given this port, as CMCommunicationStub does: the download then writes here,
+            // gets no answer and ends on its own timeout.
+            m_Download = download;
+            m_Download.SetSerialPort(this);
+        }
 
         /// <summary>
         /// Write a message
