@@ -95,6 +95,34 @@ namespace CYMETRA.Tests
             yield return new object[] { "INPUT_CODE(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveInputCode(2)), (Func<IGPS5230Mib, object>)(m => { eFrame f = eFrame.Na; eOnOff c = eOnOff.NA; m.Model.InOut.GetInputFrame(2, ref f, ref c); return Tuple.Create(f, c); }), Tuple.Create(eFrame.CAS, eOnOff.ON) };
             yield return new object[] { "GNSS_MODE", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveGnssMode()), (Func<IGPS5230Mib, object>)(m => m.Model.GPS.Mode), eGPSMode.GPGLSB };
             yield return new object[] { "HBSQ", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveHBSQ()), (Func<IGPS5230Mib, object>)(m => m.Model.OCX.HBSQ), 7200 };
+            yield return new object[] { "ALARM_MASK", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveAlarmMask()), (Func<IGPS5230Mib, object>)(m => m.Model.GetAlarmMask(0)), eOnOff.OFF };
+            yield return new object[] { "CONF", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveConfiguration()), (Func<IGPS5230Mib, object>)(m => m.Model.OCX.TauUser), 2000 };
+            yield return new object[] { "PRIORITIES", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrievePriorities()), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.GetPriority(2)), 2 };
+            yield return new object[] { "WTR", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveWTR()), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.WTR), 2500 };   // tens of the unit
+            yield return new object[] { "STATUS", (Func<IGPS5230Mib, CmdResult>)(m => m.RetrieveStatus()), (Func<IGPS5230Mib, object>)(m => Tuple.Create(m.Model.OCX.OperatingMode, m.Model.NTP.EthernetLinkStatus)), Tuple.Create(eOperatingMode.Tracking, eNTPEthernetLinkStatus.UP) };
+        }
+
+        public static IEnumerable<object[]> Settings()
+        {
+            yield return new object[] { "ADM_STATE(1)", (Func<IGPS5230Mib, CmdResult>)(m => m.SendAdmState(1, eAdmState.ENABLED)), (Func<IGPS5230Mib, object>)(m => { eAdmState a; m.Model.InOut.GetInputAdmState(1, out a); return a; }), eAdmState.ENABLED };
+            yield return new object[] { "ALARM_MASK", (Func<IGPS5230Mib, CmdResult>)(m => { eOnOff[] mask = new eOnOff[19]; for (int i = 0; i < 19; i++) mask[i] = i == 3 ? eOnOff.ON : eOnOff.OFF; return m.SendAlarmMask(mask); }), (Func<IGPS5230Mib, object>)(m => m.Model.GetAlarmMask(3)), eOnOff.ON };
+            yield return new object[] { "PRIORITIES", (Func<IGPS5230Mib, CmdResult>)(m => m.SendPriorities(new[] { 2, 1 })), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.GetPriority(1)), 2 };
+            yield return new object[] { "WTR", (Func<IGPS5230Mib, CmdResult>)(m => m.SendWTR(300)), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.WTR), 300 };
+            yield return new object[] { "INPUT_CODE(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.SendInputCode(2, eFrame.CCS, eOnOff.OFF)), (Func<IGPS5230Mib, object>)(m => { eFrame f = eFrame.Na; eOnOff c = eOnOff.NA; m.Model.InOut.GetInputFrame(2, ref f, ref c); return Tuple.Create(f, c); }), Tuple.Create(eFrame.CCS, eOnOff.OFF) };
+            yield return new object[] { "UNK_MAP", (Func<IGPS5230Mib, CmdResult>)(m => m.SendUnknownMap(eQuality.SEC)), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.GetUnknownMapQuality()), eQuality.SEC };
+            yield return new object[] { "HOLDOVER_QL", (Func<IGPS5230Mib, CmdResult>)(m => m.SendHoldoverQuality(eQuality.SSU_B)), (Func<IGPS5230Mib, object>)(m => m.Model.InOut.GetHoldoverQuality()), eQuality.SSU_B };
+            yield return new object[] { "SSM_IN(2)", (Func<IGPS5230Mib, CmdResult>)(m => m.SendInputSSMBit(2, eSaInBit.SA7)), (Func<IGPS5230Mib, object>)(m => { eSaInBit b; m.Model.InOut.GetInputSSMBit(2, out b); return b; }), eSaInBit.SA7 };
+        }
+
+        [Theory]
+        [MemberData(nameof(Settings))]
+        public void Mib_SendsASetting_AndKeepsItOnTheStubsOK(string command, Func<IGPS5230Mib, CmdResult> send, Func<IGPS5230Mib, object> read, object expected)
+        {
+            IGPS5230Mib mib;
+            NewPlugIn(eModuleFamily.FAMILY_5201, out mib);
+            CmdResult result = send(mib);
+            Assert.False(result.HasError(), command + ": " + result.Message);
+            Assert.Equal(expected, read(mib));
         }
 
         [Theory]
