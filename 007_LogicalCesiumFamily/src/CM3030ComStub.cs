@@ -226,6 +226,7 @@ namespace LogicalCesiumFamily
 
     public void SetDownload(CYMETRA.ICMDownload download)
     {
+        download.SetSerialPort(this);
     }
 
     public bool Write(string msg)

@@ -481,6 +481,7 @@ namespace Logical3230BFamily
 
         public void SetDownload(ICMDownload download)
         {
+            download.SetSerialPort(this);
             this.download = download;
         }
 

@@ -227,6 +227,7 @@ namespace Logical4530Family
         }
         public void SetDownload(CYMETRA.ICMDownload download)
         {
+            download.SetSerialPort(this);
 
         }
         public bool Write(string msg)

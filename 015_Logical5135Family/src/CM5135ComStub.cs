@@ -205,6 +205,7 @@ namespace Logical5135Family
         }
         public void SetDownload(CYMETRA.ICMDownload download)
         {
+            download.SetSerialPort(this);
 
         }
         public bool Write(string msg)

@@ -269,6 +269,7 @@ namespace Logical5242Family
         }
         public void SetDownload(CYMETRA.ICMDownload download)
         {
+            download.SetSerialPort(this);
 
         }
         public bool Write(string msg)
