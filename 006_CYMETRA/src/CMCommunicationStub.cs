@@ -92,7 +92,7 @@ namespace CYMETRA
             return SendCmd(toSend, out answer, waitAnswer);
         }
 
-        public bool SendCmd(string toSend, out string answer, bool waitAnswer)
+        public virtual bool SendCmd(string toSend, out string answer, bool waitAnswer)
         {
             // Only the type query and the function query get a shaped reply; the type comes from
             // the string given to the constructor.

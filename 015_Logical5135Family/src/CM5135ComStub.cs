@@ -1,96 +1,17 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
-using System.Net;
 using CYMETRA;
 
 namespace Logical5135Family
 {
     // An implementation used only when the Emulator is on.
     // It is used to be able to open the GUI without being connected to the actual Logical 5135.
-    // Uses the interface "ICMCom" to prevent points of incompatibility with "CMCom" in the rest of the generic classes.
+    // Built on the core's offline stub, with the answers of this family.
     // Pretty straightforward, always return some plausible status.
-    public class CM5135ComStub : ICMCom
+    public class CM5135ComStub : CMCommunicationStub
     {
-        #region Events
-        /// <summary>
-        /// Never raised. AddSpontaneousEventHandler and RemoveSpontaneousEventHandler also do
-        /// nothing, so subscribers receive nothing.
-        /// </summary>
-        public event SpontaneousEventHandler SpontaneousReceived;
-        #endregion
-
         public CM5135ComStub()
+            : base("5135,BASE")
         {
-        }
-
-        public bool IsRS
-        {
-            get { return true; }
-        }
-        public bool AutoReconnect
-        {
-            get { return false; }
-            set { }
-        }
-        public void SetIPAddress(IPAddress address, int port) { }
-        public int MaxNbBytesInBuffer
-        {
-            get { return 0; }
-        }
-        /// <summary>
-        /// Returns null, as do CommHistory and Download, so callers must handle null while the stub
-        /// is in use.
-        /// </summary>
-        public List<DebugInfo> DebugInfoList
-        {
-            get { return null; }
-        }
-
-        public bool FixedBaudRate
-        {
-            get { return false; }
-            set { }
-        }
-        public bool BinarySpontaneous
-        {
-            get { return false; }
-            set { }
-        }
-        public int BinarySpontaneousSize
-        {
-            get { return 0; }
-            set { }
-        }
-        public CommEventArgs[] CommHistory
-        {
-            get { return null; }
-        }
-        public ulong CommHistoryLastId
-        {
-            get { return 0; }
-        }
-
-
-        /// <summary>
-        /// Reports offline, while IsPortOpen, OpenConnection and every send still return true.
-        /// </summary>
-        public bool IsOffline()
-        {
-            return true;
-        }
-
-
-
-        public void InitializeLogFile(bool enable, IPreferences prefs) { }
-        public void LogToFile(bool enable) { }
-
-        /// <summary>
-        /// isPolling is ignored, and polling gets the same canned answers.
-        /// </summary>
-        public bool SendCmd(string toSend, out string answer, bool waitAnswer, bool isPolling)
-        {
-            return SendCmd(toSend, out answer, waitAnswer);
         }
 
         /// <summary>
@@ -99,7 +20,7 @@ namespace Logical5135Family
         /// with "="), RESTART(...) is accepted with "OK;". Any other command gets an empty answer
         /// and still returns true.
         /// </summary>
-        public bool SendCmd(string toSend, out string answer, bool waitAnswer)
+        public override bool SendCmd(string toSend, out string answer, bool waitAnswer)
         {
             switch (toSend)
             {
@@ -143,82 +64,5 @@ namespace Logical5135Family
 
             return true;
         }
-
-        public bool SendCmd(string toSend, out string[] answers, int nbAnswers, bool isPolling)
-        {
-            return SendCmd(toSend, out answers, nbAnswers);
-        }
-
-        /// <summary>
-        /// Always returns one empty answer and true, whatever nbAnswers asks for.
-        /// </summary>
-        public bool SendCmd(string toSend, out string[] answers, int nbAnswers)
-        {
-            answers = new string[1];
-            answers[0] = string.Empty;
-
-            return true;
-        }
-
-        public bool OpenConnection()
-        {
-            return true;
-        }
-
-        public bool OpenConnectionWithoutSync()
-        {
-            return true;
-        }
-
-        public void CloseConnection()
-        {
-        }
-
-        public void FlushPort()
-        {
-        }
-
-        public void SetCmdTimeout(int timeout) { }
-        public void ResetCmdTimeout() { }
-
-
-        public void SetComPort(string Port, int Baud, int DataBits, Parity parity) { }
-        public void SetComPort(string Port, int Baud, int DataBits, Parity parity, StopBits stopBits) { }
-        /// <summary>
-        /// Fixed name. Both SetComPort overloads ignore their arguments.
-        /// </summary>
-        public string ComPort
-        {
-            get { return "COM1"; }
-        }
-        public void AddSpontaneousEventHandler(SpontaneousEventHandler handler) { }
-        public void RemoveSpontaneousEventHandler(SpontaneousEventHandler handler) { }
-        public void SetIsDownloading(bool IsDownloading) { }
-
-        public bool IsPortOpen()
-        {
-            return true;
-        }
-        public ICMDownload Download
-        {
-            get { return null; }
-        }
-        public void SetDownload(CYMETRA.ICMDownload download)
-        {
-            download.SetSerialPort(this);
-
-        }
-        public bool Write(string msg)
-        {
-            return true;
-        }
-        public bool Write(byte[] buffer, int offset, int count)
-        {
-            return true;
-        }
-        public void SetModuleFamily(eModuleFamily moduleFamily)
-        {
-        }
-
     }
 }
