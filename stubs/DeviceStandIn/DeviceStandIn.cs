@@ -24,6 +24,8 @@ namespace DeviceStandIn
 
             // The plug-ins are loaded from the program's folder bin/ by the program's own loader.
             string pluginFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin"));
+            // The offline stubs open their files by a relative path, so work there as the program does.
+            Environment.CurrentDirectory = pluginFolder;
             CMClient client = new CMClient(new Preferences("DeviceStandIn"), "DeviceStandIn", eUserMode.Standard);
             CMClientBase host = new CMClientBase("DeviceStandIn", false);
             foreach (string file in Directory.GetFiles(pluginFolder, "*.dll"))
@@ -56,7 +58,9 @@ namespace DeviceStandIn
                         {
                             string command = Encoding.ASCII.GetString(aes.Decrypt(buffer, n)).Replace("\0", string.Empty).Trim();
                             string answer;
-                            if (stub.SendCmd(command, out answer, true) && !string.IsNullOrEmpty(answer))
+                            // A failed command still has its answer (KO;, UNKNOWN_CMD; ...): the device sends it.
+                            stub.SendCmd(command, out answer, true);
+                            if (!string.IsNullOrEmpty(answer))
                                 socket.Send(aes.Encrypt(answer));
                             Console.WriteLine("{0} -> {1}", command, answer);
                         }
