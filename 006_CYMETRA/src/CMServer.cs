@@ -6,8 +6,8 @@ using System.Threading;
 namespace CYMETRA
 {
     /// <summary>
-    /// Server side of the local pipe: accepts one client and answers each single command byte with
-    /// a length-prefixed reply.
+    /// Server side of the local pipe: accepts one client at a time and answers each single command
+    /// byte with a length-prefixed reply.
     /// </summary>
     public class CMServer : IRemoteServer
     {
@@ -16,6 +16,7 @@ namespace CYMETRA
         private ManualResetEvent eventStop;
         private ManualResetEvent eventKilled;
         private RemoteCommand command;
+        private volatile bool clientLeft;
 
         private byte[] buffer;
         private ICMClient client;
@@ -77,7 +78,8 @@ namespace CYMETRA
             sw.AutoFlush = true;
 
             IAsyncResult ar = null;
-            while (!eventStop.WaitOne(0))
+            clientLeft = false;
+            while (!eventStop.WaitOne(0) && !clientLeft)
             {
                 try
                 {
@@ -92,6 +94,15 @@ namespace CYMETRA
                     Console.WriteLine("ERROR: {0}", e.Message);
                 }
             }
+            if (clientLeft)
+            {
+                // The client left: once the last read has ended, the pipe waits for the next one.
+                ar.AsyncWaitHandle.WaitOne();
+                thread = null;
+                pipe.Disconnect();
+                pipe.BeginWaitForConnection(OnConnection, pipe);
+                return;
+            }
             sw.Close();
             eventKilled.Set();
         }
@@ -103,6 +114,7 @@ namespace CYMETRA
             {
                 //client disconnected
                 Console.WriteLine("Server : Pipe has been closed");
+                clientLeft = true;
             }
             else
             {

@@ -154,9 +154,8 @@ namespace CYMETRA
         {
             lock (this)
             {
-                // The match is a substring test on the window title, so a short name can match
-                // other plug-ins' windows. A form whose Text is null would throw here.
-                if (listOfOpenedPlugIn.Exists(s => s.ActiveForm.Text.Contains(name)))
+                // A plug-in of that name, or a window whose title holds it (the 33xx "Downloader [..]").
+                if (listOfOpenedPlugIn.Exists(s => s.ActivePlugIn.NamePlugIn == name || s.ActiveForm.Text.Contains(name)))
                     return true;
                 else
                     return false;

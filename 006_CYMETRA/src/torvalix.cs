@@ -570,7 +570,6 @@ public enum eOutputSignalType
     ost_10_MHz_LVCMOS = TenMhzLVCMOS,
     TTL_LVCMOS = TenMhzLVCMOS,
     Tod10_LVCMOS = TenMhzLVCMOS,
-    FREQ_LVTTL_SIGNAL = TenMhzLVCMOS,
     E1_G703 = E1,
     HqFBal_1M2048K_G703 = TwoZeroFortyHeightMhzSinus,
     Tod2048_SINUS = TwoZeroFortyHeightMhzSinus,
@@ -584,6 +583,7 @@ public enum eOutputSignalType
     MHz5 = FiveMhzTTL,
     F310MHz = TenMhzTTL,
     MHz10 = TenMhzTTL,
+    FREQ_LVTTL_SIGNAL = TenMhzTTL,
     None = Na,
     Unavailable = Na,
     eOutputSignalType_NotFound = Na

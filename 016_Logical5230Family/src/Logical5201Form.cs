@@ -848,7 +848,7 @@ namespace Logical5230Family
             eAdmState auxAdmState;
             mib.Model.InOut.GetInputAdmState(2, out auxAdmState);
 
-            if (gpsAdmState == eAdmState.Lock)
+            if (gpsAdmState == eAdmState.Unlock)
             {
                 enableGPSMenuItem.Checked = true;
                 disableGPSMenuItem.Checked = false;
@@ -859,7 +859,7 @@ namespace Logical5230Family
                 disableGPSMenuItem.Checked = true;
             }
 
-            if (auxAdmState == eAdmState.Lock)
+            if (auxAdmState == eAdmState.Unlock)
             {
                 enableAUXMenuItem.Checked = true;
                 disableAUXMenuItem.Checked = false;
@@ -913,12 +913,12 @@ namespace Logical5230Family
 
                 eAdmState todState = mib.Model.GPS.TodState;
 
-                if (todState == eAdmState.Lock)
+                if (todState == eAdmState.Unlock)
                 {
                     enableTODToolStripMenuItem.Checked = true;
                     disableTODToolStripMenuItem.Checked = false;
                 }
-                else if (todState == eAdmState.Unlock)
+                else if (todState == eAdmState.Lock)
                 {
                     enableTODToolStripMenuItem.Checked = false;
                     disableTODToolStripMenuItem.Checked = true;
@@ -943,12 +943,12 @@ namespace Logical5230Family
 
 						eAdmState todState = mib.Model.GPS.TodState;
 
-						if (todState == eAdmState.Lock)
+						if (todState == eAdmState.Unlock)
 						{
 							enableTODToolStripMenuItem.Checked = true;
 							disableTODToolStripMenuItem.Checked = false;
 						}
-						else if (todState == eAdmState.Unlock)
+						else if (todState == eAdmState.Lock)
 						{
 							enableTODToolStripMenuItem.Checked = false;
 							disableTODToolStripMenuItem.Checked = true;
@@ -1481,7 +1481,7 @@ namespace Logical5230Family
             // If gps is disabled don't draw antenna
             eAdmState gpsAdmState;
             mib.Model.InOut.GetInputAdmState(1, out gpsAdmState);
-            if (gpsAdmState == eAdmState.Unlock)
+            if (gpsAdmState == eAdmState.Lock)
             {
                 return;
             }
@@ -1571,7 +1571,7 @@ namespace Logical5230Family
 			// GPS
             Pen currentPen;
             
-            if(gpsAdmState == eAdmState.Unlock)
+            if(gpsAdmState == eAdmState.Lock)
             {
                 // Grey color
                 currentPen = grayPen;
@@ -1650,7 +1650,7 @@ namespace Logical5230Family
             }
 				
 			// AUX
-            if (auxAdmState == eAdmState.Unlock)
+            if (auxAdmState == eAdmState.Lock)
             {
                 // Grey color
                 currentPen = grayPen;
@@ -2080,7 +2080,7 @@ namespace Logical5230Family
 			eAdmState gpsState;
 			mib.Model.InOut.GetInputAdmState(1, out gpsState);
 
-			if (gpsState == eAdmState.Lock)
+			if (gpsState == eAdmState.Unlock)
 			{
 				enableMenu.Checked = true;
 				disableMenu.Checked = false;
@@ -2161,7 +2161,7 @@ namespace Logical5230Family
             mib.Model.InOut.GetInputAdmState(2, out auxState);
 
 			// Configure contextual menu
-			if (auxState == eAdmState.Lock)
+			if (auxState == eAdmState.Unlock)
 			{
 				enableMenu.Checked = true;
 				disableMenu.Checked = false;
@@ -2252,7 +2252,7 @@ namespace Logical5230Family
         protected void OnEnableGPS(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            CmdResult cmdResult = mib.SendAdmState(1, eAdmState.Lock);
+            CmdResult cmdResult = mib.SendAdmState(1, eAdmState.Unlock);
             Cursor.Current = Cursors.Default;
 
             if (cmdResult.HasError())
@@ -2269,7 +2269,7 @@ namespace Logical5230Family
         protected void OnDisableGPS(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            CmdResult cmdResult = mib.SendAdmState(1, eAdmState.Unlock);
+            CmdResult cmdResult = mib.SendAdmState(1, eAdmState.Lock);
             Cursor.Current = Cursors.Default;
 
             if (cmdResult.HasError())
@@ -2298,7 +2298,7 @@ namespace Logical5230Family
         protected void OnEnableAux(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            CmdResult cmdResult = mib.SendAdmState(2, eAdmState.Lock);
+            CmdResult cmdResult = mib.SendAdmState(2, eAdmState.Unlock);
             Cursor.Current = Cursors.Default;
 
             if (cmdResult.HasError())
@@ -2315,7 +2315,7 @@ namespace Logical5230Family
         protected void OnDisableAux(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            CmdResult cmdResult = mib.SendAdmState(2, eAdmState.Unlock);
+            CmdResult cmdResult = mib.SendAdmState(2, eAdmState.Lock);
             Cursor.Current = Cursors.Default;
 
             if (cmdResult.HasError())

@@ -109,5 +109,17 @@ namespace CYMETRA.Tests
             Assert.Contains("NOT_A_COMMAND;", answers.Text);
             terminal.Close();
         }
+
+        [Fact]
+        public void TerminalFindsTheDownloaderOpen()
+        {
+            // What the Terminal asks before opening: it refuses while the Downloader is open.
+            CMClientBase parent;
+            CMClient client = NewSession(out parent);
+            Assert.False(parent.IsPlugInFormOpen(StrMsg.PlugInDownloadName));
+            Assert.True(parent.OpenPlugIn(new Download.DownloadPlugIn(client), "NE"));
+            Assert.True(parent.IsPlugInFormOpen(StrMsg.PlugInDownloadName));
+            parent.CloseAllOpenedPlugIn();
+        }
     }
 }

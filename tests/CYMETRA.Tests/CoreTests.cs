@@ -81,6 +81,20 @@ namespace CYMETRA.Tests
             Assert.False(comm.SendCmd("TYPE;", out answer, true));
         }
 
+        [Fact]
+        public void RemoteQueriesAreAnsweredOneClientAfterAnother()
+        {
+            CMServer server = new CMServer(new MainClient(null, "NE", eUserMode.Standard, false));
+            byte[] rx;
+            RemoteClient first = new RemoteClient();
+            Assert.True(first.Send(0, out rx));
+            // The first client leaves: its end of the pipe closes.
+            ((IDisposable)typeof(RemoteClient).GetField("pipe", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(first)).Dispose();
+            Assert.True(new RemoteClient().Send(0, out rx));
+            Assert.Equal(new byte[] { 0 }, rx);
+            server.Stop();
+        }
+
         [Theory]
         [InlineData("4300,BASE", true, eModuleFamily.TORVALIX4300)]
         [InlineData("9999,BASE", true, eModuleFamily.Na)]

@@ -92,6 +92,23 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void OpenLabelsTheOutputsTheStubAnswers()
+        {
+            Logical4300PlugIn plugIn;
+            Assert.False(NewMib(out plugIn).RetrieveOutputState().HasError());   // 1,10M_S 2,10M_T 3,1PPS
+            System.Windows.Forms.Form form = plugIn.Open(new CMClientBase("NE", false));
+            try
+            {
+                Assert.Equal("10 MHz (Sinus)", form.Controls.Find("labelOutput1", true)[0].Text);
+                Assert.Equal("10 MHz (LVTTL)", form.Controls.Find("labelOutput2", true)[0].Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void ConfigurationCommandsReachTheStubAndUpdateTheModel()
         {
             IHoldover4300Mib mib = NewMib();

@@ -17,11 +17,11 @@ namespace CYMETRA.Tests
         /// A client whose comm is the plug-in's stub and whose first mib has detected the family
         /// (through TYPE; when family is null, else set as detection would), then the plug-in's mib.
         /// </summary>
-        private static Torvalix5230PlugIn NewPlugIn(eModuleFamily? family, out IGPS5230Mib mib)
+        private static Torvalix5230PlugIn NewPlugIn(eModuleFamily? family, out IGPS5230Mib mib, ICMCom comm = null)
         {
             CMClient client = new CMClient(null, "T5230", eUserMode.None);
             Torvalix5230PlugIn plugIn = new Torvalix5230PlugIn(client);
-            client.Comm = plugIn.InstantiateComStub(0, eModuleFamily.Na);
+            client.Comm = comm ?? plugIn.InstantiateComStub(0, eModuleFamily.Na);
             CommonMibV2 detect = new CommonMibV2(eProcessorType.Na, new Model5230(8, client.DebugInfo), client.Comm, eUserMode.None, client.DebugInfo);
             if (family == null)
                 detect.RetrieveModuleTypeAndFamily();
@@ -62,6 +62,44 @@ namespace CYMETRA.Tests
         private static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// The plug-in's offline stub, keeping what was sent.
+        /// </summary>
+        private class RecordingStub : CM5230ComStub, ICMCom
+        {
+            public readonly List<string> Sent = new List<string>();
+
+            public new bool SendCmd(string toSend, out string answer, bool waitAnswer, bool isPolling)
+            {
+                Sent.Add(toSend);
+                return base.SendCmd(toSend, out answer, waitAnswer, isPolling);
+            }
+        }
+
+        [Fact]
+        public void Form5201_TicksTheAdmStatesTheStubAnswers_AndDisablingSendsZero()
+        {
+            IGPS5230Mib mib;
+            RecordingStub stub = new RecordingStub();
+            Torvalix5230PlugIn plugIn = NewPlugIn(null, out mib, stub);   // 5210
+            Assert.False(mib.RetrieveAdmState(1).HasError());   // ADM_STATE(1)=1
+            Assert.False(mib.RetrieveAdmState(2).HasError());
+            Form form = plugIn.Open(new CMClientBase("T5230", false));
+            try
+            {
+                Func<string, ToolStripMenuItem> item = name => (ToolStripMenuItem)typeof(Logical5201Form).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                Assert.True(item("enableGPSMenuItem").Checked);
+                Assert.True(item("enableAUXMenuItem").Checked);
+                item("disableAUXMenuItem").PerformClick();
+                Assert.Contains("ADM_STATE(2)=0;", stub.Sent);
+            }
+            finally
+            {
+                form.Close();
+                form.Dispose();
+            }
         }
 
         [Fact]
