@@ -174,10 +174,7 @@ namespace CYMETRA
                 SetStatus("Not logged in to the equipment on " + LinkName());
                 return;
             }
-            commonMib.RetrieveInventory();
-            string serial = commonMib.Model.Inventory.SerialNumber;
-            labelEquipment.Text = Utilities.Format("{0}\n{1} {2}{3}", client.EquipmentName, Utilities.EnumName(family), variant,
-                startParams.DisplaySn && !string.IsNullOrEmpty(serial) ? " - S/N " + serial : string.Empty);
+            labelEquipment.Text = Utilities.Format("{0}\n{1} {2}", client.EquipmentName, Utilities.EnumName(family), variant);
 
             familyPlugIn = client.PlugInList.Find(p => !p.IsCommonPlugIn && p.SupportedFamily.Contains(family));
             if (familyPlugIn == null)
@@ -199,6 +196,9 @@ namespace CYMETRA
                     return;
                 initTimer.Stop();
                 waitForInit.Close();
+                // The serial as the family's own mib read it, as the family window shows it.
+                if (startParams.DisplaySn)
+                    labelEquipment.Text += " - S/N " + mib.Model.Inventory.SerialNumber;
                 NotifyDetected(mib, true);
                 AddToolBar();
                 SetStatus(Utilities.Format("{0} detected, {1} plug-ins loaded", Utilities.EnumName(family), client.NbOfPlugIns));
@@ -247,9 +247,12 @@ namespace CYMETRA
                 button.ToolTipText = plugIn.Description;
                 button.Click += delegate
                 {
-                    // The 33xx plug-in downloads with its own window; the others with the Downloader.
+                    // The 33xx plug-in downloads and shows its inventory with its own windows; the
+                    // others with the Downloader and the Inventory plug-in.
                     if (target.NamePlugIn == StrMsg.PlugInDownloadName && familyPlugIn.NamePlugIn == StrMsg.PlugInTorvalix33xxName)
                         client.OpenDownloadOfPlugIn(family);
+                    else if (target.NamePlugIn == StrMsg.PlugInInventoryName && familyPlugIn.NamePlugIn == StrMsg.PlugInTorvalix33xxName)
+                        client.OpenInventoryOfPlugIn(family);
                     else
                         client.OpenPlugIn(target, client.EquipmentName);
                 };

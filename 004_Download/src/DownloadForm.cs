@@ -694,8 +694,6 @@ namespace Download
       UpdateProgressBar(10);
 
       ICMDownload downloader = mib.GetComm().Download;
-      // When no downloader is attached, the worker simply ends. EndDownload is not called and
-      // isDownloading stays true, so the form refuses to close.
       if (downloader != null)
       {
         TimerCallback cb = new TimerCallback(OnComputeDwnldSpeed);
@@ -719,6 +717,13 @@ namespace Download
         // Success calls QuitIfNeeded but not EndDownload. Polling restart and button re-enabling
         // rely on UpdateDownloadStatus reporting isInProgress == false.
         QuitIfNeeded(eExitCode.NoError);
+      }
+      else
+      {
+        // No downloader attached (offline stubs): the download fails as when it cannot start.
+        UpdateStatus("Failed to start download...");
+        EndDownload(false);
+        QuitIfNeeded(eExitCode.DownloadFailed);
       }
     }
 

@@ -226,7 +226,6 @@ namespace LogicalCesiumFamily
 
     public void SetDownload(CYMETRA.ICMDownload download)
     {
-        download.SetSerialPort(this);
     }
 
     public bool Write(string msg)

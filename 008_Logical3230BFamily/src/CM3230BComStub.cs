@@ -481,7 +481,6 @@ namespace Logical3230BFamily
 
         public void SetDownload(ICMDownload download)
         {
-            download.SetSerialPort(this);
             this.download = download;
         }
 

@@ -311,7 +311,7 @@ namespace Logical4300Family
         /// <param name="download">download object</param>
         public void SetDownload(ICMDownload download)
         {
-            download.SetSerialPort(this);
+            // nothing
         }
 
         /// <summary>

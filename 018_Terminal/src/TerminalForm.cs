@@ -175,10 +175,9 @@ namespace Terminal
 
                 if (ignoreAnswer == false)
                 {
-                    // Only one trailing CRLF is removed. Any inner line breaks stay in the
-                    // command.
-                    if (cmd.EndsWith("\r\n", StringComparison.Ordinal))
-                        cmd = cmd.Substring(0, cmd.Length - 2);
+                    // Line breaks around the command (the multiline box may keep the last Enter's)
+                    // are removed. Any inner line breaks stay in the command.
+                    cmd = cmd.Trim('\r', '\n');
 
 
                     int index1 = cmd.IndexOf('[');

@@ -109,5 +109,29 @@ namespace CYMETRA.Tests
             Assert.Contains("NOT_A_COMMAND;", answers.Text);
             terminal.Close();
         }
+
+        [Fact]
+        public void TerminalAnswersTheNextTypedCommandToo()
+        {
+            CMClientBase parent;
+            CMClient client = NewSession(out parent);
+            TerminalPlugIn plugIn = new TerminalPlugIn(client);
+            plugIn.GetMenu(parent).DropDownItems[0].PerformClick();
+            TerminalForm terminal = (TerminalForm)typeof(TerminalPlugIn).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugIn);
+            TextBox command = (TextBox)terminal.Controls.Find("textBoxCmd", true)[0];
+            MethodInfo keyDown = typeof(TerminalForm).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(object), typeof(KeyEventArgs) }, null);
+
+            // Under Mono the multiline box takes the Enter after OnKeyDown emptied it: the next
+            // command typed follows a bare "\n".
+            foreach (string typed in new[] { "TYPE;", "\nSTATUS;" })
+            {
+                command.Text = typed;
+                keyDown.Invoke(terminal, new object[] { command, new KeyEventArgs(Keys.Enter) });
+            }
+            string status;
+            client.Comm.SendCmd("STATUS;", out status, true);
+            Assert.Contains(status, terminal.Controls.Find("textBoxAnswer", true)[0].Text);
+            terminal.Close();
+        }
     }
 }

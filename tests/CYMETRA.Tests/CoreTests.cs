@@ -1,7 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -142,6 +145,66 @@ namespace CYMETRA.Tests
             Assert.True(familyForm.IsDisposed);
             Assert.Same(downloader, host.GetOpenedPlugInByName(StrMsg.PlugInDownloadName));
             host.CloseAllOpenedPlugIn();
+        }
+
+        /// <summary>
+        /// The main window on the offline stub of one family plug-in, as its Start goes on once the
+        /// plug-ins are loaded (CreateComm, Detect; a login asked for gets the 33xx user), until the
+        /// family mib is initialised and the toolbar is filled.
+        /// </summary>
+        private static MainForm DetectedOffline(Type plugIn, eModuleFamily family, out MainClient client, out ToolStrip toolBar)
+        {
+            MainForm main = new MainForm(new StartParams { OfflineFamily = family, DisplaySn = true, HardwareVersion = 1, UserMode = eUserMode.Expert });
+            client = (MainClient)typeof(MainForm).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.True(client.LoadPlugIn(client, plugIn.Assembly.Location));
+            client.PlugInList.Add(new InventoryPlugIn(client));
+            client.Comm = (ICMCom)typeof(MainForm).GetMethod("CreateComm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            Assert.True(client.Comm.OpenConnection());
+            using (System.Windows.Forms.Timer login = new System.Windows.Forms.Timer { Interval = 100, Enabled = true })
+            {
+                login.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Login");
+                    if (dialog == null)
+                        return;
+                    dialog.Controls.OfType<TextBox>().First().Text = "IXDAREL";
+                    ((Button)dialog.AcceptButton).PerformClick();
+                };
+                typeof(MainForm).GetMethod("Detect", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { client.Comm });
+            }
+            toolBar = main.Controls.OfType<ToolStrip>().Single(s => s.GetType() == typeof(ToolStrip));
+            for (Stopwatch watch = Stopwatch.StartNew(); toolBar.Items.Count == 0 && watch.ElapsedMilliseconds < 30000; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.NotEmpty(toolBar.Items);
+            return main;
+        }
+
+        private static void Quit(MainForm main, MainClient client)
+        {
+            client.CloseAllOpenedPlugIn();
+            client.Mib.StopPolling();
+            main.Dispose();
+        }
+
+        [Fact]
+        public void MainFormShowsTheSerialTheFamilyMibRead()
+        {
+            MainClient client;
+            ToolStrip toolBar;
+            MainForm main = DetectedOffline(typeof(LogicalCesiumFamily.MelvirelPlugIn), eModuleFamily.TORVALIX3030, out client, out toolBar);
+            Assert.EndsWith("MELVIREL BASE - S/N SN24249", main.Controls.OfType<Label>().Single().Text);
+            Quit(main, client);
+        }
+
+        [Fact]
+        public void The33xxToolBarInventoryOpensTheFamilysCardInventory()
+        {
+            MainClient client;
+            ToolStrip toolBar;
+            MainForm main = DetectedOffline(typeof(Logical3300Family.Torvalix33xxPlugIn), eModuleFamily.TORVALIX3300, out client, out toolBar);
+            toolBar.Items.Cast<ToolStripItem>().Single(i => i.Text == StrMsg.PlugInInventoryName).PerformClick();
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is Logical3300Family.InventoryDetails);
+            Quit(main, client);
         }
     }
 }

@@ -122,6 +122,37 @@ namespace CYMETRA.Tests
             }
         }
 
+        [Fact]
+        public void UnattendedOpen_OnAnOfflineStubWithoutDownloader_EndsFailedAndCloses()
+        {
+            string path = TempFile(".a20", "S00600004844521B\r\nS1130000285F245F2212226A000424290008237C2A\r\nS9030000FC\r\n");
+            CMClient client = new CMClient(null, "TDL", eUserMode.Standard);
+            ICMPlugIn family = new Logical4300Family.Logical4300PlugIn(client);
+            client.Comm = family.InstantiateComStub(1, eModuleFamily.TORVALIX4300);
+            client.Mib = new CommonMib(eProcessorType.Na, new Model(null), client.Comm, eUserMode.Standard, null);
+            Assert.False(client.Mib.RetrieveModuleTypeAndFamily().HasError());
+            client.Mib = family.InstanciateMib();
+            try
+            {
+                DownloadForm form = (DownloadForm)new DownloadPlugIn(client).Open(new CMClientBase("TDL", false), path, eProcessorType.H8, eBaudRate.Baud_9600);
+                Assert.Null(client.Comm.Download);
+                Control status = form.Controls["labelStatus"];
+                string last = null;
+                status.TextChanged += (s, e) => last = status.Text;
+                for (Stopwatch watch = Stopwatch.StartNew(); !form.IsDisposed && watch.ElapsedMilliseconds < 10000; Thread.Sleep(20))
+                    Application.DoEvents();
+
+                Assert.Equal("Failed to start download...", last);
+                Assert.True(form.IsDisposed);
+                Assert.Equal((int)eExitCode.DownloadFailed, Environment.ExitCode);
+            }
+            finally
+            {
+                Environment.ExitCode = 0;
+                File.Delete(path);
+            }
+        }
+
         [Theory]
         [InlineData(new byte[] { 0x4F, 0x4B, 0x3B, 0x0D, 0x0A }, true)]   // "OK;\r\n"
         [InlineData(new byte[] { 0x4E, 0x4F, 0x3B, 0x0D, 0x0A }, false)]  // "NO;\r\n"

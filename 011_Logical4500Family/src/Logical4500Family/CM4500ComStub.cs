@@ -185,7 +185,6 @@ namespace Logical4500Family
         }
         public void SetDownload(CYMETRA.ICMDownload download)
         {
-            download.SetSerialPort(this);
 
         }
         public bool Write(string msg)
