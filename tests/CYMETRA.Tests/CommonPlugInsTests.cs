@@ -98,7 +98,8 @@ namespace CYMETRA.Tests
             if (!list.Items.Contains("STATUS;"))
                 list.Items.Add("STATUS;");
             list.SelectedItem = "STATUS;";
-            command.Text = "STATUS;";
+            // Under Mono the multiline box keeps the last Enter: a typed command follows a bare "\n".
+            command.Text = "\nSTATUS;";
             keyDown.Invoke(terminal, new object[] { command, new KeyEventArgs(Keys.Enter) });
             string status;
             client.Comm.SendCmd("STATUS;", out status, true);
