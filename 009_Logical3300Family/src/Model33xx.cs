@@ -84,16 +84,16 @@ namespace Logical3300Family
 
         private void SetOutputSquelch(int output, eOutState state)
         {
-            // Squelched maps to squelch Off and every other state maps to On, so a Na state also
-            // sets On.
+            // Squelched maps to squelch On and every other state maps to Off, so a Na state also
+            // sets Off.
             bool isSquelched = state == eOutState.Squelched ? true : false;
             if (isSquelched)
             {
-                SetSquelch(output, eOnOff.Off);
+                SetSquelch(output, eOnOff.On);
             }
             else
             {
-                SetSquelch(output, eOnOff.On);
+                SetSquelch(output, eOnOff.Off);
             }
         }
     }

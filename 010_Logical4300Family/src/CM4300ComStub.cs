@@ -162,8 +162,7 @@ namespace Logical4300Family
                     answer = "CONF=2000,2000,A,+00:00,+0;";
                     break;
                 case "INV;":
-                    // Unlike the other answers this one has no "INV=" prefix.
-                    answer = "H2MO-P,A016971,11111,1,A016973,1.00,08112007,0.1,8863,1.01;";
+                    answer = "INV=H2MO-P,A016971,11111,1,A016973,1.00,08112007,0.1,8863,1.01;";
                     break;
                 case "TOD_IN_STATE;":
                     answer = "TOD_IN_STATE=DISABLED;";

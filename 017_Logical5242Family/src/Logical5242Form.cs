@@ -672,8 +672,8 @@ namespace Logical5242Family
 			if( mib == null )
 				return;
 				
-			// If UserMode == OPERATOR then Hide menu item "Set Inventory"
-			if( mib.UserMode == eUserMode.OPERATOR )
+			// If UserMode <= OPERATOR (read-only modes too) then Hide menu item "Set Inventory"
+			if( mib.UserMode <= eUserMode.OPERATOR )
 				setInventoryToolStripMenuItem.Visible = false;
 				
 			// Display enable or disable menu items.
@@ -887,7 +887,7 @@ namespace Logical5242Family
 		{
 			// This check repeats the menu hiding done in OnLoad, so the settings window cannot
 			// open in operator mode by any path.
-			if( mib.UserMode == eUserMode.OPERATOR )
+			if( mib.UserMode <= eUserMode.OPERATOR )
 				return;
 			
 			int keyCode = eWindow5242Key.SET_INVENTORY_KEY.GetHashCode();

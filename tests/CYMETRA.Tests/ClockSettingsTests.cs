@@ -198,6 +198,27 @@ namespace CYMETRA.Tests
             }
         }
 
+        [Fact]
+        public void SettingsFileIsWrittenWithTheFirstCommitsKey()
+        {
+            Factory editor = NewFactory(new Clock33xx(), "CS-key");
+            Assert.True(editor.ReadFilters());
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".torvalix");
+            try
+            {
+                Assert.True(new ClockFileManager(editor.clockConfig, path).Write(true));
+                string encrypted = File.ReadAllText(path);
+                using (var aes = new System.Security.Cryptography.RijndaelManaged())
+                using (var cs = new System.Security.Cryptography.CryptoStream(new MemoryStream(Convert.FromBase64String(encrypted)), aes.CreateDecryptor(new byte[32], new byte[16]), System.Security.Cryptography.CryptoStreamMode.Read))
+                using (var sr = new StreamReader(cs))
+                    Assert.Equal(Crypt("DecryptData", encrypted), sr.ReadToEnd());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         /// <summary>
         /// This installation's file encryption (CryptoManager is internal to ClockSettings).
         /// </summary>
@@ -233,7 +254,7 @@ namespace CYMETRA.Tests
                     using (var aes = new System.Security.Cryptography.RijndaelManaged())
                     using (var ms = new MemoryStream())
                     {
-                        using (var cs = new System.Security.Cryptography.CryptoStream(ms, aes.CreateEncryptor(new byte[32], new byte[16]), System.Security.Cryptography.CryptoStreamMode.Write))
+                        using (var cs = new System.Security.Cryptography.CryptoStream(ms, aes.CreateEncryptor(Enumerable.Repeat((byte)0xA5, 32).ToArray(), new byte[16]), System.Security.Cryptography.CryptoStreamMode.Write))
                         using (var sw = new StreamWriter(cs))
                             sw.Write(xml);
                         File.WriteAllText(path, Convert.ToBase64String(ms.ToArray()));

@@ -70,10 +70,10 @@ namespace CYMETRA.Tests
             Assert.Equal(client.Mib.Model.Inventory.GetListOfInfo()[0], view.Items[0].SubItems[1].Text);
             form.Close();
 
-            // The 4300 stub answers INV; without its values: the window shows the mib's error.
+            // The 4300 window shows the rows of its stub's INV answer.
             client = NewSession(out parent);
             form = new InventoryPlugIn(client).Open(parent);
-            Assert.Equal("Error", ((ListView)form.Controls[0]).Items[0].Text);
+            Assert.Equal("H2MO-P", ((ListView)form.Controls[0]).Items[0].SubItems[1].Text);
             form.Close();
         }
 

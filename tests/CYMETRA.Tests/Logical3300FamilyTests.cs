@@ -137,6 +137,18 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void AnalogOutputsAreSquelchedOnlyWhenTheirStateSaysSo()
+        {
+            ICMCom stub;
+            ITorvalix33xxMib mib = NewMib(out stub);
+            Assert.False(mib.RetrieveOutputState().HasError());
+            // The stub's analog outputs are OK, AL, OK, EX: none squelched.
+            Assert.Equal(eOutState.Alarm, ModelOf(mib).Metu.GetOutputState(2));
+            for (int output = 1; output <= 4; output++)
+                Assert.Equal(eOnOff.Off, ModelOf(mib).Metu.GetSquelch(output));
+        }
+
+        [Fact]
         public void AlarmMaskIsSentAndReadBack()
         {
             ICMCom stub;

@@ -17,9 +17,9 @@ namespace CYMETRA.Tests
     /// </summary>
     internal static class FamilySession
     {
-        public static ICommonMib Start(Func<ICMClient, CMPlugInBase> create, out CMPlugInBase plugIn, out eModuleFamily family)
+        public static ICommonMib Start(Func<ICMClient, CMPlugInBase> create, out CMPlugInBase plugIn, out eModuleFamily family, eUserMode mode = eUserMode.Standard)
         {
-            CMClient client = new CMClient(null, "FamilySession", eUserMode.Standard);
+            CMClient client = new CMClient(null, "FamilySession", mode);
             plugIn = create(client);
             client.Comm = plugIn.InstantiateComStub(0, eModuleFamily.Na);
             CommonMib detect = new CommonMib(eProcessorType.Na, new Model(client.DebugInfo), client.Comm, client.UserMode, client.DebugInfo);

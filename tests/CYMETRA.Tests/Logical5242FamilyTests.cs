@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using CYMETRA;
 using Logical5242Family;
 using Xunit;
@@ -81,6 +82,25 @@ namespace CYMETRA.Tests
             eOnOff[] mask = { eOnOff.OFF, eOnOff.ON, eOnOff.OFF, eOnOff.ON, eOnOff.OFF, eOnOff.OFF, eOnOff.OFF };
             Assert.False(mib.SendAlarmMask(mask).HasError());
             Assert.Equal("ALARM_MASK=21,23;", comm.Sent[comm.Sent.Count - 1]);
+        }
+
+        [Fact]
+        public void SetInventoryIsHiddenInTheReadOnlyMode()
+        {
+            CMPlugInBase plugIn;
+            eModuleFamily family;
+            FamilySession.Start(client => new Torvalix5242PlugIn(client), out plugIn, out family, eUserMode.Monitor);
+            Form form = plugIn.Open(new CMClientBase("FamilySession", false));
+            try
+            {
+                Application.DoEvents();
+                ToolStripMenuItem configuration = (ToolStripMenuItem)form.MainMenuStrip.Items["configurationToolStripMenuItem"];
+                Assert.False(configuration.DropDownItems["setInventoryToolStripMenuItem"].Available);
+            }
+            finally
+            {
+                form.Close();
+            }
         }
 
         [Theory]

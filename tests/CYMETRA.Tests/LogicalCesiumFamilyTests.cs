@@ -269,5 +269,32 @@ namespace CYMETRA.Tests
             Assert.True(monitor.ReadLogOfMeasures(file));
             Assert.Equal(new object[] { value, value }, monitor.GetValues(eMonitorInfo.AdcIonPump).ToArray());
         }
+
+        [Fact]
+        public void DacGraphDrawsPreampOcxoAndCFieldOfLoadedMeasures()
+        {
+            ICesiumMib mib = NewMib(eUserMode.Production);
+            IMonitor monitor = mib.Monitoring;
+            string file = TempFile("dac.csv");
+            foreach (eMonitorInfo info in new[] { eMonitorInfo.DacPreampOffset, eMonitorInfo.DacOcxoCtrlVoltage, eMonitorInfo.DacCField })
+                monitor.InfoToMonitor(info, true);
+            Assert.True(monitor.StartLogging(file));
+            monitor.LogMeasures(false);
+            monitor.StopLogging();
+            monitor.ClearAllMeasures();
+            Assert.True(monitor.ReadLogOfMeasures(file));
+
+            ChartDac1 chart = new ChartDac1(mib, null);
+            chart.Show();
+            try
+            {
+                Steema.TeeChart.TChart tChart = chart.Controls.OfType<Steema.TeeChart.TChart>().Single();
+                Assert.Equal(3, tChart.Series.Cast<Steema.TeeChart.Styles.Series>().Count(s => s.Active && s.Count == 1));
+            }
+            finally
+            {
+                chart.Close();
+            }
+        }
     }
 }
