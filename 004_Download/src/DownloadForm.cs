@@ -613,8 +613,7 @@ namespace Download
       downloadThread.Name = "DownloadThread";
       downloadThread.Start(parameters);
 
-      // Blocks the UI thread until the worker has read its parameters. EndDownload resets
-      // downloadStarted, so the worker must Set it before any failure path can reach EndDownload.
+      // Blocks the UI thread until the worker has read its parameters.
       downloadStarted.WaitOne(-1, false);
 
       EnableDownload(false);
@@ -872,10 +871,7 @@ namespace Download
         }
       }
 
-      // downloadStarted is reset here so a later OnDownload waits for the new worker rather than a
-      // leftover signal.
       downloadStopped.Set();
-      downloadStarted.Reset();
       EnableDownload(true);
       isDownloading = false;
     }
