@@ -197,7 +197,7 @@ namespace CYMETRA
                 initTimer.Stop();
                 waitForInit.Close();
                 // The serial as the family's own mib read it, as the family window shows it.
-                if (startParams.DisplaySn)
+                if (startParams.DisplaySn && !string.IsNullOrEmpty(mib.Model.Inventory.SerialNumber))
                     labelEquipment.Text += " - S/N " + mib.Model.Inventory.SerialNumber;
                 NotifyDetected(mib, true);
                 AddToolBar();

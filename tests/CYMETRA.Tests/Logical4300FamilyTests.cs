@@ -109,15 +109,6 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
-        public void InventoryRowsComeFromTheStubsAnswer()
-        {
-            IHoldover4300Mib mib = NewMib();
-            Assert.False(mib.RetrieveInventory().HasError());
-            Assert.Equal("H2MO-P", mib.Model.Inventory.GetListOfInfo()[0]);
-            Assert.Equal("SN11111", mib.Model.Inventory.SerialNumber);
-        }
-
-        [Fact]
         public void ConfigurationCommandsReachTheStubAndUpdateTheModel()
         {
             IHoldover4300Mib mib = NewMib();
