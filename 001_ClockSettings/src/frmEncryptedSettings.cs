@@ -238,7 +238,7 @@ namespace ClockSettings
     private void OnWorkProgress(object sender, ProgressChangedEventArgs e)
     {
       // ProgressBar.Value throws outside 0 to 100. Normal runs peak at 95: step 20 of 21 in
-      // ReadAll, 19 of 20 in WriteAll.
+      // ReadAll and in WriteAll.
       if (e.ProgressPercentage <= 100)
         progressBar1.Value = e.ProgressPercentage;
     }
@@ -404,12 +404,12 @@ namespace ClockSettings
       doWorkEventArgs.Result = "OK";
       try
       {
-          var numSteps = 20;
+          var numSteps = 21;
           var step = 0;
           var msgs = new List<string>();
           var sfail = " Failed";
           
-          // Progress is reported before each write, so the 20 reports cover steps 0 to 19.
+          // Progress is reported before each write, so the 21 reports cover steps 0 to 20.
           _bw.ReportProgress((step++ * 100) / numSteps);
           if (!mClockFactory.WriteTORVALIX())
           {
@@ -470,6 +470,12 @@ namespace ClockSettings
           if (!mClockFactory.WritePPS())
           {
             msgs.Add("Write PPS" + sfail);
+          }
+          _bw.ReportProgress((step++ * 100) / numSteps);
+
+          if (!mClockFactory.WriteMETU())
+          {
+            msgs.Add("Write METU" + sfail);
           }
           _bw.ReportProgress((step++ * 100) / numSteps);
           

@@ -154,14 +154,14 @@ namespace Logical3300Family
         /// <param name="state">output state</param>
         private void SetOutputSquelch(int output, eOutState state)
         {
-            // A squelched state maps to squelch Off, and every other state, including Na, maps to
-            // On.
+            // A squelched state maps to squelch On, and every other state, including Na, maps to
+            // Off.
             bool sq = state == eOutState.Squelched;
 
             if (sq)
-                SetSquelch(output, CYMETRA.eOnOff.Off);
-            else
                 SetSquelch(output, CYMETRA.eOnOff.On);
+            else
+                SetSquelch(output, CYMETRA.eOnOff.Off);
         }
 
         /// <summary>

@@ -1,11 +1,15 @@
 // A stand-in for a device on TCP: no device exists here. It listens on 127.0.0.1 only, speaks what
 // CMTCPCom and Client speak (one AESCrypto chunk a command, ending with ';'), and answers each
-// command with what the offline stub of the family plug-in answers. It has no answers of its own.
+// command with what the offline stub of the family plug-in answers. Only the parameter pages are its
+// own, kept as a device keeps them: the data a WRITE_PARAM[sid](page)=<hex>,<crc>; sets comes back
+// to READ_PARAM[sid](page); as READ_PARAM[sid](page)=<hex>;. A page nobody wrote goes to the stub.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using CYMETRA;
 
 namespace DeviceStandIn
@@ -41,6 +45,7 @@ namespace DeviceStandIn
             }
             ICMCom stub = plugIn.InstantiateComStub(1, family);
             AESCrypto aes = new AESCrypto();
+            Dictionary<string, string> pages = new Dictionary<string, string>();
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
@@ -58,8 +63,17 @@ namespace DeviceStandIn
                         {
                             string command = Encoding.ASCII.GetString(aes.Decrypt(buffer, n)).Replace("\0", string.Empty).Trim();
                             string answer;
-                            // A failed command still has its answer (KO;, UNKNOWN_CMD; ...): the device sends it.
-                            stub.SendCmd(command, out answer, true);
+                            Match write = Regex.Match(command, @"^WRITE_PARAM\[\w+\]\((\d+)\)=([0-9A-Fa-f]*),");
+                            Match read = Regex.Match(command, @"^READ_PARAM\[\w+\]\((\d+)\);$");
+                            if (read.Success && pages.ContainsKey(read.Groups[1].Value))
+                                answer = command.TrimEnd(';') + "=" + pages[read.Groups[1].Value] + ";\r\n";
+                            else
+                            {
+                                // A failed command still has its answer (KO;, UNKNOWN_CMD; ...): the device sends it.
+                                stub.SendCmd(command, out answer, true);
+                                if (write.Success)
+                                    pages[write.Groups[1].Value] = write.Groups[2].Value;
+                            }
                             if (!string.IsNullOrEmpty(answer))
                                 socket.Send(aes.Encrypt(answer));
                             Console.WriteLine("{0} -> {1}", command, answer);

@@ -352,5 +352,31 @@ namespace CYMETRA.Tests
                 Assert.Equal("CLK-9", clock.Values["CESIUM_CLOCK_ID"]);
             }
         }
+
+        /// <summary>
+        /// The settings window's Configure writes every page that its Export reads back, so a
+        /// restored clock can be archived again.
+        /// </summary>
+        [Fact]
+        public void SettingsWindowConfiguresEveryPageItsExportReads()
+        {
+            Clock33xx clock = new Clock33xx();
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".torvalix");
+            using (frmEncryptedSettings form = new frmEncryptedSettings(clock, "CS-restore"))
+            {
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                var worker = (System.ComponentModel.BackgroundWorker)typeof(frmEncryptedSettings).GetField("_bw", flags).GetValue(form);
+                worker.WorkerReportsProgress = true;
+                var configure = new System.ComponentModel.DoWorkEventArgs(null);
+                typeof(frmEncryptedSettings).GetMethod("WriteAll", flags).Invoke(form, new object[] { worker, configure });
+                Assert.Equal("OK", configure.Result);
+                var export = new System.ComponentModel.DoWorkEventArgs(path);
+                typeof(frmEncryptedSettings).GetMethod("ReadAll", flags).Invoke(form, new object[] { worker, export });
+                Assert.Equal("OK", export.Result);
+            }
+            File.Delete(path);
+            IEnumerable<int> read = clock.Sent.Where(c => c.StartsWith("READ_PARAM(")).Select(c => int.Parse(c.Split('(', ')')[1]));
+            Assert.Empty(read.Where(page => page < ParamPageId.FILTER_FIRST_PAGE && !clock.Pages.ContainsKey(page)));
+        }
     }
 }

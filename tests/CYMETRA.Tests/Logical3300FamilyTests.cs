@@ -137,7 +137,7 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
-        public void AnalogOutputsAreSquelchedOnlyWhenTheirStateSaysSo()
+        public void OutputsAreSquelchedOnlyWhenTheirStateSaysSo()
         {
             ICMCom stub;
             ITorvalix33xxMib mib = NewMib(out stub);
@@ -146,6 +146,15 @@ namespace CYMETRA.Tests
             Assert.Equal(eOutState.Alarm, ModelOf(mib).Metu.GetOutputState(2));
             for (int output = 1; output <= 4; output++)
                 Assert.Equal(eOnOff.Off, ModelOf(mib).Metu.GetSquelch(output));
+
+            // As a 3350, the stub's seven telecom outputs are all OK: none squelched.
+            ((Torvalix33xxComStub)stub).SetModuleFamily(eModuleFamily.TORVALIX3350);
+            Assert.False(mib.RetrieveOutputState().HasError());
+            for (int output = 1; output <= 7; output++)
+            {
+                Assert.Equal(eOutState.OK, ModelOf(mib).Telu.GetOutputState(output));
+                Assert.Equal(eOnOff.Off, ModelOf(mib).Telu.GetSquelch(output));
+            }
         }
 
         [Fact]
