@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -28,9 +29,9 @@ namespace ClockSettings
       get
       {
         float version = 0.0f;
-        // Parses with the current culture while the text was formatted with the current culture,
-        // so a file written under another decimal separator may read as 0.
-        float.TryParse(this.mVersion, out version);
+        // The text may have been formatted with either a comma or a dot as decimal separator,
+        // so it is normalised to a dot and parsed culture-independently.
+        float.TryParse(this.mVersion.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out version);
         return version;
       }
     }
