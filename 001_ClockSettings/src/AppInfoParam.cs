@@ -62,7 +62,7 @@ namespace ClockSettings
       clockFileWriter.WriteStartElement(XMLConstants.AppInfo);
       clockFileWriter.WriteAttributeString(XMLConstants.attributeName, XMLConstants.AppInfo);
       // Writes the current version even if a loaded file held another one.
-      clockFileWriter.WriteFlasherNode(XMLConstants.XMLWritingVersion, XMLConstants.CurrentVersion.ToString("0.00"));
+      clockFileWriter.WriteFlasherNode(XMLConstants.XMLWritingVersion, XMLConstants.CurrentVersion.ToString("0.00", CultureInfo.InvariantCulture));
       clockFileWriter.WriteEndElement();
     }
   }

@@ -1,6 +1,7 @@
 using ClockSettings.XML;
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -83,7 +84,7 @@ namespace ClockSettings
     public bool WriteFlasherNode(string pName, float pVal)
     {
       // "G9" gives enough digits for a float to parse back to the same value.
-      return WriteFlasherNode(pName, pVal.ToString("G9"), eValueType.Float);
+      return WriteFlasherNode(pName, pVal.ToString("G9", CultureInfo.InvariantCulture), eValueType.Float);
     }
 
     /// <summary>
@@ -128,11 +129,11 @@ namespace ClockSettings
             // "#.######E+0" keeps at most six fraction digits, e.g. 0.000002 becomes "2E-6"; a
             // zero value has no mandatory digit before the point, so it comes out without a
             // leading "0".
-            return this.WriteFlasherNode(pName, Array.ConvertAll<float, string>(pVal, ((float x) => x.ToString("#.######E+0"))), eValueType.Float);
+            return this.WriteFlasherNode(pName, Array.ConvertAll<float, string>(pVal, ((float x) => x.ToString("#.######E+0", CultureInfo.InvariantCulture))), eValueType.Float);
           }
         default:
           {
-            return this.WriteFlasherNode(pName, Array.ConvertAll<float, string>(pVal, ((float x) => x.ToString("G9"))), eValueType.Float);
+            return this.WriteFlasherNode(pName, Array.ConvertAll<float, string>(pVal, ((float x) => x.ToString("G9", CultureInfo.InvariantCulture))), eValueType.Float);
           }
       }
     }

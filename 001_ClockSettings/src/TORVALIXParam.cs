@@ -265,7 +265,7 @@ namespace ClockSettings
             clockFileWriter.WriteAttributeString("Name", "TORVALIX");
 
             // Written as text with two decimals, so 3.48 is stored as "3.48".
-            clockFileWriter.WriteFlasherNode("FileVersion", WrittingFileVersion.ToString("0.00"));
+            clockFileWriter.WriteFlasherNode("FileVersion", WrittingFileVersion.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
             clockFileWriter.WriteFlasherNode("WarmUpWait", mWarmUpWait);
             clockFileWriter.WriteFlasherNode("EquipmentType", mEquipmentType);
             clockFileWriter.WriteFlasherNode("FirmwareOption", mFirmwareOption);
