@@ -307,10 +307,8 @@ namespace ClockSettings
             mClockFactory.clockConfig.IonPump.MaxOverCurrentTime = (byte)numericIonPumpMaxOverCurrentOccurrence.Value;
             mClockFactory.clockConfig.IonPump.MaxIpFailure = (byte)numericIonPumpMaxIPFailure.Value;
             mClockFactory.clockConfig.IonPump.DelayRestartIp = (ushort)numericIonPumpDelayRestartIP.Value;
-            // This line copies from the configuration into the checkbox, the reverse of the lines
-            // above it, so the checkbox is refreshed rather than read. Any nonzero HWLimEnabled
-            // shows as checked.
-            checkBoxIonPumpHwLimEnabled.Checked = (mClockFactory.clockConfig.IonPump.HWLimEnabled != 0);
+            // The checkbox is stored as 1 when checked and 0 when cleared.
+            mClockFactory.clockConfig.IonPump.HWLimEnabled = (byte)(checkBoxIonPumpHwLimEnabled.Checked ? 1 : 0);
 
 
             // AddToLog returns true when it logged at least one message, so negating it gives

@@ -353,6 +353,29 @@ namespace CYMETRA.Tests
             }
         }
 
+        [Fact]
+        public void IonPumpPageWritesTheHardwareLimitCheckbox()
+        {
+            Clock33xx clock = new Clock33xx();
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            using (ClockParametersForm form = new ClockParametersForm(clock, "CS-ion"))
+            {
+                Factory editor = (Factory)typeof(ClockParametersForm).GetField("mClockFactory", flags).GetValue(form);
+                Assert.True(editor.ReadIonPump());
+                typeof(ClockParametersForm).GetMethod("UpdateIonPumpFromClockConfig", flags).Invoke(form, null);
+                System.Windows.Forms.CheckBox hwLimit = (System.Windows.Forms.CheckBox)form.Controls.Find("checkBoxIonPumpHwLimEnabled", true).Single();
+                foreach (bool enabled in new[] { true, false })
+                {
+                    hwLimit.Checked = enabled;
+                    Assert.True((bool)typeof(ClockParametersForm).GetMethod("UpdateClockConfigFromIonPumpControls", flags).Invoke(form, null));
+                    Assert.True(editor.WriteIonPump());
+                    Factory reader = NewFactory(clock, "CS-ion-read");
+                    Assert.True(reader.ReadIonPump());
+                    Assert.Equal(enabled ? (byte)1 : (byte)0, reader.clockConfig.IonPump.HWLimEnabled);
+                }
+            }
+        }
+
         /// <summary>
         /// The settings window's Configure writes every page that its Export reads back, so a
         /// restored clock can be archived again.
