@@ -151,9 +151,10 @@ namespace ClockSettings
                     if (values.Length > 1)
                     {
                         // A value that cannot be parsed falls back to 0. That is below the
-                        // control's Minimum of 10, so NumericUpDown would throw when it is
-                        // assigned.
-                        this.numericUpDownRate.Value = Connector33xx.HelperControls.ConvertFromWithDefault<int>(values[1], 0);
+                        // control's Minimum of 10, so the value is kept within the control's
+                        // range before it is assigned.
+                        int rate = Connector33xx.HelperControls.ConvertFromWithDefault<int>(values[1], 0);
+                        this.numericUpDownRate.Value = Math.Min(this.numericUpDownRate.Maximum, Math.Max(this.numericUpDownRate.Minimum, rate));
                     }
                 }
                 else if (measureStatus.Equals("DISABLED") == true)

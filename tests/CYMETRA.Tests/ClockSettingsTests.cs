@@ -350,6 +350,13 @@ namespace CYMETRA.Tests
                 staging.Controls.Find("textBoxClocId", true).Single().Text = " CLK-9 ";
                 Click(staging, "buttonSet_Click");
                 Assert.Equal("CLK-9", clock.Values["CESIUM_CLOCK_ID"]);
+
+                // A running measure whose period is below the form's lowest shows that lowest one.
+                clock.Values["STAGING_MEASURE"] = "DISABLED,ENABLED";
+                clock.Values["SYSLOG_MONITORING_DATA_PERIOD"] = "0,ENABLED";
+                Click(staging, "buttonRefresh_Click");
+                Assert.Equal("STOP MEASURE", start.Text);
+                Assert.Equal(10m, ((System.Windows.Forms.NumericUpDown)staging.Controls.Find("numericUpDownRate", true).Single()).Value);
             }
         }
 
