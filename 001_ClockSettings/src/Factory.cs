@@ -441,7 +441,7 @@ namespace ClockSettings
                     }
                 }
             }
-            return true;
+            return errorList.Count == 0;
         }
 
         public bool WriteFilters(ref List<string> rError)
