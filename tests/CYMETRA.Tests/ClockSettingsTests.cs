@@ -284,6 +284,42 @@ namespace CYMETRA.Tests
             }
         }
 
+        /// <summary>
+        /// Filters loaded from a file are packed into pages that hold their headers too: four FIR
+        /// filters of 32 float coefficients (132 bytes each) need two pages.
+        /// </summary>
+        [Fact]
+        public void ImportedFiltersArePackedIntoPagesThatHoldThem()
+        {
+            Clock33xx clock = new Clock33xx();
+            string filter = "1120" + string.Concat(Enumerable.Repeat("3D000000", 32));
+            string erased = string.Concat(Enumerable.Repeat("FF", 512));
+            clock.Pages[ParamPageId.FILTER_FIRST_PAGE] = ("0027" + filter + "0028" + filter + "0029" + filter + erased).Substring(0, 1024);
+            clock.Pages[ParamPageId.FILTER_FIRST_PAGE + 1] = ("002A" + filter + erased).Substring(0, 1024);
+            Factory editor = NewFactory(clock, "CS-filters");
+            Assert.True(editor.ReadFilters());
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            try
+            {
+                Assert.True(new ClockFileManager(editor.clockConfig, path).Write());
+                ClockConfig imported = new ClockConfig("CS-filters-import");
+                ClockFileManager import = new ClockFileManager(imported, path);
+                Assert.True(import.Read(), import.Error);
+                List<string> errors = new List<string>();
+                Assert.All(imported.Filters.PageList, page => Assert.Equal(512, page.GetData(ref errors).Length));
+                clock.Pages.Clear();
+                Assert.True(new Factory(new ParamReadWrite(clock), imported).WriteFilters(ref errors));
+                Assert.Empty(errors);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+            Factory reader = NewFactory(clock, "CS-filters-read");
+            Assert.True(reader.ReadFilters());
+            Assert.Equal(4, reader.clockConfig.Filters.PageList.Sum(page => page.Filters.Count));
+        }
+
         [Fact]
         public void InventoryIsDecodedFromTheAnswerAndEncodedBackInFieldOrder()
         {

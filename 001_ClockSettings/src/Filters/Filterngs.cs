@@ -404,8 +404,8 @@ namespace ClockSettings.Filters
          int                  firstCoeffIdx = 0;
          int                  filterTotalSize = 0;
          mPage.Clear();
-         // Packs filters into 512-byte pages in order, starting at FILTER_FIRST_PAGE. Only
-         // coefficient sizes (memorySize_B) are summed here, not header bytes.
+         // Packs filters into 512-byte pages in order, starting at FILTER_FIRST_PAGE. Each filter
+         // counts its 4 header bytes plus its coefficient size (memorySize_B).
          while( firstCoeffIdx < filters.Count)
          {
             FiltersContainingPage      ontePage = new FiltersContainingPage(pageIndex);
@@ -413,7 +413,7 @@ namespace ClockSettings.Filters
             {
                // For example, filters of 300 and 300 bytes give a total of 600, which exceeds 512,
                // so the second filter starts a new page.
-               filterTotalSize += filters[iFilterIdx].memorySize_B;
+               filterTotalSize += filters[iFilterIdx].memorySize_B + 4;
                if( filterTotalSize <= 512 )
                {
                   ontePage.Filters.Add( filters[iFilterIdx] );
