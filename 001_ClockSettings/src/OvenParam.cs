@@ -283,22 +283,22 @@ namespace ClockSettings
         /// </summary>
         public void Clear()
         {
-            // Array.Initialize runs only a value type's constructor on each element; these arrays
-            // are left as they are.
-            mKp.Initialize();
-            mKi.Initialize();
+            // Array.Clear sets each element of the numeric arrays to zero; the name array is left
+            // as it is.
+            Array.Clear(mKp, 0, mKp.Length);
+            Array.Clear(mKi, 0, mKi.Length);
             mPiName.Initialize();
             for (int i = 0; i < 2; ++i)
             {
-                mYLimHi[i].Initialize();
-                mYLimHi[i].Initialize();
-                mYLimLo[i].Initialize();
-                mErrLimHi[i].Initialize();
-                mErrLimLo[i].Initialize();
+                Array.Clear(mYLimHi[i], 0, mYLimHi[i].Length);
+                Array.Clear(mYLimHi[i], 0, mYLimHi[i].Length);
+                Array.Clear(mYLimLo[i], 0, mYLimLo[i].Length);
+                Array.Clear(mErrLimHi[i], 0, mErrLimHi[i].Length);
+                Array.Clear(mErrLimLo[i], 0, mErrLimLo[i].Length);
             }
-            mSign.Initialize();
-            mFPoint.Initialize();
-            mSkip.Initialize();
+            Array.Clear(mSign, 0, mSign.Length);
+            Array.Clear(mFPoint, 0, mFPoint.Length);
+            Array.Clear(mSkip, 0, mSkip.Length);
             mR0 = 0.0f;
             mBeta = 0.0f;
             mT0 = 0.0f;
