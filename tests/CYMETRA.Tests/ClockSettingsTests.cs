@@ -229,6 +229,43 @@ namespace CYMETRA.Tests
         }
 
         /// <summary>
+        /// A file written under one culture keeps its values when read under another, and so does
+        /// one that an earlier version wrote with comma decimals.
+        /// </summary>
+        [Theory]
+        [InlineData("de-DE", "en-US", false)]
+        [InlineData("en-US", "de-DE", false)]
+        [InlineData("en-US", "en-US", true)]
+        public void SettingsFileKeepsItsNumbersUnderAnotherCulture(string writeCulture, string readCulture, bool commaFile)
+        {
+            Factory editor = NewFactory(new Clock33xx(), "CS-culture");
+            Assert.True(editor.ReadFilters());
+            SetSomeValues(editor.clockConfig);
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".torvalix");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(writeCulture);
+                Assert.True(new ClockFileManager(editor.clockConfig, path).Write(true));
+                if (commaFile)
+                    File.WriteAllText(path, Crypt("EncryptData", Crypt("DecryptData", File.ReadAllText(path)).Replace("\"3.48\"", "\"3,48\"").Replace("\"1.5E-3\"", "\"1,5E-3\"")));
+
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(readCulture);
+                ClockConfig imported = new ClockConfig("CS-culture-import");
+                ClockFileManager import = new ClockFileManager(imported, path);
+                Assert.True(import.Read(true), import.Error);
+                Assert.Equal(3.48f, imported.APPInfo.XMLVersion);
+                Assert.Equal(1.5e-3f, imported.TORVALIX.Wfm);
+                Assert.Equal(editor.clockConfig.TORVALIX.GetData(), imported.TORVALIX.GetData());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
         /// What frmEncryptedSettings' import checks rest on: a file encrypted with another key does
         /// not load, and a loaded file brings its own serial number and format version, which the
         /// form compares with the device's serial number and with 3.48.

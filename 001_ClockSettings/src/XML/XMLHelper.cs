@@ -238,9 +238,9 @@ namespace ClockSettings.XML
             return false;
          }
 
-         // The float parse follows the current culture. A decimal separator that differs from the
-         // file's can make a valid-looking value fail or read differently.
-         if( !float.TryParse( strVal, out oVal ) )
+         // Values are written without group separators, with a period, or with a comma by files
+         // written under a comma culture; both are read as the decimal separator.
+         if( !float.TryParse( strVal.Replace( ',', '.' ), NumberStyles.Float, CultureInfo.InvariantCulture, out oVal ) )
          {
             rError.Add( AttributeValErrorMessage( pParentNode.Name, pChildNodeName, pAttributeName, strVal, oVal.GetTypeCode().ToString() ) );
             return false;
