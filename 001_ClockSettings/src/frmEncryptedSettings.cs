@@ -12,7 +12,7 @@ namespace ClockSettings
   public partial class frmEncryptedSettings : Form
   {
     /// <summary>
-    /// The connector is opened on load and before an export, and closed again once each background
+    /// The connector is opened on load and before an export or a configure, and closed again once each background
     /// read or write finishes.
     /// </summary>
     private DeviceConnector mInterfaceConnector;
@@ -385,6 +385,13 @@ namespace ClockSettings
                         "Continue?",
                         "              RISKY OPERATION ", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
       {
+        var error = string.Empty;
+        // The connection stays open for WriteAll, which closes it after the writes.
+        if (!mInterfaceConnector.Connect(out error, false))
+        {
+          MessageBox.Show(error, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+          return;
+        }
         _bw.WorkerReportsProgress = true;
         _bw.DoWork += WriteAll;
         _bw.ProgressChanged += OnWorkProgress;
