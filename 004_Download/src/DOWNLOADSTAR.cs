@@ -187,6 +187,7 @@ namespace Download
 		protected bool DownloadFirmware()
 		{
 			double currentProgress = 0;
+			receivedData.Clear();
 			for(int i = 0; i < dataCache.Count; i++) 
 			{
 				string line = dataCache[i];
@@ -210,10 +211,10 @@ namespace Download
 					this.updateStatusDel(CYMETRA.eDownloadStep.synchro, "Downloading firmware...", (int)currentProgress, true, false);
 			}
 			
-			// Reset discards any signal raised while lines were still being written, so the wait
-			// below only ends on bytes counted after the last line; bytes already stored in
-			// receivedData are not cleared here.
+			// Reset discards any stale signal, then the signal is raised again if the reply is
+			// already complete; bytes already stored in receivedData are not cleared here.
 			dataReceived.Reset();
+			if (receivedData.Count >= nbOfDataToReceived) dataReceived.Set();
 
 			// Waits at most 10000 ms (10 s) for nbOfDataToReceived bytes to arrive through
 			// AnalyzeByteDWNLD.
@@ -259,11 +260,11 @@ namespace Download
 				
 				while (line != null)
 				{
+					if (line.Length < 2) return false;
 					if (cpt == 0)
 					{
-						// Substring(0, 2) throws on any line shorter than two characters,
-						// including an empty line, so such a file raises an exception instead of
-						// returning false.
+						// Lines shorter than two characters, including an empty line, are
+						// rejected above before Substring(0, 2) is called.
 						if (line.Substring(0, 2) != "S0") return false;
 					} 
 					else if ((line.Substring(0, 2) == "S1") || (line.Substring(0, 2) == "S2") || (line.Substring(0, 2) == "S3"))

@@ -208,6 +208,34 @@ namespace CYMETRA.Tests
             }
         }
 
+        [Fact]
+        public void SRecordFile_AnsweredAtOnce_IsDoneEachTime_AndAShortLineIsRefused()
+        {
+            string path = TempFile(".srec", "S00600004844521B\r\nS1130000285F245F2212226A000424290008237C2A\r\nS9030000FC\r\n");
+            string blankLine = TempFile(".srec", "S00600004844521B\r\n\r\nS9030000FC\r\n");
+            DownloadSTAR download = new DownloadSTAR(path, Log);
+            download.SetSerialPort(new CMCommunicationStub("5210,BASE"));
+            // The device answers "OK;\r\n" as soon as the last line is written.
+            DelUpdateDownloadStatus answerAtOnce = (s, msg, p, inProgress, err) =>
+            {
+                if (msg == "Downloading firmware..." && download.CurrentSizeDownloaded == download.SizeOfFirmware)
+                    foreach (byte b in new byte[] { 0x4F, 0x4B, 0x3B, 0x0D, 0x0A })
+                        download.AnalyzeByteDWNLD(b);
+            };
+            try
+            {
+                Assert.True(download.StartDownload(path, eBaudRate.Baud_9600, false, answerAtOnce, null));
+                Assert.True(download.StartDownload(path, eBaudRate.Baud_9600, false, answerAtOnce, null));
+                Assert.False(download.StartDownload(blankLine, eBaudRate.Baud_9600, false, null, null));
+            }
+            finally
+            {
+                download.Dispose();
+                File.Delete(path);
+                File.Delete(blankLine);
+            }
+        }
+
         /// <summary>A firmware package: DSP of 65 words, FPGA of 300 bytes, expansion of 10, one clock change.</summary>
         private static byte[] Package()
         {
