@@ -533,8 +533,8 @@ namespace Download
                 // Each firmware type gets a 20-point band that starts at percentStart. With 100
                 // packets, packet 50 of a DSP load shows 40 + 20 * 0.5 = 50.
                 progress = (int)(percentStart + (20.0 * num5));
-                // A timeout aborts the whole download. Every other result lets the loop go on to
-                // the next page.
+                // A timeout aborts the whole download. A request to reflash all restarts from the
+                // first packet; every other result lets the loop go on to the next page.
                 switch (error)
                 {
                     case eDownloadError.NO_ERROR:
@@ -545,7 +545,7 @@ namespace Download
                         break;
 
                     case eDownloadError.REFLASH_ALL:
-                        packetNum = 0;
+                        packetNum = -2;
                         break;
 
                     case eDownloadError.SEND_PAGE_ERROR:
@@ -591,6 +591,7 @@ namespace Download
             // Resetting before the write means a signal left over from an earlier exchange cannot
             // complete this wait.
             this.dataReceived.Reset();
+            this.receivedData.Clear();
             if (!this.com.Write(buffer2, 0, buffer2.Length))
             {
                 return eDownloadError.SEND_PAGE_TIMEOUT;
