@@ -196,9 +196,10 @@ namespace Download
       }
       else
       {
-        // The form stays constructed after this. With FileNotFound set, the exit code may still be
-        // overwritten by the auto-started download when it finishes.
+        // The form stays constructed after this. Auto start is cancelled and the form closes on load,
+        // so FileNotFound stays as the exit code.
         System.Environment.ExitCode = eExitCode.FileNotFound.GetHashCode();
+        NeedStartDownload = false;
       }
     }
 
@@ -512,6 +513,12 @@ namespace Download
               download = new DownloadSTAR(debugLog);
               mib.GetComm().SetDownload(download);
               mib.ProcessorType = eProcessorType.STAR256;
+            }
+            else if (extension.ToUpper(CultureInfo.InvariantCulture) == ".CDE")
+            {
+              download = new DownloadH8_2368(mib, debugLog);
+              mib.GetComm().SetDownload(download);
+              mib.ProcessorType = eProcessorType.H8_2368;
             }
             else if (extension.ToUpper(CultureInfo.InvariantCulture) == ".FRW"
                     || extension.ToUpper(CultureInfo.InvariantCulture) == ".S3")
@@ -895,6 +902,10 @@ namespace Download
       else
       {
         this.timerAutoStart.Enabled = false;
+        if (MustQuitAfterDownload)
+        {
+          this.BeginInvoke(new MethodInvoker(Close));
+        }
       }
     }
 

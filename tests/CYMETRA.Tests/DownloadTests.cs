@@ -123,6 +123,25 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void UnattendedOpen_OfAMissingFile_ClosesWithoutDownloading_AndKeepsFileNotFound()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "cymetra-dl-" + Guid.NewGuid().ToString("N") + ".a20");
+            try
+            {
+                DownloadForm form = (DownloadForm)NewPlugIn().Open(new CMClientBase("TDL", false), path, eProcessorType.H8, eBaudRate.Baud_9600);
+                for (Stopwatch watch = Stopwatch.StartNew(); !form.IsDisposed && watch.ElapsedMilliseconds < 5000; Thread.Sleep(20))
+                    Application.DoEvents();
+
+                Assert.True(form.IsDisposed);
+                Assert.Equal((int)eExitCode.FileNotFound, Environment.ExitCode);
+            }
+            finally
+            {
+                Environment.ExitCode = 0;
+            }
+        }
+
+        [Fact]
         public void UnattendedOpen_OnAnOfflineStubWithoutDownloader_EndsFailedAndCloses()
         {
             string path = TempFile(".a20", "S00600004844521B\r\nS1130000285F245F2212226A000424290008237C2A\r\nS9030000FC\r\n");
