@@ -138,6 +138,15 @@ namespace Download
                         updateStatusDel = updateDel;
                         nbOfFirmwareBytesSend = 0;
 
+                        if (producer == null)
+                        {
+                                string openError;
+                                if (!OpenFile(file, out openError))
+                                {
+                                        return false;
+                                }
+                        }
+
                         // Step 1 Synchronize for Download
                         currentStep = eDownloadStep.eDS_Synchro;
                         UpdateDownloadStatus(eDownloadStep.eDS_Synchro, "Synchronize for Download...", -1, true, false);
@@ -498,7 +507,7 @@ namespace Download
                                         // For example, a 138-byte command adds 128.
                                         nbOfFirmwareBytesSend += bytes.Length - 10;
                                         percent += progressStep;
-                                        updateStatusDel(eDownloadStep.eDS_FwDownload, "Downloading firmware...", (int)percent, true, false);
+                                        UpdateDownloadStatus(eDownloadStep.eDS_FwDownload, "Downloading firmware...", (int)percent, true, false);
                                 }
                                 else
                                 {
