@@ -140,7 +140,10 @@ namespace Download
             bool endOfLine = false;
             while (endOfLine == false)
             {
-                byte b = (byte)fs.ReadByte();
+                int r = fs.ReadByte();
+                if (r == -1)
+                    break;
+                byte b = (byte)r;
                 list.Add(b);
 
                 if (list.Count >= 2)
@@ -151,6 +154,8 @@ namespace Download
             }
 
             string line = System.Text.Encoding.UTF8.GetString(list.ToArray());
+            if (!endOfLine)
+                return line;
             return line.Substring(0, line.Length - 2);
         }
 
@@ -315,7 +320,7 @@ namespace Download
             if (newFlashVersion != 0)
             {
                 int major = (int)newFlashVersion;
-                int minor = (int)((newFlashVersion - major) * 100);
+                int minor = (int)Math.Round((newFlashVersion - major) * 100);
 
                 byte[] majorVal = ByteConvert.IntToBytes(major, true);
                 for (i = 0; i < 4; i++){
@@ -396,7 +401,7 @@ namespace Download
                         data[j] = PacketList[index][j];
 
                     for (int j = 0; j < flashOperation.Length; j++)
-                        data[subindex + flashOperation.Offset + j] = data[subindex + j];
+                        data[subindex + flashOperation.Offset + j] = PacketList[index][subindex + j];
 
                     PacketList[index] = data;
                 }
@@ -421,6 +426,7 @@ namespace Download
 			//convert all 512 packets to 1024 packets
 			for(i=0;i<512;i++)
 			{
+				PacketList[i+512] = new byte[256];
 				for(subindex=0;subindex<256;subindex++)
 				{
 					PacketList[i+512][subindex] = PacketList[i][subindex];

@@ -371,9 +371,9 @@ namespace Download
     }
 
     /// <summary>
-    /// Collects bytes until CR LF. A lone LF does not end a line. The bytes are decoded as UTF-8
-    /// only once the whole line is collected, so a multi-byte character is never split. The last
-    /// two characters removed are the CR LF.
+    /// Collects bytes until CR LF or the end of the file. A lone LF does not end a line. The bytes
+    /// are decoded as UTF-8 only once the whole line is collected, so a multi-byte character is
+    /// never split. The last two characters removed are the CR LF, when the line has them.
     /// </summary>
     private string ReadLine(System.IO.FileStream fs)
     {
@@ -381,7 +381,10 @@ namespace Download
       bool findEndLine = false;
       while (!findEndLine)
       {
-        byte b = (byte)fs.ReadByte();
+        int r = fs.ReadByte();
+        if (r == -1)
+          break;
+        byte b = (byte)r;
 
         lb.Add(b);
 
@@ -395,6 +398,8 @@ namespace Download
       }
 
       string s = System.Text.Encoding.UTF8.GetString(lb.ToArray());
+      if (!findEndLine)
+        return s;
       return (s.Substring(0, s.Length - 2));
     }
 

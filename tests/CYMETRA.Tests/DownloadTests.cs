@@ -349,6 +349,45 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void ClockUpdate_StoresTheNewVersion_AndMovesOverlappingBytesAsTheyWere()
+        {
+            DownloadProducerClock clock = new DownloadProducerClock(null, Log);
+            clock.NewFlashVersion = 1.13;
+            clock.SetDataForPacket(new byte[256], 2);
+            clock.SetDataForPacket(Enumerable.Range(0, 256).Select(i => (byte)i).ToArray(), 3);
+            FlashOperation move = new FlashOperation();
+            move.SetMoveData(24 * 65536 + 3 * 256, 2, 4, 1.13);
+            clock.FlashOperations.Add(move);
+            Assert.True(clock.NeedUpdateClockSettings);
+            Assert.True(clock.UpdateSettings());
+
+            Assert.Equal(new byte[] { 0, 1, 0, 1, 2, 3, 6 }, clock.DataForPacket(3).Take(7).ToArray());
+            Assert.Equal(13, ByteConvert.BytesToInt(clock.DataForPacket(2).Skip(4).Take(4).ToArray(), true));
+            Assert.False(clock.NeedUpdateClockSettings);
+        }
+
+        [Theory]
+        [InlineData(false)]  // lines end with LF only: no line of the header ends
+        [InlineData(true)]   // the file stops before the end of the clock section
+        public void TruncatedPackage_IsRefused_InsteadOfBeingReadForever(bool cutInClockSection)
+        {
+            string text = Encoding.ASCII.GetString(Package());
+            string path = TempFile(".frw", cutInClockSection ? text.Substring(0, text.IndexOf("Clock Parameters Changes End")) : text.Replace("\r\n", "\n"));
+            bool read = true;
+            Thread reader = new Thread(() => read = new PackageReader(path, Log).Read()) { IsBackground = true };
+            reader.Start();
+            try
+            {
+                Assert.True(reader.Join(10000), "the package is still being read");
+                Assert.False(read);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void CdeFile_IsCutInto128ByteBlocksWithTheirAddresses()
         {
             byte[] image = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
