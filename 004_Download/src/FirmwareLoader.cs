@@ -49,7 +49,17 @@ namespace Download
             if (OpenFile() == false)
                 return false;
 
-            if (ReadFile() == true)
+            bool bRead;
+            try
+            {
+                bRead = ReadFile();
+            }
+            finally
+            {
+                sr.Close();
+            }
+
+            if (bRead == true)
             {
                 //count nb packet and size of firmware
                 ushort nbPackets = GetNbPacket();
@@ -300,14 +310,24 @@ namespace Download
 
         bool ReadAddress(string line, out byte[] address)
         {
-            string szAdress = line.Substring(4, 8);
+            string szAdress = line.Substring(4, AddressDigits(line)).PadLeft(8, '0');
             address = HexaHelper.HexStr2Bytes(szAdress, 8);
             return true;
         }
 
+        int AddressDigits(string line)
+        {
+            switch (line[1])
+            {
+                case '0': case '1': case '5': case '9': return 4;
+                case '2': case '8': return 6;
+                default: return 8;
+            }
+        }
+
         bool ReadData(string line, out byte[] data)
         {
-            int nbLengthData = line.Length / 2 - 7;
+            int nbLengthData = line.Length / 2 - 3 - AddressDigits(line) / 2;
             if (nbLengthData % 2 != 0)
             {
                 Console.WriteLine("Warning");
@@ -315,7 +335,7 @@ namespace Download
 
             data = new byte[nbLengthData];
             int i;
-            int index = 0xc;
+            int index = 4 + AddressDigits(line);
             for (i = 0; i < nbLengthData; i++)
             {
                 data[i] = HexaHelper.HexStr2Byte(line.Substring(index, 2));

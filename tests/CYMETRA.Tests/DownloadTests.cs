@@ -413,6 +413,7 @@ namespace CYMETRA.Tests
         [InlineData("S309003E800001020304CC|S309003E800405060708CC", true, 2)]                         // application
         [InlineData("S309003F7FF601020304CC|S309003F600005060708CC|S309003F7FF811223344CC", true, 2)]  // loader, CSM address skipped
         [InlineData("S309003F700001020304CC", false, 0)]                                            // outside the application area
+        [InlineData("S2083E800001020304CC|S5030001FB", true, 1)]                                    // 24-bit address, count record
         public void S3File_IsReadIntoPsuPackets_OfTheApplicationOrTheLoader(string records, bool loads, int packets)
         {
             string path = TempFile(".s3", "S00600004844521B\r\n" + records.Replace("|", "\r\n") + "\r\nS70500000000FA\r\n");
