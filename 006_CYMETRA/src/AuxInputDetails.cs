@@ -137,8 +137,14 @@ namespace CYMETRA
             eFreqType type;
             if (comboInputType.SelectedIndex < 0) return false;
             string text = comboInputType.Items[comboInputType.SelectedIndex].ToString();
-            // "Mbit/s" is always sent as E1, even when the device reported DS1.
-            if (text == "Mbit/s") type = eFreqType.MbitE1;
+            // "Mbit/s" is sent as DS1 when the device reported DS1, otherwise as E1.
+            if (text == "Mbit/s")
+            {
+                eFreqType current = eFreqType.MbitE1;
+                eCode currentCode = eCode.HDB3;
+                mib.Model.InOut.GetInputConfig(2, ref current, ref currentCode);
+                type = current == eFreqType.MBitDS1 ? eFreqType.MBitDS1 : eFreqType.MbitE1;
+            }
             else if (text == "MHz") type = eFreqType.Mhz;
             else if (text == "PPS") type = eFreqType.Pps;
             else return false;

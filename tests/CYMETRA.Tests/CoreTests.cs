@@ -220,5 +220,46 @@ namespace CYMETRA.Tests
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is Logical3300Family.InventoryDetails);
             Quit(main, client);
         }
+
+        /// <summary>The offline stub of a device whose input 2 is DS1; it keeps the input setting last sent.</summary>
+        private class Ds1InputStub : CMCommunicationStub
+        {
+            public string Sent;
+
+            public Ds1InputStub() : base("5130,BASE") { }
+
+            public override bool SendCmd(string toSend, out string answer, bool waitAnswer)
+            {
+                if (toSend == "INPUT(2);")
+                    answer = "INPUT(2)=DS1,H;";
+                else if (toSend.StartsWith("INPUT(2)="))
+                {
+                    Sent = toSend;
+                    answer = "OK;";
+                }
+                else
+                    return base.SendCmd(toSend, out answer, waitAnswer);
+                return true;
+            }
+        }
+
+        [Fact]
+        public void AuxInputDetailsSendsADs1InputBackAsDs1()
+        {
+            Model model = new Model(null);
+            ITimeIncrement timeIncrement = new TimeIncrement(DebugLog.Instance["NE"]);
+            model.SetAttributes(new GpsInfos(timeIncrement), new RetimingInfos(null), new NetworkInfos(), new AtdcInfos(), new OcxInfos(),
+                new InputOutputInfos(2, 2, null), timeIncrement, new ExpansionInfos(), null);
+            Ds1InputStub device = new Ds1InputStub();
+            using (AuxInputDetails details = new AuxInputDetails(new CommonMib(eProcessorType.Na, model, device, eUserMode.Standard, null)))
+            {
+                details.Show();
+                RadioButton hdb3 = details.Controls.Find("radioHDB3", true).OfType<RadioButton>().Single();
+                Assert.True(hdb3.Checked);
+                hdb3.PerformClick();
+                details.Controls.Find("buttonApply", true).OfType<Button>().Single().PerformClick();
+            }
+            Assert.Equal("INPUT(2)=DS1,H;", device.Sent);
+        }
     }
 }
