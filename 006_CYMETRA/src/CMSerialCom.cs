@@ -253,6 +253,7 @@ namespace CYMETRA
                 }
                 catch (Exception)
                 {
+                    Thread.Sleep(1);
                 }
             }
             readingThreadKilled.Set();
@@ -343,9 +344,9 @@ namespace CYMETRA
             // (42 in total) are swallowed here and never reach the text parser.
             if(!bDisableDatang)
             {
-                // A 0x02 inside a frame takes this branch too, but it still adds exactly one to
-                // the count, so the frame length stays 42.
-                if (readByte == 2)
+                // A 0x02 inside a frame is counted as an ordinary frame byte, so the frame length
+                // stays 42.
+                if (readByte == 2 && !IsReceivingDatangBinaryData)
                 {
                     WaitingBinaryDataForInit = false;
                     lengthOfReadBinaryDatangData++;
@@ -575,6 +576,8 @@ namespace CYMETRA
                     toSend = toSend.Replace("_OTHER", "").Replace("_CBU", "");
                 }
 
+                readLines.Clear();
+                answerReceived.Reset();
                 try
                 {
                     // WriteLine also appends the port's NewLine after the "\r" added above, so the
@@ -675,6 +678,7 @@ namespace CYMETRA
                 // Answers left over from earlier exchanges are dropped so that answers[0] is the
                 // first line received after this send.
                 readLines.Clear();
+                answerReceived.Reset();
                 toSend += "\r";
 
                 try
@@ -704,7 +708,7 @@ namespace CYMETRA
                         if (i == 3) firstTimeLQ = 22000;
                     }
 
-                    bool awInitTimeout = answerReceived.WaitOne(firstTimeLQ, false);
+                    bool awInitTimeout = readLines.Count > 0 || answerReceived.WaitOne(firstTimeLQ, false);
                     if (awInitTimeout)
                     {
                         answers[i] = readLines[0];
