@@ -314,9 +314,10 @@ namespace CYMETRA
 
         public bool IsPortOpen()
         {
-            if (this.client == null)
+            Client openClient = this.client;
+            if (openClient == null)
                 return false;
-            return this.client.Connected;
+            return openClient.Connected;
         }
 
         public bool Write(string msg)
@@ -386,9 +387,10 @@ namespace CYMETRA
                     // earlier reply cannot be taken as this command's answer.
                     this.InitializeServerConnection();
 
-                    if (client != null)
+                    Client sendClient = client;
+                    if (sendClient != null)
                     {
-                        client.SendMessage(toSend);
+                        sendClient.SendMessage(toSend);
                     }
 
                     if (!waitAnswer)
@@ -399,11 +401,22 @@ namespace CYMETRA
                     // DoServerDisconnect sets the event before it disposes it and clears it to
                     // null. A disconnect during the wait therefore wakes the caller, who then sees
                     // a null client and answers "NO_CLIENT".
-                    if ((autoEventDataReceived != null) && autoEventDataReceived.WaitOne(timeout))
+                    AutoResetEvent dataEvent = autoEventDataReceived;
+                    bool signalled;
+                    try
                     {
-                        if (client != null)
+                        signalled = (dataEvent != null) && dataEvent.WaitOne(timeout);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        signalled = true;
+                    }
+                    if (signalled)
+                    {
+                        Client answerClient = client;
+                        if (answerClient != null)
                         {
-                            answer = client.LastReceivedData;
+                            answer = answerClient.LastReceivedData;
                         }
                         else
                             answer = "NO_CLIENT";
@@ -531,14 +544,16 @@ namespace CYMETRA
         /// </summary>
         private void OnDataReceived()
         {
-            if (client != null)
+            Client receivingClient = client;
+            if (receivingClient != null)
             {
                 // Records when data last arrived, then releases the thread waiting in SendCmd.
-                client.LastDataFromServer = DateTime.Now;
+                receivingClient.LastDataFromServer = DateTime.Now;
             }
 
-            if (autoEventDataReceived != null)
-                autoEventDataReceived.Set();
+            AutoResetEvent dataEvent = autoEventDataReceived;
+            if (dataEvent != null)
+                dataEvent.Set();
         }
 
         /// <summary>
