@@ -173,10 +173,19 @@ namespace CYMETRA
             if (client == null)
                 return false;
 
-            // LoadFrom throws on a missing or invalid file rather than returning null. Plug-in
-            // creation errors inside LoadAssembly are swallowed, so true only means the file
-            // loaded.
-            Assembly asm = Assembly.LoadFrom(fileName);
+            // LoadFrom throws on a missing file rather than returning null; a file that is not a
+            // managed assembly gives false. Plug-in creation errors inside LoadAssembly are
+            // swallowed, so true only means the file loaded.
+            Assembly asm;
+            try
+            {
+                asm = Assembly.LoadFrom(fileName);
+            }
+            catch (BadImageFormatException e)
+            {
+                Console.WriteLine(e.Message);
+                return false;
+            }
 
             if (asm == null)
                 return false;
@@ -255,10 +264,18 @@ namespace CYMETRA
                 // assembly still counts toward progress, but no event is raised for it. The next
                 // successful file reports the combined value.
                 currentPercent = currentPercent + percentage;
-                // Assembly.LoadFrom throws on a file that is not a managed assembly. Nothing here
-                // catches that, so one such DLL ends the whole loop with an exception instead of a
-                // false return.
-                Assembly asm = Assembly.LoadFrom(Path.Combine(path, file));
+                // Assembly.LoadFrom throws on a file that is not a managed assembly. Such a file
+                // is skipped and the loop goes on with the next one.
+                Assembly asm;
+                try
+                {
+                    asm = Assembly.LoadFrom(Path.Combine(path, file));
+                }
+                catch (BadImageFormatException e)
+                {
+                    Console.WriteLine(e.Message);
+                    continue;
+                }
                 if (asm == null)
                     continue;
 
@@ -449,14 +466,16 @@ namespace CYMETRA
             {
                 // Closing a form is expected to remove its entry, for example through
                 // PluginClosed. The lock taken here is the same monitor, so a handler on this
-                // thread can re-enter it. The loop ends only once each entry is removed or its
-                // form is disposed. Otherwise it would spin on the first entry forever.
+                // thread can re-enter it. An entry still present after Close is dropped, so the
+                // loop always advances.
                 while (listOfOpenedPlugIn.Count > 0)
                 {
                     Form frm = listOfOpenedPlugIn[0].ActiveForm;
                     if (!frm.IsDisposed)
                     {
                         frm.Close();
+                        if (listOfOpenedPlugIn.Count > 0 && listOfOpenedPlugIn[0].ActiveForm == frm)
+                            listOfOpenedPlugIn.RemoveAt(0);
                     }
                     else
                     {

@@ -161,6 +161,44 @@ namespace CYMETRA.Tests
             host.CloseAllOpenedPlugIn();
         }
 
+        [Fact]
+        public void PlugInLoadingSkipsAFileThatIsNoAssembly_AndClosingAllEndsWhenAWindowRefusesToClose()
+        {
+            string notAssembly = Path.Combine(Path.GetTempPath(), "cymetra-" + Guid.NewGuid().ToString("N") + ".dll");
+            File.WriteAllText(notAssembly, "not an assembly");
+            CMClient client = new CMClient(new Preferences("NE", Path.GetTempFileName()), "Lock-" + Guid.NewGuid(), eUserMode.Standard);
+            CMClientBase host = new CMClientBase("NE", false);
+            try
+            {
+                Assert.False(host.LoadPlugIn(client, notAssembly));
+            }
+            finally
+            {
+                File.Delete(notAssembly);
+            }
+
+            Logical4300Family.Logical4300PlugIn family = new Logical4300Family.Logical4300PlugIn(client);
+            client.Comm = family.InstantiateComStub(1, eModuleFamily.TORVALIX4300);
+            client.Mib = new CommonMib(eProcessorType.Na, new Model(null), client.Comm, eUserMode.Standard, null);
+            Assert.False(client.Mib.RetrieveModuleTypeAndFamily().HasError());
+            client.Mib = family.InstanciateMib();
+            Assert.True(host.OpenPlugIn(family, "NE"));
+            Form familyForm = (Form)typeof(Logical4300Family.Logical4300PlugIn).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(family);
+            FormClosingEventHandler refuse = (s, e) => e.Cancel = true;
+            familyForm.FormClosing += refuse;
+            // Should the call spin, the list is emptied from outside after 5 s so that the test ends.
+            System.Collections.IList opened = (System.Collections.IList)typeof(CMClientBase).GetField("listOfOpenedPlugIn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host);
+            bool spun = false;
+            using (new System.Threading.Timer(_ => { spun = true; opened.Clear(); }, null, 5000, Timeout.Infinite))
+                host.CloseAllOpenedPlugIn();
+
+            Assert.False(spun);
+            Assert.Empty(opened);
+            Assert.False(familyForm.IsDisposed);
+            familyForm.FormClosing -= refuse;
+            familyForm.Close();
+        }
+
         /// <summary>
         /// The main window on the offline stub of one family plug-in, as its Start goes on once the
         /// plug-ins are loaded (CreateComm, Detect; a login asked for gets the 33xx user), until the
