@@ -210,14 +210,16 @@ namespace CYMETRA
                 }
                 else
                 {
-                    // A zero-byte read means the peer closed its side; the 500 ms pause keeps the
-                    // loop from spinning while reads keep returning 0.
+                    // A zero-byte read means the peer closed its side; the socket is closed and
+                    // the disconnect is reported instead of starting another receive.
                     _lastReceivedData = "NO_DATA_AVAILABLE";
                     if (logWriter != null)
                         logWriter.SubmitMsgToWrite(Utilities.Format("{0} Received data size 0. Possible socket still exist but closed on one of the sides .\r\n",
                           DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss.fff")));
 
-                    System.Threading.Thread.Sleep(500);
+                    packet.CurrentSocket.Close();
+                    OnDisconnected?.Invoke();
+                    return;
                 }
                 // Starts the next receive, so the loop continues until the socket is closed or
                 // throws.

@@ -70,6 +70,27 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void TcpLinkClosedByTheDeviceIsReportedClosed()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            Thread device = new Thread(() => listener.AcceptSocket().Close());
+            device.Start();
+
+            CMTCPCom comm = new CMTCPCom();
+            comm.SetIPAddress(IPAddress.Loopback, port);
+            Assert.True(comm.OpenConnection());
+            device.Join();
+            for (Stopwatch watch = Stopwatch.StartNew(); comm.IsPortOpen() && watch.ElapsedMilliseconds < 5000; Thread.Sleep(20)) { }
+            Assert.False(comm.IsPortOpen());
+            string answer;
+            Assert.False(comm.SendCmd("TYPE;", out answer, true));
+            comm.CloseConnection();
+            listener.Stop();
+        }
+
+        [Fact]
         public void TcpLinkToAClosedPortDoesNotOpen()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
