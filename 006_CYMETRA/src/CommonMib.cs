@@ -1965,6 +1965,8 @@ namespace CYMETRA
 					// offset 3 inside each group.
 					for (i= 0 ; i < iResult; i++)
 					{
+						if (iIndex + 3 > param.Length - 1)
+							break;
 						int id;
 						if (!MibConvert.ConvertToInt(param[iIndex + 1], out id))
 						{
@@ -2234,6 +2236,8 @@ namespace CYMETRA
 					// offset 1, then doppler, azimuth, elevation and status.
 					for (i = 0; i < iResult; i++)
 					{
+						if (iIndex + 5 > param.Length - 1)
+							break;
 						int id;
 						if (!MibConvert.ConvertToInt(param[iIndex + 1], out id))
 						{

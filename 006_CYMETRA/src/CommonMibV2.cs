@@ -520,7 +520,7 @@ namespace CYMETRA
                     {
                         // Stops when the advertised satellite count exceeds the records actually
                         // present, so a short answer does not index past the array.
-                        if (index < 0 || (index > param.Length - 1))
+                        if (index < 0 || (index + 4 > param.Length - 1))
                             break;
 
                         int id;
@@ -637,6 +637,8 @@ namespace CYMETRA
                      int index = 1;
                      for (int i = 0; i < nbSat; ++i)
                      {
+                         if (index + 1 > param.Length - 1)
+                             break;
                          int id;
                          if (MibConvert.ConvertToInt(param[index + 1], out id))
                              model.GPS.AddTrackedSatelliteV2(id);
@@ -1223,7 +1225,7 @@ namespace CYMETRA
 
                         // For AUX, only "PPS" is recognised as the auxiliary frequency. Any other
                         // value is stored as Unk.
-                        if (param[1] == "PPS")
+                        if (param.Length >= 2 && param[1] == "PPS")
                         {
                             if (model.InOut.SetAuxInputFrequency(1, eFreq.PPS))
                                 needUpdateView = true;

@@ -134,6 +134,43 @@ namespace CYMETRA.Tests
             Assert.Equal(detected, mib.IsEquipmentDetected);
         }
 
+        /// <summary>The offline stub, answering the GPS and input queries with fewer fields than their count asks for.</summary>
+        private class ShortAnswerStub : CMCommunicationStub
+        {
+            public ShortAnswerStub() : base("4500,BASE") { }
+
+            public override bool SendCmd(string toSend, out string answer, bool waitAnswer)
+            {
+                string fields = toSend == "INFO_VIS_SAT;" ? "2,0,12,45,120,40,2,0,13,50"
+                              : toSend == "INFO_CHAN;" || toSend == "INFO_TRACK_SAT;" ? "5,0,12,8,40,0,13"
+                              : toSend == "INPUT_TYPE(1);" ? "AUX" : null;
+                if (fields == null)
+                    return base.SendCmd(toSend, out answer, waitAnswer);
+                answer = toSend.TrimEnd(';') + "=" + fields + ";";
+                return true;
+            }
+        }
+
+        [Theory]
+        [InlineData(false, 1)]
+        [InlineData(true, 3)]
+        public void GpsAnswersHoldingFewerRecordsThanCountedAreReadUpToTheLastWholeOne(bool v2, int tracked)
+        {
+            Model model = new Model(null);
+            ITimeIncrement timeIncrement = new TimeIncrement(DebugLog.Instance["NE"]);
+            model.SetAttributes(new GpsInfos(timeIncrement), new RetimingInfos(null), new NetworkInfos(), new AtdcInfos(), new OcxInfos(),
+                new InputOutputInfos(2, 2, null), timeIncrement, new ExpansionInfos(), null);
+            CommonMib mib = v2 ? new CommonMibV2(eProcessorType.Na, model, new ShortAnswerStub(), eUserMode.Standard, null)
+                               : new CommonMib(eProcessorType.Na, model, new ShortAnswerStub(), eUserMode.Standard, null);
+
+            Assert.False(mib.RetrieveInfoVisSat().HasError());
+            Assert.Equal(new[] { 12 }, model.GPS.IDVisSat);
+            Assert.False(mib.RetrieveInfoChan().HasError());
+            Assert.Equal(tracked, model.GPS.IDTraSat.Count);
+            if (v2)
+                Assert.False(mib.RetrieveInputType(1).HasError());
+        }
+
         [Fact]
         public void PlugInsAreLoadedAndDetectedThroughTheirOfflineStub()
         {
