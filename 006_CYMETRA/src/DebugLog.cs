@@ -50,11 +50,11 @@ namespace CYMETRA
             {
                 if (string.IsNullOrEmpty(index))
                     index = "Default";
-                if (mItems.ContainsKey(index))
-                    return mItems[index];
-                else
+                lock (padLock)
                 {
-                    lock (padLock)
+                    if (mItems.ContainsKey(index))
+                        return mItems[index];
+                    else
                     {
                         // An unknown name creates and registers a new log, so the indexer never
                         // returns null.
@@ -82,14 +82,15 @@ namespace CYMETRA
             }
             LogInfo logInfo = new LogInfo(date, plugInName, description, callStack);
             history.Enqueue(logInfo);
-            if (DebugLogChanged != null)
+            var debugLogChanged = DebugLogChanged;
+            if (debugLogChanged != null)
             {
                 // Each entry gets its own thread, so AddLog does not wait for handlers. Handlers
                 // run off the caller's thread, and notifications for separate entries may arrive
                 // in any order.
                 System.Threading.Thread thDebugLogChanged = new System.Threading.Thread(() =>
                 {
-                    var eventHandlers = DebugLogChanged.GetInvocationList();
+                    var eventHandlers = debugLogChanged.GetInvocationList();
                     foreach (DebugLogChangedEventHandler e in eventHandlers)
                     {
                         e.Invoke(this, new LogEventArgs(logInfo));
