@@ -468,7 +468,7 @@ namespace CYMETRA
 				else
 					RectOfSat = new Rectangle[TraSatID.Count]; 
 			}
-			tabControl.TabPages[2].Invalidate();
+			tabPage3.Invalidate();
 			GPSSatDetails satDetails = listWindow.GetForm(0) as GPSSatDetails;
 			if (satDetails != null)
 				satDetails.UpdateSatDetails();
@@ -499,7 +499,7 @@ namespace CYMETRA
 				else
 					RectOfSat = new Rectangle[TraSatID.Count];
 			}
-			tabControl.TabPages[2].Invalidate();
+			tabPage3.Invalidate();
 			GPSSatDetails satDetails = listWindow.GetForm(0) as GPSSatDetails;
 			if (satDetails != null)
 				satDetails.UpdateSatDetails();
@@ -1263,7 +1263,7 @@ namespace CYMETRA
 			// The menu items toggle their own check state, and the page is invalidated so the plot
 			// redraws with the new filter.
 			tsi.Checked = !tsi.Checked;
-			tabControl.TabPages[2].Invalidate();
+			tabPage3.Invalidate();
 		}
 
 		private void OnDisplayGlonass(object sender, EventArgs e)
@@ -1272,7 +1272,7 @@ namespace CYMETRA
 			if(tsi == null)
 				return;
 			tsi.Checked = !tsi.Checked;
-			tabControl.TabPages[2].Invalidate();
+			tabPage3.Invalidate();
 		}
 
 		private void OnDisplaySBAS(object sender, EventArgs e)
@@ -1281,7 +1281,7 @@ namespace CYMETRA
 			if(tsi == null)
 				return;
 			tsi.Checked = !tsi.Checked;
-			tabControl.TabPages[2].Invalidate();
+			tabPage3.Invalidate();
 		}
 
 		private void OnDisplayLegend(object sender, EventArgs e)
@@ -1308,7 +1308,7 @@ namespace CYMETRA
 				label70Elevation.Visible = false;
 				label90Elevation.Visible = false;
 			}
-			tabControl.TabPages[2].Invalidate();
+			tabPage3.Invalidate();
 		}
 
 		/// <summary>

@@ -172,6 +172,19 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void GpsDetailsWithoutItsPositionAndSatellitePages_TakesADisplayChoice()
+        {
+            IModel model = new Logical4500Family.Model4500NoGPS(null);
+            using (GPSDetails details = new GPSDetails("PLL Filter", new CommonMibV2(eProcessorType.Na, model, new CMCommunicationStub("4500,BASE"), eUserMode.Standard, null), 1))
+            {
+                ToolStripMenuItem gps = details.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
+                    .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Text == "GPS");
+                gps.PerformClick();
+                Assert.False(gps.Checked);
+            }
+        }
+
+        [Fact]
         public void PlugInsAreLoadedAndDetectedThroughTheirOfflineStub()
         {
             CMClient client = new CMClient(new Preferences("NE", Path.GetTempFileName()), "NE", eUserMode.Standard);
