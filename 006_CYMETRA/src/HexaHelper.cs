@@ -37,7 +37,7 @@ namespace CYMETRA
 
             // remove end of string
             int toRemove = sb.Length - 2 - (2 * nbDisplay);
-            sb.Remove(2, toRemove);
+            sb.Remove(2 + (2 * nbDisplay), toRemove);
             return sb.ToString();
         }
 
@@ -86,12 +86,15 @@ namespace CYMETRA
 
             if (length > 0)
             {
-                // Left-pads with zeros up to length hex characters. A longer string is kept as it
-                // is and yields more than length / 2 bytes.
+                // Left-pads with zeros up to length hex characters. A longer string keeps its
+                // digits, with one leading zero if their count is odd, and yields more than
+                // length / 2 bytes.
                 while (hexa.Length < length)
                 {
                     hexa = "0" + hexa;
                 }
+                if (hexa.Length % 2 != 0)
+                    hexa = "0" + hexa;
             }
 
             byte[] data = new byte[hexa.Length / 2];
@@ -142,6 +145,8 @@ namespace CYMETRA
                 {
                     hexa = "0" + hexa;
                 }
+                if (hexa.Length % 2 != 0)
+                    hexa = "0" + hexa;
             }
 
             byte[] bytes = new byte[hexa.Length / 2];
