@@ -236,7 +236,7 @@ namespace CYMETRA
                 _logEnabled = Create(true); // Create new file and overwrite
                 // Writes the kept messages back into the fresh file, so recent context survives
                 // the truncation.
-                m_lastMessges.ForEach(s => AddMsg(s));
+                m_lastMessges.ForEach(s => AddMsg(s + Environment.NewLine));
             }
         }
     }
