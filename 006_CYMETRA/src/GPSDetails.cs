@@ -1149,7 +1149,8 @@ namespace CYMETRA
 			currentContext = System.Drawing.BufferedGraphicsManager.Current;
 			// Creates a BufferedGraphics instance associated with this form, and with 
 			// dimensions the same size as the drawing surface of this form.
-			myBuffer = currentContext.Allocate(this.CreateGraphics(), this.DisplayRectangle);
+			Graphics targetDC = this.CreateGraphics();
+			myBuffer = currentContext.Allocate(targetDC, this.DisplayRectangle);
 
 			// Draw to the back buffer using BackBrush method
 			myBuffer.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
@@ -1163,6 +1164,7 @@ namespace CYMETRA
 			 myBuffer.Render(e.Graphics);
 			// Releases all resources used by this object.
 			myBuffer.Dispose();
+			targetDC.Dispose();
 		}
 		#endregion draw sattelites
 

@@ -82,7 +82,8 @@ namespace CYMETRA
 
 			// Creates a BufferedGraphics instance associated with this Control, and with
 			// dimensions the same size as the drawing surface of this Control.
-			myBuffer = currentContext.Allocate( CreateGraphics(), this.DisplayRectangle );
+			Graphics targetDC = CreateGraphics();
+			myBuffer = currentContext.Allocate( targetDC, this.DisplayRectangle );
 
 			base.OnPaint( e );
 
@@ -123,6 +124,7 @@ namespace CYMETRA
 
 				myBuffer.Dispose();
 			}
+			targetDC.Dispose();
 		}
 
 		private void SetupShadow( Graphics g )
