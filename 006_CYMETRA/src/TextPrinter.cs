@@ -11,6 +11,7 @@ namespace CYMETRA
     public class TextPrinter
     {
         private String stringToPrint;
+        private String textRemaining;
 
         private readonly PrintDocument printDocument = new PrintDocument();
         private readonly PageSetupDialog pageSetupDialog = new PageSetupDialog();
@@ -19,6 +20,7 @@ namespace CYMETRA
         
         public TextPrinter()
         {
+            printDocument.BeginPrint += (sender, e) => textRemaining = stringToPrint;
             printDocument.PrintPage += printDocument_PrintPage;
             pageSetupDialog.Document = printDocument;
             printPreviewDialog.Document = printDocument;
@@ -99,12 +101,12 @@ namespace CYMETRA
             Font printFont = new Font("Courier New", 12, FontStyle.Regular);
             // Finds how many characters fit inside the margins, so the next page can start after
             // them.
-            e.Graphics.MeasureString(stringToPrint, printFont, e.MarginBounds.Size, StringFormat.GenericTypographic, out charactersOnPage, out linesPerPage);
-            e.Graphics.DrawString(stringToPrint, printFont, Brushes.Black, e.MarginBounds, StringFormat.GenericTypographic);
-            // The printed part is removed from stringToPrint, so once printing finishes the text
-            // is gone and must be set again before another preview or print.
-            stringToPrint = stringToPrint.Substring(charactersOnPage);
-            e.HasMorePages = (stringToPrint.Length > 0);
+            e.Graphics.MeasureString(textRemaining, printFont, e.MarginBounds.Size, StringFormat.GenericTypographic, out charactersOnPage, out linesPerPage);
+            e.Graphics.DrawString(textRemaining, printFont, Brushes.Black, e.MarginBounds, StringFormat.GenericTypographic);
+            // The printed part is removed from a working copy that is refilled from stringToPrint
+            // at the start of every print or preview, so the text can be printed again.
+            textRemaining = textRemaining.Substring(charactersOnPage);
+            e.HasMorePages = (textRemaining.Length > 0);
         }
     }
 }
