@@ -208,7 +208,7 @@ namespace CYMETRA
                     // a safe bet is that we are not going to spin for more than 7 hours
                     if (deltatime.Hours > 7)
                     {
-                        if( deltatime.Minutes > 59 )
+                        if( deltatime.Minutes >= 59 )
                         {
                             // Restarts the elapsed count and resets the module time to the PC's
                             // local time.
@@ -231,14 +231,13 @@ namespace CYMETRA
                 }
             }//end of while(timeThreadStop.WaitOne(1000, false))
 
+            // Cleared before timeThreadStopped is set, so this flag is false when Stop returns.
+            this.IsTimeThreadStarted = false;
+
             if (this.timeThreadStopped != null)
             {
                 this.timeThreadStopped.Set();
             }
-
-            // Cleared after timeThreadStopped is set, so Stop can return before this flag turns
-            // false.
-            this.IsTimeThreadStarted = false;
 
             Console.WriteLine("CommonMib OnTimeThread killed");
             this.NbRunningThread--;
