@@ -543,7 +543,7 @@ namespace CYMETRA
 
                 for (int i = 1; i < tokens.Length; ++i)
                 {
-                    string[] subTokens = tokens[i].Trim().Split('-');
+                    string[] subTokens = tokens[i].Trim().Split(new[] { '-' }, 2);
                     if (subTokens.Length < 2)
                         continue;
 
