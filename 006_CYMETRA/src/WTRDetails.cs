@@ -118,7 +118,7 @@ namespace CYMETRA
                 if ((value % 10) != 0)
                     ok = false;
 
-                if ((value < 0) || (value > 2500))
+                if (((value < 10) && numericWTR.Enabled) || (value > 2500))
                 {
                     ShowMessageBox("Please enter a value between 10 and 2500 sec", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
