@@ -46,7 +46,7 @@ namespace CYMETRA
                 BeginInvoke(dProgressChanged, sender, e);
             }
             else
-                progressInit.Value = e.Percent;
+                progressInit.Value = Math.Min(progressInit.Maximum, Math.Max(progressInit.Minimum, e.Percent));
         }
 
         private delegate void DelProgressChanged(object sender, ProgressEventArgs e);
