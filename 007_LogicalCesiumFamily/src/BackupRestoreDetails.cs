@@ -103,6 +103,9 @@ namespace LogicalCesiumFamily
 
 			if (bkp.Backup(filePath) == false)
 			{
+				buttonBackup.Enabled = true;
+				buttonRestore.Enabled = true;
+				informationsToolStripMenuItem.Enabled = (mib.UserMode == eUserMode.FULL_CONTROL);
 				ShowMessageBox("Error when starting backup", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			return;
@@ -146,6 +149,7 @@ namespace LogicalCesiumFamily
 			{
 				buttonBackup.Enabled = true;
 				buttonRestore.Enabled = true;
+				informationsToolStripMenuItem.Enabled = (mib.UserMode == eUserMode.FULL_CONTROL);
 				labelStatus.Text = "Ready";
 				progressBar.Value = 0;
 				ShowMessageBox("Error when starting restore", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -221,7 +225,7 @@ namespace LogicalCesiumFamily
 			}
 			buttonBackup.Enabled = true;
 			buttonRestore.Enabled = true;
-			informationsToolStripMenuItem.Enabled = true;
+			informationsToolStripMenuItem.Enabled = (mib.UserMode == eUserMode.FULL_CONTROL);
 			labelStatus.Text = "Ready";
 			progressBar.Value = 0;
 		}
@@ -246,7 +250,7 @@ namespace LogicalCesiumFamily
 			}
 			buttonBackup.Enabled = true;
 			buttonRestore.Enabled = true;
-			informationsToolStripMenuItem.Enabled = true;
+			informationsToolStripMenuItem.Enabled = (mib.UserMode == eUserMode.FULL_CONTROL);
 			labelStatus.Text = "Ready";
 			progressBar.Value = 0;
 		}
