@@ -816,21 +816,18 @@ namespace LogicalCesiumFamily
 			}
 
 			//courbe Peak-Bkgnd
-			if (series[1] != null)
+			if (series[0] != null && series[1] != null)
 			{
-				// Uses the last point already in series 0, so the peak value must have been added
-				// earlier; the peak for this same update is only added in the loop further down.
-				// Series 0 must not be empty here, or Last has nothing to read.
-				double difference = this.tChart1.Series[0].YValues.Last - dico[eMonitorInfo.Background];
+				// Uses the peak and background values carried by this same update.
+				double difference = dico[eMonitorInfo.RamseyPeak] - dico[eMonitorInfo.Background];
 				Steema.TeeChart.Styles.Series differenceSeries = this.tChart1.Series[10];
-				if (differenceSeries.Count >= NbPoints)
+				if (checkLimitedPoints.Checked && differenceSeries.Count >= NbPoints)
 				{
 					differenceSeries.Delete(0, differenceSeries.Count - NbPoints + 1);
 					pointsDeleted = true;
 				}
-				// Added without an X value, unlike the other series, which use the monitor index
-				// as X.
-				differenceSeries.Add(difference);
+				// Like the other series, the monitor index is used as X.
+				differenceSeries.Add((double)(monitor.GetValues(eMonitorInfo.Background).Count - 1), difference);
 			}
 
 			for (int i = 0; i < series.Length; i++)

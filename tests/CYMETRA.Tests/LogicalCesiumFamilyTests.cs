@@ -271,6 +271,33 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void PeakMinusBackgroundCurveUsesTheValuesOfEachUpdate()
+        {
+            ICesiumMib mib = NewMib(eUserMode.Production);
+            IMonitor monitor = mib.Monitoring;
+            ChartFreq1 chart = new ChartFreq1(mib, null);
+            chart.Show();
+            try
+            {
+                foreach (double peak in new[] { 10.0, 20.0 })
+                {
+                    monitor.StoreFreqValue(eMonitorInfo.RamseyPeak, peak);
+                    monitor.StoreFreqValue(eMonitorInfo.Background, peak / 10);
+                    monitor.FlushQueue();
+                }
+
+                Steema.TeeChart.Styles.Series difference = chart.Controls.OfType<Steema.TeeChart.TChart>().Single().Series[10];
+                Assert.Equal(2, difference.Count);
+                Assert.Equal(9.0, difference.YValues[0]);
+                Assert.Equal(18.0, difference.YValues[1]);
+            }
+            finally
+            {
+                chart.Close();
+            }
+        }
+
+        [Fact]
         public void DacGraphDrawsPreampOcxoAndCFieldOfLoadedMeasures()
         {
             ICesiumMib mib = NewMib(eUserMode.Production);
