@@ -331,6 +331,12 @@ namespace LogicalCesiumFamily
                     return false;
                 }
             }
+            else
+            {
+                this.comm.CloseConnection();
+                UpdateProgressBar(55, "Failed to change Com Port Settings", false);
+                return false;
+            }
             UpdateProgressBar(75, "Opening Com Port with new Settings...", true);
 
             this.comm.CloseConnection();
