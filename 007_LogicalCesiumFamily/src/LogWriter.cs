@@ -64,9 +64,9 @@ namespace LogicalCesiumFamily
     /// </summary>
     public void Stop()
     {
-      // Lets queued messages drain before the stop is signalled.
-      WaitFinished();
+      // The stop is signalled first; the thread drains queued messages before it ends.
       eventStopThread.Set();
+      WaitFinished();
       // Wakes the thread if it is blocked waiting for data, so it can see the stop request.
       eventDataAvailable.Set();
       // If the thread does not end within 2 seconds, it is aborted.
@@ -189,7 +189,7 @@ namespace LogicalCesiumFamily
 
       while (!bStop)
       {
-        if (eventStopThread.WaitOne(0, false))
+        if (eventStopThread.WaitOne(0, false) && msgList.Count == 0)
         {
           System.Console.WriteLine("Stop called to thread");
           bStop = true;
@@ -203,7 +203,7 @@ namespace LogicalCesiumFamily
             if (msgList.Count > 0)
             {
               // A message that cannot be written stays at the head of the queue and is retried
-              // after one second, so order is kept.
+              // after one second, so order is kept, unless a stop has been requested.
               if (AddMessage(msgList[0]))
               {
                 msgList.RemoveAt(0);
@@ -211,6 +211,12 @@ namespace LogicalCesiumFamily
                 {
                   eventDataAvailable.Reset();
                 }
+              }
+              else if (eventStopThread.WaitOne(0, false))
+              {
+                // While stopping, messages that cannot be written are dropped so Stop can return.
+                msgList.Clear();
+                eventDataAvailable.Reset();
               }
               else
               {
@@ -241,7 +247,11 @@ namespace LogicalCesiumFamily
       {
         if(disposing)
         {
-          // The writer thread is not stopped here; Stop should be called first.
+          // The writer thread is stopped here if Stop was not called first.
+          if (writerThread.IsAlive)
+          {
+            Stop();
+          }
           eventDataAvailable.Close();
           eventStopThread.Close();
           eventThreadKilled.Close();

@@ -211,6 +211,21 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void ScriptLogStopsWhileItsFileIsHeldOpen()
+        {
+            string file = TempFile("script.log");
+            LogicalCesiumFamily.LogWriter writer = new LogicalCesiumFamily.LogWriter(file);
+            Assert.True(writer.Create());
+
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                writer.SubmitMsgToWrite("[CMD] TYPE;");
+                Assert.True(System.Threading.Tasks.Task.Run(() => writer.Stop()).Wait(10000));
+            }
+            writer.Dispose();
+        }
+
+        [Fact]
         public void ScriptFileOfAnotherKeyIsAnInvalidScript()
         {
             string scriptFile = TempFile("script.txt");
