@@ -25,7 +25,7 @@ namespace LogicalCesiumFamily
 
         private DelUpdateView dUpdateView;
         private IListWindow listWindow;
-        private static SolidBrush actualBrushOfLed;
+        private SolidBrush actualBrushOfLed;
 
         private static SolidBrush greenYellowBrush = new SolidBrush(Color.FromArgb(31, 200, 31));
         private static SolidBrush redBrush = new SolidBrush(Color.Red);
@@ -33,7 +33,7 @@ namespace LogicalCesiumFamily
         private static SolidBrush orangeBrush = new SolidBrush(Color.Orange);
         private static SolidBrush blackBrush = new SolidBrush(Color.Black);
         private static Pen thinBlackPen = new Pen(Color.Black, 1);
-        private static int indexOfLedState;
+        private int indexOfLedState;
         private DelHistoryChanged dHistoryChanged;
         private System.Drawing.Rectangle rectOfLed;
         #endregion
@@ -61,8 +61,8 @@ namespace LogicalCesiumFamily
             // initialize members
             this.parent = parent;
             this.mib = mib;
-            // The LED brush and blink phase are static, so every open LogicalCesiumForm shares
-            // them. Opening a new form resets the LED to black for all of them.
+            // The LED brush and blink phase belong to this form. A new form starts with its LED
+            // black.
             actualBrushOfLed = blackBrush;
             // These coordinates are relative to panelAlarms, because they are drawn in its Paint
             // handler. They give a 14x14 circle at x 55, to the right of the "LED :" label at x 16
@@ -105,8 +105,7 @@ namespace LogicalCesiumFamily
         /// <param name="e">the event args</param>
         protected void OnLoad(object sender, EventArgs e)
         {
-            // This resets the shared blink phase so that a blinking state starts on its colour
-            // phase. Because the field is static, this also affects any other open form.
+            // This resets the blink phase so that a blinking state starts on its colour phase.
             indexOfLedState = 0;
             // With no mib, the handler returns before any menu filtering, event subscription or
             // timer start. The form then stays static and shows designer defaults.
