@@ -609,6 +609,7 @@ namespace LogicalCesiumFamily
             if (this.swRS != null)
             {
                 this.swRS.Close();
+                this.swRS = null;
             }
 
             // Try to open the file.
