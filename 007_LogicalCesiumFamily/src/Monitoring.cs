@@ -361,7 +361,7 @@ namespace LogicalCesiumFamily
         {
             // The value is not checked; zero or negative values are stored as given.
             get { return this.refreshRate; }
-            set { this.refreshRate = value; }
+            set { this.refreshRate = value; this.prefs.RefreshRate = value; }
         }
 
         /// <summary>

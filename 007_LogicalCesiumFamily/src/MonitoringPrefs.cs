@@ -99,7 +99,9 @@ namespace LogicalCesiumFamily
 				using (Stream fileStream = File.OpenRead(path))
 				{
 					BinaryFormatter binaryFormatter = new BinaryFormatter();
-					List<eMonitorInfo> newMonitorInfoList = ((MonitoringPrefs)binaryFormatter.Deserialize(fileStream)).MonitorInfoList;
+					MonitoringPrefs savedPrefs = (MonitoringPrefs)binaryFormatter.Deserialize(fileStream);
+					List<eMonitorInfo> newMonitorInfoList = savedPrefs.MonitorInfoList;
+					RefreshRate = savedPrefs.RefreshRate;
 
 					if (newMonitorInfoList != null)
 					{
