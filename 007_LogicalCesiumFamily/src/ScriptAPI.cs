@@ -149,6 +149,7 @@ namespace LogicalCesiumFamily
                     line = RemoveAllWhiteSpaces(line);
                 }
                 line = RemoveComments(line);
+                stopCmdIdx = line.IndexOf(']');
 
                 ScriptBase scriptBase = null;
                 string param = string.Empty;
@@ -306,6 +307,11 @@ namespace LogicalCesiumFamily
                     {
                         ScriptExecution.Invoke(this, new ScriptEventArgs(script.GetCmd(), script.GetExecutionDetails()));
                     }
+                    for (int j = 0; j < scriptList.Count; j++)
+                    {
+                        scriptList[j].Finish();
+                    }
+                    scriptList.Clear();
                     ScriptFinished.Invoke(this, new ScriptEventArgs(error, lineError));
                     isExecuting = false;
                     return;

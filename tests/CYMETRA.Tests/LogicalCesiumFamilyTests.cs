@@ -163,6 +163,7 @@ namespace CYMETRA.Tests
         [Theory]
         [InlineData("[CMD] TYPE;\r\n// comment\r\n[SLEEP] 10\r\n[END]", eScriptError.NO_ERROR)]
         [InlineData("[LOOP] 2\r\n[CMD] STATUS;\r\n[ENDLOOP]", eScriptError.NO_ERROR)]
+        [InlineData("[LOOP] 2\r\n  [SLEEP] 10\r\n[ENDLOOP]", eScriptError.NO_ERROR)]
         [InlineData("TYPE;", eScriptError.CMD_MISSING)]
         [InlineData("TYPE; // no command", eScriptError.CMD_MISSING)]
         [InlineData("[CMD TYPE;", eScriptError.CMD_MISSING)]
