@@ -66,6 +66,7 @@ namespace LogicalCesiumFamily
             if (!logWriter.Create())
             {
                 lastError = eScriptError.FAILED;
+                error = lastError;
                 return false;
             }
 
