@@ -60,6 +60,7 @@ namespace Logical3230BFamily
         public bool Read(string filePath)
         {
             fileSize = 0;
+            dataFile.Clear();
 
             try
             {
