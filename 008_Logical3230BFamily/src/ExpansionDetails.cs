@@ -341,6 +341,16 @@ namespace Logical3230BFamily {
 				RefreshE1AndT1Group();
 				RefreshE1Group();
 				
+				// Filling the controls raises their change handlers, so the flags are cleared again
+				// once the controls show the values just read.
+				IsTypeChanged = false;
+				if(type == eOutputType.E1 && !result3.HasError()) {
+					IsE1Changed = false;
+				}
+				if(type == eOutputType.T1 && !result4.HasError()) {
+					IsT1Changed = false;
+				}
+				
 				Cursor.Current = Cursors.Default;
 			} else {
 				Cursor.Current = Cursors.Default;
