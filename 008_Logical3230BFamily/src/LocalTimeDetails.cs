@@ -14,7 +14,7 @@ namespace Logical3230BFamily
     {
         private ICesium5585Mib mib;
         /// <summary>
-        /// Set when the user enters, clicks or validates the date picker. While it is set, the
+        /// Set when the user enters, clicks or validates the date or time picker. While it is set, the
         /// timer stops advancing the pickers and ApplyChange sends the value. A successful refresh
         /// or send clears it.
         /// </summary>
@@ -177,6 +177,9 @@ namespace Logical3230BFamily
             this.dateTimePickerTime.ShowUpDown = true;
             this.dateTimePickerTime.Size = new Size(99, 20);
             this.dateTimePickerTime.TabIndex = 1;
+            this.dateTimePickerTime.MouseDown += new MouseEventHandler(this.OnMouseDown);
+            this.dateTimePickerTime.Validated += new EventHandler(this.OnValidated);
+            this.dateTimePickerTime.Enter += new EventHandler(this.OnEnter);
             // 
             // ngGroup2
             // 
