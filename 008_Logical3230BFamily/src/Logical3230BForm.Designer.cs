@@ -1180,9 +1180,9 @@ namespace Logical3230BFamily
 
         private CYMETRA.IListWindow listWindow;
 
-        private static System.Drawing.SolidBrush actualBrushOfPowerLed;
-        private static System.Drawing.SolidBrush actualBrushOfStatusLed;
-        private static System.Drawing.SolidBrush actualBrushOfAlarmLed;
+        private System.Drawing.SolidBrush actualBrushOfPowerLed;
+        private System.Drawing.SolidBrush actualBrushOfStatusLed;
+        private System.Drawing.SolidBrush actualBrushOfAlarmLed;
 
         private System.Drawing.Point mousePoint = new System.Drawing.Point(0, 0);
         private int indexOfLedState;
@@ -2401,7 +2401,7 @@ namespace Logical3230BFamily
             System.Drawing.BufferedGraphics contextBuffer;
 
             context = System.Drawing.BufferedGraphicsManager.Current;
-            contextBuffer = context.Allocate(this.CreateGraphics(), this.DisplayRectangle);
+            contextBuffer = context.Allocate(e.Graphics, this.DisplayRectangle);
 
             contextBuffer.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
             System.Drawing.Graphics g = contextBuffer.Graphics;
@@ -2424,7 +2424,6 @@ namespace Logical3230BFamily
                     DrawPSUState(g);
                 }
             }
-            contextBuffer.Render();
             contextBuffer.Render(e.Graphics);
 
             contextBuffer.Dispose();
