@@ -3290,6 +3290,7 @@ namespace Logical3230BFamily
             {
                 enabledPPS1ToolStripMenuItem.Enabled = true;
                 disabledPPS1ToolStripMenuItem.Enabled = true;
+                PPS1ToolStripMenuItem.Visible = true;
                 if (pps1AdmState == CYMETRA.eAdmState.Disable)
                 {
                     enabledPPS1ToolStripMenuItem.Checked = false;
@@ -3315,6 +3316,7 @@ namespace Logical3230BFamily
             {
                 enabledPPS2ToolStripMenuItem.Enabled = true;
                 disabledPPS2ToolStripMenuItem.Enabled = true;
+                PPS2ToolStripMenuItem.Visible = true;
                 if (pps2AdmState == CYMETRA.eAdmState.Disable)
                 {
                     enabledPPS2ToolStripMenuItem.Checked = false;

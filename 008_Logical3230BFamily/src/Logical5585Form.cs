@@ -609,7 +609,7 @@ namespace Logical3230BFamily
 		/// </summary>
 		private void OnPaint(object sender, PaintEventArgs e)
 		{
-			BufferedGraphics bGrac = BufferedGraphicsManager.Current.Allocate(CreateGraphics(), DisplayRectangle);
+			BufferedGraphics bGrac = BufferedGraphicsManager.Current.Allocate(e.Graphics, DisplayRectangle);
 			bGrac.Graphics.FillRectangle(BackBrush, DisplayRectangle);
 			Graphics dc = bGrac.Graphics;
 
@@ -1249,6 +1249,7 @@ namespace Logical3230BFamily
 			{
 				enabledPPS1ToolStripMenuItem.Enabled = true;
 				disabledPPS1ToolStripMenuItem.Enabled = true;
+				PPS1ToolStripMenuItem.Visible = true;
 				if (admState == eAdmState.Down)
 				{
 					enabledPPS1ToolStripMenuItem.Checked = false;
