@@ -620,8 +620,6 @@ namespace Logical3230BFamily
 			DrawCesiumClock(dc);
 			DrawPowerSupply(dc);
 
-			// draw to buffer
-			bGrac.Render();
 			// draw to screen
 			bGrac.Render(e.Graphics);
 			bGrac.Dispose();

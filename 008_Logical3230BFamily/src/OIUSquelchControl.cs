@@ -101,7 +101,6 @@ namespace Logical3230BFamily
 			{
 				this.DrawOutputState(i + 1, buffer.Graphics);
 			}
-			buffer.Render();
 			buffer.Render(pe.Graphics);
 			buffer.Dispose();
 		}
@@ -170,28 +169,34 @@ namespace Logical3230BFamily
 			if (this.checkSq4.Checked) masks[3] = eOnOff.OnOff_On;
 			if (this.checkSquelch.Checked) state = eOnOff.OnOff_On;
 
-			// The mask and the on/off state are both sent whenever either one changed. A failed
+			// The mask and the on/off state are each sent only when that part changed. A failed
 			// mask send does not stop the state send. Each flag is cleared only on success, so a
 			// failed part is sent again on the next apply.
-			result = this.mib.SendOutputSquelchMask(this.output, masks);
-			if (!result.HasError())
+			if (this.isSqMaskChanged)
 			{
-				this.isSqMaskChanged = false;
+				result = this.mib.SendOutputSquelchMask(this.output, masks);
+				if (!result.HasError())
+				{
+					this.isSqMaskChanged = false;
+				}
+				else
+				{
+					MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					hasError = false;
+				}
 			}
-			else
+			if (this.isSqChanged)
 			{
-				MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				hasError = false;
-			}
-			result = this.mib.SendOutputSquelch(this.output, state);
-			if (!result.HasError())
-			{
-				this.isSqChanged = false;
-			}
-			else
-			{
-				MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				hasError = false;
+				result = this.mib.SendOutputSquelch(this.output, state);
+				if (!result.HasError())
+				{
+					this.isSqChanged = false;
+				}
+				else
+				{
+					MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					hasError = false;
+				}
 			}
 
 			// True only when both sends succeeded.
