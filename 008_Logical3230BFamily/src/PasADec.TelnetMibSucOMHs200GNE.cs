@@ -99,10 +99,10 @@ namespace Logical3230BFamily
                     int i = answer.IndexOf(string.Format("MAC({0})=", rep));
                     if (i != -1)
                     {
-                        // The reply is expected to start with the echoed "MAC(n)=" prefix, which
-                        // is seven characters long, so the text is taken from just past it; the
+                        // The echoed "MAC(n)=" prefix, wherever it is found, is seven characters
+                        // long, so the text is taken from just past it; the
                         // surrounding double quotes are then trimmed off.
-                        answer = answer.Substring(i + 7, answer.Length - 8);
+                        answer = answer.Substring(i + 7, answer.Length - (i + 8));
                         answer = answer.TrimStart(new char[] { '"' });
                         answer = answer.TrimEnd(new char[] { '"' });
                         return true;
@@ -673,7 +673,7 @@ namespace Logical3230BFamily
                     // Characters 0 and 1 are the two power supplies, where '0' means the card
                     // alarm is set. Characters 3 to 6 are the four outputs, where '1' means the
                     // card alarm is set. The two groups use opposite polarity.
-                    answer = answer.Substring(i + 22, answer.Length - 22);
+                    answer = answer.Substring(i + 22, answer.Length - (i + 22));
                     bool updateView = false;
                     bool state;
                     if (answer[0] == '0') state = true; else state = false;
@@ -726,7 +726,7 @@ namespace Logical3230BFamily
                 {
                     // The version is the four characters found ten characters past the start of
                     // "$REV=".
-                    string version = answer.Substring(i + 10, answer.Length - 10);
+                    string version = answer.Substring(i + 10, answer.Length - (i + 10));
                     version = version.Substring(0, 4);
                     mac.Version = version;
                     Model.Inventory.SetInfo(11, "MAC Firmware Version", mac.Version);
@@ -764,7 +764,7 @@ namespace Logical3230BFamily
                 {
                     // Characters 0 to 3 are the critical, major, minor and warning flags, where
                     // '1' means active.
-                    answer = answer.Substring(i + 4, answer.Length - 4);
+                    answer = answer.Substring(i + 4, answer.Length - (i + 4));
                     bool updateView = false;
                     bool state;
                     if (answer[0] == '1') state = true; else state = false;

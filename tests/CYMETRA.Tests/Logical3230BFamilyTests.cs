@@ -196,6 +196,17 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void The5585MacAnswerIsReadAfterALeadingLineBreak()
+        {
+            RecordingStub stub = new RecordingStub(Family("5585"));
+            ICesium3230BMib mib = NewMib("5585", stub);
+            stub.Answers["MAC(1)=\"$BUZZER\";"] = "\r\nMAC(1)=\"$BUZZER=ON_URGENT\";";
+
+            Assert.False(mib.RetrieveBuzzer().HasError());
+            Assert.Equal(eBuzzer.OnUrgentAlarm, ((Model3230B)mib.Model).GetBuzzer());
+        }
+
+        [Fact]
         public void MonitoringRecordsToAFileAndReplaysIntoTheCharts()
         {
             ICesium3230BMib mib = NewMib("3230B");
