@@ -159,6 +159,7 @@ namespace LogicalCesiumFamily
 					// Reached only after the 2000 ms wait has expired without pollingStopped being
 					// signalled.
 					pollingThread.Abort();
+					this.IsPollingStarted = false;
 				}
 			}
 			// Returns true on every path, including after an abort.
@@ -685,13 +686,13 @@ namespace LogicalCesiumFamily
 			if (this.monitor != null)
 				this.monitor.StopLogging();
 
-			// pollingStopped is signalled before IsPollingStarted is cleared, so just after Stop
-			// returns the flag may still briefly read true.
-			this.pollingStopped.Set();
+			// IsPollingStarted is cleared before pollingStopped is signalled, so a Start right
+			// after Stop starts a new thread.
 			this.pollingStarted.Reset();
 			Console.WriteLine("Thread Polling Cesium Stopped...");			
 			
 			this.IsPollingStarted = false;
+			this.pollingStopped.Set();
 			
 		}
 		#endregion

@@ -131,13 +131,14 @@ namespace Logical3230BFamily
             {
                 this.eventStopPolling.Set();
                 // Waits up to 2 s for the thread to reach the end of its loop. After that the
-                // thread is aborted, and the stopped event and IsPollingStarted may then be left
-                // as they were.
+                // thread is aborted and IsPollingStarted is cleared here, while the stopped event
+                // may be left as it was.
                 if (!this.pollingStopped.WaitOne(2000, false))
                 {
                     string debugLogText = "Timeout when trying to stop Polling thread (aborting...)";
                     this.AddDebugLog(debugLogText, Environment.StackTrace);
                     this.pollingThread.Abort();
+                    this.IsPollingStarted = false;
                 }
             }
             return true;
@@ -536,12 +537,12 @@ namespace Logical3230BFamily
                 }
             }
 
-            // Signals Stop before the flag is cleared. Start resets pollingStarted, so clearing it
+            // Clears the flag before Stop is signalled. Start resets pollingStarted, so clearing it
             // here has no effect on the next run.
-            this.pollingStopped.Set();
             this.pollingStarted.Reset();
             Console.WriteLine("Thread Polling Cesium 3230B Stopped...");
             this.IsPollingStarted = false;
+            this.pollingStopped.Set();
         }
 
         //
@@ -596,6 +597,15 @@ namespace Logical3230BFamily
                         this.AddDebugLog("Error cannot open com port after baud rate switch", Environment.StackTrace);
                         return;
                     }
+                }
+                else
+                {
+                    comm.CloseConnection();
+                    comm.SetComPort(comm.ComPort, 57600, 8, Parity.None, StopBits.Two);
+                    comm.OpenConnection();
+                }
+                if (result.ErrorCode == eResult.Success)
+                {
                     // The command switch sent at thread start is sent again after the speed
                     // change, apparently because the device lost it along with the old link
                     // settings.
