@@ -271,7 +271,7 @@ namespace Logical3300Family
 
                 tChart1.AutoRepaint = true;
             }
-            catch { }
+            catch { tChart1.AutoRepaint = true; }
         }
 
         void AddSample(Series serie, float XVal, float YVal)
