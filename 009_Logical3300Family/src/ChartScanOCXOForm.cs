@@ -13,6 +13,7 @@ namespace Logical3300Family
     {
         private ITorvalix33xxMib mib;
         private ScanReader reader;
+        private int scanRunning;
         private Steema.TeeChart.TChart tChart1;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem fileToolStripMenuItem;
@@ -80,17 +81,28 @@ namespace Logical3300Family
 
         private void OnRefresh(object sender, EventArgs e)
         {
+            if (Interlocked.CompareExchange(ref this.scanRunning, 1, 0) != 0)
+            {
+                return;
+            }
             // Clears the old points first so a refresh does not mix two scans on one line.
             this.tChart1.Series[0].Clear();
-            // The scan runs off the UI thread so the window stays responsive. A second Refresh
-            // starts another thread while the first may still be adding points.
+            // The scan runs off the UI thread so the window stays responsive. A Refresh while a
+            // scan is still running is ignored.
             Thread thread = new Thread(new ParameterizedThreadStart(this.RefreshThread));
             thread.Start(null);
         }
 
         private void RefreshThread(object obj)
         {
-            this.reader.ReadScan(eScanType.OCXO);
+            try
+            {
+                this.reader.ReadScan(eScanType.OCXO);
+            }
+            finally
+            {
+                Interlocked.Exchange(ref this.scanRunning, 0);
+            }
         }
 
         protected override void Dispose(bool disposing)
