@@ -21,6 +21,7 @@ namespace Logical3300Family
         private string bottomCaption;
         private Steema.TeeChart.TChart tChart1;
         private Steema.TeeChart.Styles.Line line1;
+        private Thread scanThread;
 
         public ChartScanForm(ITorvalix33xxMib mib, string elementName, eScanType scanType, string title, string leftCaption, string bottomCaption)
         {
@@ -100,8 +101,10 @@ namespace Logical3300Family
 
         private void OnRefresh(object sender, EventArgs e)
         {
+            if (scanThread != null && scanThread.IsAlive) return;
             tChart1.Series[0].Clear();
             Thread thr = new Thread(new ParameterizedThreadStart(this.RefreshThread));
+            scanThread = thr;
             thr.Start(null);
         }
 
@@ -112,6 +115,12 @@ namespace Logical3300Family
 
         private void OnNewData(object sender, ScanEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                try { BeginInvoke(new DataReadEventHandler(OnNewData), sender, e); }
+                catch (InvalidOperationException) { }
+                return;
+            }
             Model33xx model = mib.Model as Model33xx;
             ScanData data = scanType == eScanType.CField ? model.ScanCField
                 : scanType == eScanType.RFPower ? model.ScanRFPower

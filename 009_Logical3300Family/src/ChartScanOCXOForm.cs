@@ -61,12 +61,17 @@ namespace Logical3300Family
         }
 
         /// <summary>
-        /// Runs on the thread ReadScan was started on (RefreshThread), not the UI thread, if
-        /// ScanReader raises NewData synchronously. Nothing here marshals the call to the UI thread
-        /// before touching the chart.
+        /// Raised on the thread ReadScan was started on (RefreshThread) and passed on to the UI
+        /// thread before the chart is touched.
         /// </summary>
         private void OnNewData(object sender, ScanEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                try { this.BeginInvoke(new DataReadEventHandler(this.OnNewData), sender, e); }
+                catch (InvalidOperationException) { }
+                return;
+            }
             // The as-cast yields null if Model is not a Model33xx, and the next line then throws.
             Model33xx model = this.mib.Model as Model33xx;
             ScanData scanOCXO = model.ScanOCXO;

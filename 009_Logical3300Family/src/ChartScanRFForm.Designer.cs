@@ -15,6 +15,7 @@ namespace Logical3300Family
     {
         private ITorvalix33xxMib mib;
         private ScanReader reader;
+        private Thread scanThread;
 
         private Steema.TeeChart.TChart tChart1;
         private System.Windows.Forms.MenuStrip menuStrip1;
@@ -65,8 +66,10 @@ namespace Logical3300Family
 
         private void OnRefresh(object sender, EventArgs e)
         {
+            if (scanThread != null && scanThread.IsAlive) return;
             tChart1.Series[0].Clear();
             Thread thr = new Thread(new ParameterizedThreadStart(this.RefreshThread));
+            scanThread = thr;
             thr.Start(null);
         }
 
@@ -77,6 +80,12 @@ namespace Logical3300Family
 
         private void OnNewData(object sender, ScanEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                try { BeginInvoke(new DataReadEventHandler(OnNewData), sender, e); }
+                catch (InvalidOperationException) { }
+                return;
+            }
             Model33xx model = mib.Model as Model33xx;
             ScanData scanRF = model.ScanRF;
 

@@ -14,6 +14,7 @@ namespace Logical3300Family
 	{
         private ITorvalix33xxMib mib;
         private ScanReader reader;
+        private Thread scanThread;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -234,12 +235,14 @@ namespace Logical3300Family
 
         private void OnRefresh(object sender, EventArgs e)
         {
+            if (scanThread != null && scanThread.IsAlive) return;
             // Clears the old curve first, so points of a new scan never mix with the previous one.
             tChart1.Series[0].Clear();
 
             // The device is read on a separate thread, which keeps the window's own thread free
             // while points arrive.
             Thread t = new Thread(RefreshThread);
+            scanThread = t;
             t.Start();
         }
 
@@ -255,8 +258,14 @@ namespace Logical3300Family
         /// </summary>
         private void OnNewData(object sender, ScanEventArgs e)
         { 
-            // Raised once per point from inside ReadScan, so this runs on the thread started by
-            // OnRefresh. Min and Step are read from the model for every point.
+            // Raised once per point from inside ReadScan on the thread started by OnRefresh, and
+            // passed on to the window's thread. Min and Step are read from the model for every point.
+            if (InvokeRequired)
+            {
+                try { BeginInvoke(new DataReadEventHandler(OnNewData), sender, e); }
+                catch (InvalidOperationException) { }
+                return;
+            }
             Model33xx model = mib.Model as Model33xx;
             ScanData data = model.ScanStrayLight;
             double min = data.Min;
