@@ -254,6 +254,7 @@ namespace Logical3300Family
             // data folder. An existing folder is deleted first, because ExtractToDirectory throws
             // when target files already exist.
             archiveDirectory = Path.Combine(CommonApplicationData.AppFolderPath, Path.GetFileNameWithoutExtension(src));
+            resetCatalog();
             try
             {
                 if (Directory.Exists(archiveDirectory))
@@ -1015,7 +1016,7 @@ namespace Logical3300Family
             _bw.ProgressChanged -= new ProgressChangedEventHandler(OnDownloadProgress);
             _bw.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(ProcessDownloadCompleted);
 
-            string result = (string)e.Result;
+            string result = e.Error != null ? e.Error.Message : (string)e.Result;
             if (result.Equals("success"))
             {
                 result = "Download Successfull";
