@@ -223,7 +223,7 @@ namespace Logical3300Family
 			// Data hex starts at character 9. Each 4-byte group is written back to front, so bytes
 			// 11 22 33 44 are stored as 44 33 22 11.
 			Int32 i = 9;
-			Int32 j = 3;
+			Int32 j = Math.Min(3, dataLen - 1);
             Int32 lastIdx = 0;
 
 			while(i < dataLen*2 + 9)
@@ -232,8 +232,8 @@ namespace Logical3300Family
 				--j;
 				if(j < 0)
 				{
-					j = 3;
 					lastIdx += 4;
+					j = Math.Min(3, dataLen - lastIdx - 1);
 				}
                 i = i + 2;
 			}
