@@ -86,9 +86,9 @@ namespace Logical3300Family
         /// </summary>
         public override bool AddNew(string msg, Boolean live, double elapsedTime)
         {
-            // Any exception from a set constructor is swallowed and reported as false. The lists
-            // appended before the failing one keep their new entry, so after a false return the
-            // lists may differ in length.
+            // Any exception from a set constructor is swallowed and reported as false. Every set
+            // is parsed before any list is appended, so after a false return no list holds the
+            // entry and all keep the same length.
             try
             {
                 // The previous sample's AdevInit and Dphase are read before anything is appended,
@@ -101,23 +101,38 @@ namespace Logical3300Family
                 // Every list gets exactly one entry per call, so index i in each list refers to
                 // the same sample as monitorTime[i]. GetRange relies on this to return series of
                 // equal length that line up with ElapsedTime.
-                this.monitorTime.Add((float)elapsedTime);
-                monitorAdev.Add(new MonitoringSetAdv(msg, lp));
-                monitorAlarms.Add(new MonitoringSetAlarms(msg));
-                monitorAnalogDigitalPower.Add(new MonitoringSetAnalogDigitalPower(msg));
-                monitorBatteryPSU.Add(new MonitoringSetBatteryPSU(msg));
+                MonitoringSetAdv adev = new MonitoringSetAdv(msg, lp);
+                MonitoringSetAlarms alarms = new MonitoringSetAlarms(msg);
+                MonitoringSetAnalogDigitalPower analogDigitalPower = new MonitoringSetAnalogDigitalPower(msg);
+                MonitoringSetBatteryPSU batteryPSU = new MonitoringSetBatteryPSU(msg);
                 // Only the Core2 set receives the live flag; every other set is built from the
                 // message alone.
-                monitorCore2.Add(new MonitoringSetCore2(msg, live));
-                monitorDFB24Bits.Add(new MonitoringSetDFB24Bits(msg));
-                monitorDFBV2.Add(new MonitoringSetDFBV2(msg));
-                monitorIonPump.Add(new MonitoringSetIonPump(msg));
-                monitorOcxo.Add(new MonitoringSetOcxo(msg));
-                monitorOthers24Bits.Add(new MonitoringSetOthers24Bits(msg));
-                monitorOven.Add(new MonitoringSetOven(msg));
-                monitorTemperature.Add(new MonitoringSetTemperature(msg));
-                monitorYk.Add(new MonitoringSetYk(msg));
-                monitorZk.Add(new MonitoringSetZk(msg));
+                MonitoringSetCore2 core2 = new MonitoringSetCore2(msg, live);
+                MonitoringSetDFB24Bits dfb24Bits = new MonitoringSetDFB24Bits(msg);
+                MonitoringSetDFBV2 dfbV2 = new MonitoringSetDFBV2(msg);
+                MonitoringSetIonPump ionPump = new MonitoringSetIonPump(msg);
+                MonitoringSetOcxo ocxo = new MonitoringSetOcxo(msg);
+                MonitoringSetOthers24Bits others24Bits = new MonitoringSetOthers24Bits(msg);
+                MonitoringSetOven oven = new MonitoringSetOven(msg);
+                MonitoringSetTemperature temperature = new MonitoringSetTemperature(msg);
+                MonitoringSetYk yk = new MonitoringSetYk(msg);
+                MonitoringSetZk zk = new MonitoringSetZk(msg);
+
+                this.monitorTime.Add((float)elapsedTime);
+                monitorAdev.Add(adev);
+                monitorAlarms.Add(alarms);
+                monitorAnalogDigitalPower.Add(analogDigitalPower);
+                monitorBatteryPSU.Add(batteryPSU);
+                monitorCore2.Add(core2);
+                monitorDFB24Bits.Add(dfb24Bits);
+                monitorDFBV2.Add(dfbV2);
+                monitorIonPump.Add(ionPump);
+                monitorOcxo.Add(ocxo);
+                monitorOthers24Bits.Add(others24Bits);
+                monitorOven.Add(oven);
+                monitorTemperature.Add(temperature);
+                monitorYk.Add(yk);
+                monitorZk.Add(zk);
                 return true;
             }
             catch

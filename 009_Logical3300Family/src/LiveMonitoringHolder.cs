@@ -91,25 +91,39 @@ namespace Logical3300Family
                 // sample, when GetLast still returns 0 for both.
                 LastPhase LP = new LastPhase(GetLast(levels.AdevInit), GetLast(levels.Dphase), (monitorTime.Count > 0));
 
-                // Time is appended before any parser runs, so if a later constructor throws,
-                // monitorTime already holds the new entry while some buffers do not; the queues
-                // then differ in length and indexes across them no longer line up.
+                // Every group is parsed before anything is appended, so if a constructor throws,
+                // no buffer receives the new entry and indexes across them still line up.
+                MonitoringSetAdv adev = new MonitoringSetAdv(msg, LP);
+                MonitoringSetAlarms alarms = new MonitoringSetAlarms(msg);
+                MonitoringSetAnalogDigitalPower analogDigitalPower = new MonitoringSetAnalogDigitalPower(msg);
+                MonitoringSetBatteryPSU batteryPSU = new MonitoringSetBatteryPSU(msg);
+                MonitoringSetCore2 core2 = new MonitoringSetCore2(msg,live);
+                MonitoringSetDFB24Bits dfb24Bits = new MonitoringSetDFB24Bits(msg);
+                MonitoringSetDFBV2 dfbV2 = new MonitoringSetDFBV2(msg);
+                MonitoringSetIonPump ionPump = new MonitoringSetIonPump(msg);
+                MonitoringSetOcxo ocxo = new MonitoringSetOcxo(msg);
+                MonitoringSetOthers24Bits others24Bits = new MonitoringSetOthers24Bits(msg);
+                MonitoringSetOven oven = new MonitoringSetOven(msg);
+                MonitoringSetTemperature temperature = new MonitoringSetTemperature(msg);
+                MonitoringSetYk yk = new MonitoringSetYk(msg);
+                MonitoringSetZk zk = new MonitoringSetZk(msg);
+
                 monitorTime.Add((float)elapsedTime);
 
-                monitorAdev.Add(new MonitoringSetAdv(msg, LP));
-                monitorAlarms.Add(new MonitoringSetAlarms(msg));
-                monitorAnalogDigitalPower.Add(new MonitoringSetAnalogDigitalPower(msg));
-                monitorBatteryPSU.Add(new MonitoringSetBatteryPSU(msg));
-                monitorCore2.Add(new MonitoringSetCore2(msg,live));
-                monitorDFB24Bits.Add(new MonitoringSetDFB24Bits(msg));
-                monitorDFBV2.Add(new MonitoringSetDFBV2(msg));
-                monitorIonPump.Add(new MonitoringSetIonPump(msg));
-                monitorOcxo.Add(new MonitoringSetOcxo(msg));
-                monitorOthers24Bits.Add(new MonitoringSetOthers24Bits(msg));
-                monitorOven.Add(new MonitoringSetOven(msg));
-                monitorTemperature.Add(new MonitoringSetTemperature(msg));
-                monitorYk.Add(new MonitoringSetYk(msg));
-                monitorZk.Add(new MonitoringSetZk(msg));
+                monitorAdev.Add(adev);
+                monitorAlarms.Add(alarms);
+                monitorAnalogDigitalPower.Add(analogDigitalPower);
+                monitorBatteryPSU.Add(batteryPSU);
+                monitorCore2.Add(core2);
+                monitorDFB24Bits.Add(dfb24Bits);
+                monitorDFBV2.Add(dfbV2);
+                monitorIonPump.Add(ionPump);
+                monitorOcxo.Add(ocxo);
+                monitorOthers24Bits.Add(others24Bits);
+                monitorOven.Add(oven);
+                monitorTemperature.Add(temperature);
+                monitorYk.Add(yk);
+                monitorZk.Add(zk);
 
                 return true;
             }
@@ -126,8 +140,8 @@ namespace Logical3300Family
         public override float GetLast(eMonitorInfo lKey)
         {
             // Emptiness is judged by monitorTime alone, on the rule that every buffer holds the
-            // same number of entries. If AddNew failed partway, a group buffer can be empty while
-            // monitorTime is not, and its Last() then throws.
+            // same number of entries. AddNew parses every group before appending to any buffer,
+            // which keeps that rule true when a parser fails.
             int count = monitorTime.Count;
             // Returned unchanged when nothing is stored or the key matches no case, so 0 cannot be
             // told apart from a real zero reading.
