@@ -19,7 +19,7 @@ namespace Logical3300Family
         {
             try
             {
-                using (FileStream fs = File.Open(pFilePath, FileMode.Open))
+                using (FileStream fs = File.Open(pFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     using (BinaryReader bReader = new BinaryReader(fs))
                     {
