@@ -136,13 +136,14 @@ namespace Logical3300Family
 
 		public void Refresh()
 		{
-			if (InfoChanged != null)
+			MonitoringInfoChangedEventHandler infoChanged = InfoChanged;
+			if (infoChanged != null)
 			{
 				// Handlers run on a new thread, so the caller returns at once. Each call to
 				// Refresh starts another thread.
 				Thread thread = new Thread(delegate()
 				{
-					foreach (MonitoringInfoChangedEventHandler del in InfoChanged.GetInvocationList())
+					foreach (MonitoringInfoChangedEventHandler del in infoChanged.GetInvocationList())
 						del.Invoke();
 				});
 				thread.Name = "ChangeInfonotifierThread";
@@ -457,17 +458,19 @@ namespace Logical3300Family
 				
 			await Task.Run(() =>
 			{
-				if (NextMonitoring != null)
+				NextMonitoringEventHandler nextMonitoring = NextMonitoring;
+				if (nextMonitoring != null)
 				{
-					foreach (NextMonitoringEventHandler del in NextMonitoring.GetInvocationList())
+					foreach (NextMonitoringEventHandler del in nextMonitoring.GetInvocationList())
 						del.Invoke();
 				}
 
 				// NextMonitoring fires for every notified frame, while Received fires only while
 				// live monitoring is enabled.
-				if (this.Received != null && this.model.MonitoringEnabled)
+				MonitoringInfoChangedEventHandler received = this.Received;
+				if (received != null && this.model.MonitoringEnabled)
 				{
-					foreach (MonitoringInfoChangedEventHandler del in this.Received.GetInvocationList())
+					foreach (MonitoringInfoChangedEventHandler del in received.GetInvocationList())
 						del.Invoke();
 				}
 			});
