@@ -45,8 +45,8 @@ namespace Logical3300Family
             
             pollingStarted = new AutoResetEvent(false);
             eventStopPolling = new ManualResetEvent(false);
-            // Created signalled so Stop does not wait if the thread never reaches its own Set.
-            pollingStopped = new AutoResetEvent(true);
+            // Created unsignalled so Stop waits until the thread reaches its own Set.
+            pollingStopped = new AutoResetEvent(false);
             eventMonReceived = new AutoResetEvent(false);
             m_neName = NeName;
             //The thread need multiple parameter, so instead of using the ParameteziedThreadStart parameter,
