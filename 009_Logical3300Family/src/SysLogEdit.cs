@@ -47,7 +47,8 @@ namespace Logical3300Family
         {
             ApplyChange();
            
-            Close();
+            if (!applyFailed)
+                Close();
         }
 
         private void OnCancel(object sender, EventArgs e)
@@ -74,12 +75,12 @@ namespace Logical3300Family
 
         /// <summary>
         /// The three steps run in this order. The status and period steps still run whatever the
-        /// server step returns, because its result is not checked here.
+        /// server step returns.
         /// </summary>
         private void ApplyChange()
         {
 
-            ApplyChangeSysLogServer();
+            applyFailed = !ApplyChangeSysLogServer();
             ApplyLogsStatus();
             ApplyLogPeriods();
           
@@ -101,6 +102,7 @@ namespace Logical3300Family
             if (!(model.SysLog.SysLogClockDataPeriod == periodValue))
             {
                 rc = mib.SendSysLogPeriod(eSysLog.SYSLOG_CLOCK_DATA_PERIOD, periodValue);      
+                if (HasError(rc)) applyFailed = true;
             }
 
             Cursor.Current = Cursors.Default;
@@ -122,15 +124,18 @@ namespace Logical3300Family
             if (model.SysLog.SysLogAlarmStatus != alarmStatus)
             {
                 rc = mib.SendSysLogStatus(eSysLog.SYSLOG_ALARM, alarmStatus);
+                if (HasError(rc)) applyFailed = true;
 
             }
             if (model.SysLog.SysLogAuditStatus!= auditStatus)
             {
                 rc = mib.SendSysLogStatus(eSysLog.SYSLOG_AUDIT, auditStatus);
+                if (HasError(rc)) applyFailed = true;
             }
             if (model.SysLog.SysLogSecurityStatus != securityStatus)
             {
                 rc = mib.SendSysLogStatus(eSysLog.SYSLOG_SECURITY, securityStatus);
+                if (HasError(rc)) applyFailed = true;
             }
 
             Cursor.Current = Cursors.Default;
@@ -164,7 +169,7 @@ namespace Logical3300Family
             
             Cursor.Current = Cursors.WaitCursor;
 
-            CmdResult cmdResult = new CmdResult();
+            CmdResult cmdResult = new CmdResult("Send Sys Log Server");
 
             if (bResult1)
             {
@@ -194,6 +199,7 @@ namespace Logical3300Family
                 
             }
           
+            if (HasError(cmdResult)) return false;
             // Same rules as server 1: range check, then confirmation for a non-514 port.
             if (bResult2)
             {
@@ -218,6 +224,7 @@ namespace Logical3300Family
                 }         
             }
            
+            if (HasError(cmdResult)) return false;
             // Same rules as server 1: range check, then confirmation for a non-514 port.
             if (bResult3)
             {
@@ -245,6 +252,7 @@ namespace Logical3300Family
            
             Cursor.Current = Cursors.Default;
 
+            if (HasError(cmdResult)) return false;
             return true;
         }
        
@@ -338,6 +346,7 @@ namespace Logical3300Family
         #region Fields
 
         private ITorvalix33xxMib mib;
+        private bool applyFailed;
         private System.ComponentModel.IContainer components = null;
         #endregion
       
