@@ -58,6 +58,7 @@ namespace Logical3300Family
         private Button buttonSwitch;
         private ComboBox comboBoxSwitch;
         private IContainer components = null;
+        private bool editAllowed = true;
 
         public SystemTime(string windowText, ITorvalix33xxMib mib, string elementName)
         {
@@ -90,6 +91,7 @@ namespace Logical3300Family
              // These buttons are enabled or disabled by the user's authority level. Refresh and
              // Cancel are not in the list.
              SetEditAccessLevel(mib.LoggedUser.AutorityLevel, new Button[] { this.buttonApply, this.buttonOK, this.buttonSync, buttonLocalTime, buttonSwitch });
+             editAllowed = this.buttonApply.Enabled;
              OnRefresh(sender, e);
              // The designer sets the initial Value of 6 before this handler is attached, so the
              // delay text stays empty until this call fills it in.
@@ -478,8 +480,8 @@ namespace Logical3300Family
             labelCurrentTime.Text = string.Format("{0} {1}",moo.SysTimeInfo.SysTime.ToLongDateString(),moo.SysTimeInfo.SysTime.ToLongTimeString());                
             if ( moo.SysTimeInfo.NTPEnabled == eSTATUS.ENABLED )
             {
-                buttonSync.Enabled = true;
-                buttonSwitch.Enabled = true;
+                buttonSync.Enabled = editAllowed;
+                buttonSwitch.Enabled = editAllowed;
             }
             else
             {
@@ -521,7 +523,7 @@ namespace Logical3300Family
                 // Sync is only disabled here. Re-enabling it is left to the timer, which checks
                 // the device state.
                 this.buttonSync.Enabled = false;
-                this.buttonLocalTime.Enabled = true;
+                this.buttonLocalTime.Enabled = editAllowed;
 
             }
             else if (val.Equals("NTP"))
