@@ -182,7 +182,7 @@ namespace Logical3300Family
             // - we may loose the connection when modifying the static & dhcp settings
             //   so we need to do that at last
             // - change the VLAN settings doesn't change the connection
-            return ApplyChangeVlan() & ApplyChangeStaticAndDhcp();
+            return ApplyChangeVlan() && ApplyChangeStaticAndDhcp();
         }
 
         private bool ApplyChangeVlan()
@@ -215,6 +215,11 @@ namespace Logical3300Family
                 Cursor.Current = Cursors.WaitCursor;
                 CmdResult result = mib.SendVlanParameters(domain1_untagged, domain1_tag);
                 Cursor.Current = Cursors.Default;
+
+                if (HasErrorOtherThanTimeout(result))
+                {
+                    return false;
+                }
 
                 // The close notification is raised only after the parameters were sent, so the
                 // send still goes over the current connection.
