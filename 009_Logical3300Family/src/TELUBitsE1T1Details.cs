@@ -153,7 +153,7 @@ namespace Logical3300Family
             }
 
             Cursor.Current = Cursors.Default;
-            return true;
+            return !result.HasError();
         }
 
         private void OnRefresh(object sender, EventArgs e)
