@@ -364,6 +364,10 @@ namespace Logical3300Family
                     SetUpdateView();
                 }
             }
+            else
+            {
+                SendCmdFailed(answer, cmd, cmdResult);
+            }
 
             return cmdResult;
         }
@@ -431,6 +435,10 @@ namespace Logical3300Family
                     }
                     
                 }
+            }
+            else
+            {
+                SendCmdFailed(answer, cmd, cmdResult);
             }
 
             return cmdResult;
