@@ -322,14 +322,14 @@ namespace Logical3300Family
 					{
 						AddDebugLog("Cannot convert PPS Output Width", Environment.StackTrace);
 					}
-					else mModel33xx.Pps.SetOutputWidth(output, width);
+					else if (mModel33xx.Pps.SetOutputWidth(output, width)) hasChanged = true;
 					// Parse output delay
 					int delay;
 					if (!MibConvert.ConvertToInt(tokens[1], out delay))
 					{
 						AddDebugLog("Cannot convert PPS Output Delay", Environment.StackTrace);
 					}
-					else mModel33xx.Pps.SetOutputDelay(output, delay);
+					else if (mModel33xx.Pps.SetOutputDelay(output, delay)) hasChanged = true;
 					// Parse ouput polarity
 					switch (tokens[2])
 					{

@@ -158,6 +158,20 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void ChangedPpsWidthFromTheDeviceRefreshesTheView()
+        {
+            ICMCom stub;
+            ITorvalix33xxMib mib = NewMib(out stub);
+            Assert.False(mib.RetrievePPSOutput(1).HasError());
+            Assert.False(mib.SendPPSOutputWidth(1, 1000).HasError());
+            int updates = 0;
+            ((CommonMib)mib).AddUpdateViewEventHandler((s, e) => updates++);
+            Assert.False(mib.RetrievePPSOutput(1).HasError());
+            Assert.Equal(50000, ModelOf(mib).Pps.GetOutputWidth(1));
+            Assert.Equal(1, updates);
+        }
+
+        [Fact]
         public void AlarmMaskIsSentAndReadBack()
         {
             ICMCom stub;
