@@ -19,7 +19,9 @@ namespace Logical3300Family
             }
             if (ssm.DefaultQuality.Length > 0 && !telu.Ssm.DefaultQuality.Equals(ssm.DefaultQuality))
             {
-                result = SendSSMDefaultQL(ssm.DefaultQuality);
+                CYMETRA.CmdResult qlResult = SendSSMDefaultQL(ssm.DefaultQuality);
+                if (result.ErrorCode == CYMETRA.eResult.SUCCESS)
+                    result = qlResult;
             }
             return result;
         }
