@@ -98,10 +98,8 @@ namespace Logical3300Family
             // polling thread is started. The counter and first-frame state are still reset, so the
             // next frame becomes the new baseline.
             if (comm.IsRS) return;
-            // Setting the stop flag and then waiting 10 ms lets a running loop see the flag and
-            // exit before the new thread clears it.
-            _StopRequested = true;
-			Thread.Sleep(10);
+            // A loop left running by an earlier call stops after its current request, once it sees
+            // that the monitoring thread has been replaced; it is not waited for.
 			_StopRequested = false;
 			mMmonitoringThread = new Thread(() => StartMonitoring());
 			mMmonitoringThread.Priority = ThreadPriority.Highest;
@@ -109,9 +107,9 @@ namespace Logical3300Family
 		}
 
 		/// <summary>
-		/// Background polling loop. It runs until monitoring is disabled or _StopRequested is set,
-		/// and calls MON_DATA every Globals.MonitoringPollingRate ms. The loop checks the elapsed
-		/// time every 1 ms instead of sleeping for the full interval.
+		/// Background polling loop. It runs until monitoring is disabled, _StopRequested is set or
+		/// a newer thread replaces it, and calls MON_DATA every Globals.MonitoringPollingRate ms.
+		/// The loop checks the elapsed time every 1 ms instead of sleeping for the full interval.
 		/// </summary>
 		private void StartMonitoring()
 		{
@@ -123,7 +121,7 @@ namespace Logical3300Family
 				var diffTime = sw.ElapsedMilliseconds - currentTime;
 			
 
-			while (mModel33xx.Monitoring.Enabled && !_StopRequested)
+			while (mModel33xx.Monitoring.Enabled && !_StopRequested && mMmonitoringThread == Thread.CurrentThread)
 			{
 				diffTime = sw.ElapsedMilliseconds - currentTime;
 
@@ -138,7 +136,7 @@ namespace Logical3300Family
 					// While the clock keeps returning an already-seen counter, the loop retries
 					// every half interval and restarts the interval timer. For example, with a
 					// 1000 ms rate it retries every 500 ms until a new sample or an error arrives.
-					while (status == eMonitoringStatus.OLD)
+					while (status == eMonitoringStatus.OLD && mModel33xx.Monitoring.Enabled && !_StopRequested && mMmonitoringThread == Thread.CurrentThread)
 					{
 						Thread.Sleep(interval/2);
 						currentTime = sw.ElapsedMilliseconds;
@@ -180,6 +178,7 @@ namespace Logical3300Family
 			}
 			// Live monitoring is disabled on the device only if the port is still open. IsPolling
 			// is forced to true for this last command.
+			_StopRequested = true;
 			if (comm.IsPortOpen())
 			{
 				if (mModel33xx.Monitoring.Enabled)
@@ -709,9 +708,9 @@ namespace Logical3300Family
 				Utilities.ParseAnswer(answer, out param);
 				if (param != null)
 				{
-					// This requires at least one alarm definition to be loaded; otherwise indexing
-					// throws.
-					var lastAlarmId = mModel33xx.Alarmdefinition[mModel33xx.Alarmdefinition.Count - 1].Id;
+					// The last alarm id is read only when at least one alarm definition is loaded;
+					// otherwise it is -1.
+					var lastAlarmId = mModel33xx.Alarmdefinition.Count > 0 ? mModel33xx.Alarmdefinition[mModel33xx.Alarmdefinition.Count - 1].Id : -1;
 
 					// "N" as the first parameter means no active alarms, and all current alarms
 					// are cleared.
