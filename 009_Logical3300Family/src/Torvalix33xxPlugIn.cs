@@ -140,10 +140,12 @@ namespace Logical3300Family
                 // Logical Tab
                 if (formDownload != null && !formDownload.IsDisposed)
                     return null;
-                // Each call creates a new main window. A previous one is not closed, and only the
-                // newest is tracked by BringToFront.
-                formLogical = new Logical3300Form(parent, ClientInterface.Mib as ITorvalix33xxMib);
+                // A new main window is created only when none is open; an open one is reused
+                // and brought to front.
+                if (formLogical == null || formLogical.IsDisposed)
+                    formLogical = new Logical3300Form(parent, ClientInterface.Mib as ITorvalix33xxMib);
                 formLogical.Show();
+                formLogical.BringToFront();
                 return formLogical;
             }
             else

@@ -78,6 +78,20 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void MainWindowIsOpenedOnceAndClosedForTheDownloader()
+        {
+            Torvalix33xxPlugIn plugIn;
+            ICMCom stub;
+            NewMib(out plugIn, out stub);
+            CMClientBase parent = new CMClientBase("p009-3300", false);
+            Form first = plugIn.Open(parent, "", "");
+            Assert.Same(first, plugIn.Open(parent, "", ""));
+            Form download = plugIn.Open(parent, "", "Downloader");
+            Assert.True(first.IsDisposed);
+            download.Close();
+        }
+
+        [Fact]
         public void MonitoringFramesFromTheStubAreDecodedAndWritten()
         {
             ICMCom stub;
