@@ -30,8 +30,7 @@ namespace Logical4300Family
     {
         private IDebugLog debugLog;
         /// <summary>
-        /// Records accumulate across Read calls; nothing clears this list, so a second Read appends
-        /// to the packets of the first.
+        /// Records of the last Read; each Read clears this list before loading.
         /// </summary>
         private List<byte[]> dataFile;
         /// <summary>
@@ -79,8 +78,9 @@ namespace Logical4300Family
         /// <returns></returns>
         public bool Read(string filePath)
         {
-            // Only the size restarts here; the packet list keeps its earlier entries.
+            // Both the size and the packet list restart here.
             fileSize = 0; // reset
+            dataFile.Clear();
 
             try
             {
