@@ -954,9 +954,9 @@ namespace LogicalCesiumFamily
 
             if (senderBox.Checked)
             {
-                if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+                if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
                 {
-                    // A count that cannot be parsed leaves limited mode off.
+                    // A count that cannot be parsed, or is not positive, leaves limited mode off.
                     checkLimitedPoints.Checked = false;
                     return;
                 }
@@ -1080,7 +1080,7 @@ namespace LogicalCesiumFamily
         private void OnChangeNbPoints(object sender, EventArgs e)
         {
             var value = 0;
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out value))
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out value) && value > 0)
             {
                 // The new count applies on the next incoming value, which trims every updated
                 // series down to it.

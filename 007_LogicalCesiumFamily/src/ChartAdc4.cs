@@ -567,9 +567,9 @@ namespace LogicalCesiumFamily
 
 			if (cb.Checked == true)
 			{
-                // The limit is parsed straight into NbPoints. If the text is not a valid integer,
-                // the limit is switched back off.
-                if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+                // The limit is parsed straight into NbPoints. If the text is not a valid positive
+                // integer, the limit is switched back off.
+                if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
 				{
 					checkLimitedPoints.Checked = false;
 					return;
@@ -652,8 +652,8 @@ namespace LogicalCesiumFamily
 		void OnChangeNbPoints(object sender, EventArgs e)
 		{
 			int nb;
-            // Text that does not parse leaves the previous limit in place.
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out nb))
+            // Text that does not parse, or is not positive, leaves the previous limit in place.
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out nb) && nb > 0)
 				NbPoints = nb;
 		}
 

@@ -425,9 +425,9 @@ namespace LogicalCesiumFamily
             }
             if(checkBox.Checked)
             { 
-                // NbPoints is parsed straight into the field. If parsing fails, the box is
-                // unchecked so the limit is never on with a bad count.
-                if(!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out this.NbPoints))
+                // NbPoints is parsed straight into the field. If parsing fails or the count is not
+                // positive, the box is unchecked so the limit is never on with a bad count.
+                if(!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out this.NbPoints) || this.NbPoints <= 0)
                 {
                     checkLimitedPoints.Checked = false ;
                     return ;
@@ -496,9 +496,10 @@ namespace LogicalCesiumFamily
 
         private void OnChangeNbPoints(object sender, System.EventArgs e)
         {
-            // The local shadows the field, so the field changes only when the text parses.
+            // The local shadows the field, so the field changes only when the text parses to a
+            // positive count.
             int NbPoints = 0 ;
-            if(!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+            if(!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
             {
                 return ;
             }

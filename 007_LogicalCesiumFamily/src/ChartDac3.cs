@@ -542,7 +542,7 @@ namespace LogicalCesiumFamily
 			if (check.Checked)
 			{
 				// the contents of the bones are checked in TextChange event
-				if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+				if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
 				{
 					// The text doesn't allow to set a valid NbPoint
 					checkLimitedPoints.Checked = false;
@@ -625,10 +625,10 @@ namespace LogicalCesiumFamily
 			int newNbPoint;
 
 			// Updates NbPoints
-			if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out newNbPoint))
+			if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out newNbPoint) && newNbPoint > 0)
 			{
-				// Invalid text keeps the previous NbPoints. The new value takes effect on the next
-				// point or rebuild.
+				// Invalid or non-positive text keeps the previous NbPoints. The new value takes
+				// effect on the next point or rebuild.
 				NbPoints = newNbPoint;
 			}
 		}

@@ -529,9 +529,9 @@ namespace LogicalCesiumFamily
 				return;
 			if (check.Checked)
 			{
-				// On a parse failure the box is unchecked and NbPoints receives the out value
-				// written by ConvertToInt, whatever that is.
-				if (!MibConvert.ConvertToInt(this.textBoxNbOfpoints.Text, out NbPoints))
+				// On a parse failure or a count that is not positive the box is unchecked and
+				// NbPoints receives the out value written by ConvertToInt, whatever that is.
+				if (!MibConvert.ConvertToInt(this.textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
 				{
 					checkLimitedPoints.Checked = false;
 					return;
@@ -642,7 +642,7 @@ namespace LogicalCesiumFamily
 		private void OnChangeNbPoints(object sender, EventArgs e)
 		{
 			int nb;
-			if (MibConvert.ConvertToInt(this.textBoxNbOfpoints.Text, out nb))
+			if (MibConvert.ConvertToInt(this.textBoxNbOfpoints.Text, out nb) && nb > 0)
 			{
 				NbPoints = nb;
 			}

@@ -564,9 +564,9 @@ namespace Logical3230BFamily
             {
                 if (check.Checked)
                 {
-                    // A point count that does not parse unticks the box again and leaves the chart
-                    // unchanged.
-                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+                    // A point count that does not parse, or is not positive, unticks the box again
+                    // and leaves the chart unchanged.
+                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
                     {
                         checkLimitedPoints.Checked = false; return;
                     }
@@ -680,10 +680,11 @@ namespace Logical3230BFamily
         {
 
             // NbPoints is changed under the mutex so a point being added does not see the limit
-            // change halfway through. A value that does not parse keeps the previous limit.
+            // change halfway through. A value that does not parse, or is not positive, keeps the
+            // previous limit.
             mutex.WaitOne();
             int newNb = 0;
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out newNb))
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out newNb) && newNb > 0)
             {
                 NbPoints = newNb;
             }

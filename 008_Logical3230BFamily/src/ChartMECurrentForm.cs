@@ -517,9 +517,9 @@ namespace Logical3230BFamily
             {
                 if (check.Checked)
                 {
-                    // A point count that does not parse unticks the option instead of leaving the
-                    // cap on with a stale value.
-                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+                    // A point count that does not parse, or is not positive, unticks the option
+                    // instead of leaving the cap on with a stale value.
+                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
                     {
                         checkLimitedPoints.Checked = false;
                         return;
@@ -631,14 +631,14 @@ namespace Logical3230BFamily
             }
         }
         /// <summary>
-        /// Text that does not parse leaves NbPoints unchanged. The new value changes the trim size
-        /// on the next sample but does not rebuild the series already shown.
+        /// Text that does not parse, or is not positive, leaves NbPoints unchanged. The new value
+        /// changes the trim size on the next sample but does not rebuild the series already shown.
         /// </summary>
         private void OnChangeNbPoints(object sender, EventArgs e)
         {
             mutex.WaitOne();
             int val = 0;
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out val))
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out val) && val > 0)
                 NbPoints = val;
             mutex.ReleaseMutex();
         }

@@ -189,7 +189,7 @@ namespace Logical3230BFamily
 
         private void OnClickLimitedPoints(object sender, EventArgs e)
         {
-            if (checkLimitedPoints.Checked && !MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+            if (checkLimitedPoints.Checked && (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0))
             {
                 checkLimitedPoints.Checked = false;
             }
@@ -201,7 +201,7 @@ namespace Logical3230BFamily
         private void OnChangeNbPoints(object sender, EventArgs e)
         {
             int value;
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out value))
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out value) && value > 0)
             {
                 NbPoints = value;
             }

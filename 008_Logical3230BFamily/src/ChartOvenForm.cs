@@ -627,7 +627,7 @@ namespace Logical3230BFamily
                 if (check.Checked)
                 {
                     // verify entered value
-                    if (!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+                    if (!CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
                     {
                         checkLimitedPoints.Checked = false;
                         return;
@@ -760,15 +760,15 @@ namespace Logical3230BFamily
         }
 
         /// <summary>
-        /// Only NbPoints is updated here. The series are not trimmed until the next sample arrives,
-        /// or until limited mode is toggled.
+        /// Only NbPoints is updated here, and only to a positive count. The series are not trimmed
+        /// until the next sample arrives, or until limited mode is toggled.
         /// </summary>
         private void OnChangeNbPoints(object sender, EventArgs e)
         {
             mutex.WaitOne();
 
             int value = 0;
-            if (CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out value))
+            if (CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out value) && value > 0)
             {
                 NbPoints = value;
             }

@@ -567,7 +567,7 @@ namespace Logical3230BFamily
         if( checkbox.Checked)
         {
           // Need to Setup the Scale to enable for bottom
-          if( !CYMETRA.MibConvert.ConvertToInt( this.textBoxNbOfpoints.Text, out this.NbPoints))
+          if( !CYMETRA.MibConvert.ConvertToInt( this.textBoxNbOfpoints.Text, out this.NbPoints) || this.NbPoints <= 0)
           {
             this.checkLimitedPoints.Checked = false;
             return;
@@ -686,10 +686,10 @@ namespace Logical3230BFamily
     {
       this.mutex.WaitOne();
       int newNbPts;
-      if( CYMETRA.MibConvert.ConvertToInt( this.textBoxNbOfpoints.Text, out newNbPts))
+      if( CYMETRA.MibConvert.ConvertToInt( this.textBoxNbOfpoints.Text, out newNbPts) && newNbPts > 0)
       {
-        // The new limit takes effect on the next received point. Text that does not parse keeps
-        // the previous limit.
+        // The new limit takes effect on the next received point. Text that does not parse, or a
+        // count that is not positive, keeps the previous limit.
         this.NbPoints = newNbPts;
       }
       this.mutex.ReleaseMutex();

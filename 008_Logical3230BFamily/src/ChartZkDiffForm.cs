@@ -632,9 +632,9 @@ namespace Logical3230BFamily
 			{
 				if (check.Checked)
 				{
-					// If the point count text does not parse, the cap is switched off again and
-					// the chart is left as it is.
-					if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+					// If the point count text does not parse, or is not positive, the cap is
+					// switched off again and the chart is left as it is.
+					if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
 					{
 						checkLimitedPoints.Checked = false;
 						return;
@@ -789,14 +789,14 @@ namespace Logical3230BFamily
 		}
 
 		/// <summary>
-		/// An entry that does not parse keeps the previous cap. A new cap takes effect on the next
-		/// sample, not on points already plotted.
+		/// An entry that does not parse, or is not positive, keeps the previous cap. A new cap takes
+		/// effect on the next sample, not on points already plotted.
 		/// </summary>
 		private void OnChangeNbPoints(object sender, System.EventArgs e)
 		{
 			mutex.WaitOne();
 			int nbPoints = 0;
-			if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out nbPoints))
+			if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out nbPoints) && nbPoints > 0)
 			{ NbPoints = nbPoints; }
 			mutex.ReleaseMutex();
 		}

@@ -877,8 +877,7 @@ namespace Logical3230BFamily
                 {
                     // Keeps the newest NbPoints samples: with 5000 stored values and NbPoints
                     // 3600, startIndex is 5000 - 1 - 3599 = 1400, so indices 1400..4999 are added
-                    // (3600 points). When NbPoints is zero or negative, startIndex reaches or
-                    // passes the list count and nothing is added.
+                    // (3600 points).
                     startIndex = yValuesList.Count - 1 - (NbPoints - 1);
                     nbrOfPts = NbPoints;
                 }
@@ -963,8 +962,9 @@ namespace Logical3230BFamily
                 if (check.Checked)
                 {
                     // The limit is reread from the text box when limiting is turned on. An
-                    // unparsable value unticks the checkbox and leaves the chart as it was.
-                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+                    // unparsable or non-positive value unticks the checkbox and leaves the chart
+                    // as it was.
+                    if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
                     {
                         checkLimitedPoints.Checked = false;
                         return;  // Invalid text
@@ -1270,9 +1270,9 @@ namespace Logical3230BFamily
             mutex.WaitOne();
 
             int tmp;
-            // Invalid text keeps the previous limit. The new limit takes effect on the next
-            // sample, which trims the excess.
-            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out tmp))
+            // Invalid or non-positive text keeps the previous limit. The new limit takes effect
+            // on the next sample, which trims the excess.
+            if (MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out tmp) && tmp > 0)
             {
                 NbPoints = tmp;
             }

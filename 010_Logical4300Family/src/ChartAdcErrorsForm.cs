@@ -154,8 +154,7 @@ namespace Logical4300Family
                     {
                         // Trims so that after the Add below the series holds exactly NbPoints
                         // points. Example: NbPoints = 3600 and Count = 3600 deletes 1 point,
-                        // leaving 3599, and the Add brings it back to 3600. If NbPoints is zero or
-                        // negative the count to delete exceeds Count.
+                        // leaving 3599, and the Add brings it back to 3600.
                         adcErrorSeries.Delete(0, adcErrorSeries.Count - (NbPoints - 1));
                         repaint = true;
                     }
@@ -545,7 +544,7 @@ namespace Logical4300Family
             if (s.Checked)     // ON
             {
                 // Get the Nb of Points to display
-                if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+                if (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0)
                 {
                     checkLimitedPoints.Checked = false;
                     return;
@@ -646,9 +645,9 @@ namespace Logical4300Family
         private void OnChangeNbPoints(object sender, EventArgs e)
         {
             int nb;
-            // An invalid entry leaves the previous NbPoints in place; the new count is applied to
-            // existing points only when limiting is toggled or the chart is rebuilt.
-            if (MibConvert.ConvertToInt(this.textBoxNbOfpoints.Text, out nb))
+            // An invalid or non-positive entry leaves the previous NbPoints in place; the new count
+            // is applied to existing points only when limiting is toggled or the chart is rebuilt.
+            if (MibConvert.ConvertToInt(this.textBoxNbOfpoints.Text, out nb) && nb > 0)
             {
                     this.NbPoints = nb;
             }

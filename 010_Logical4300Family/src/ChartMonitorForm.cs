@@ -270,7 +270,7 @@ namespace Logical4300Family
             CheckBox s = sender as CheckBox;
             if (s == null) return;
 
-            if (s.Checked && !MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints))
+            if (s.Checked && (!MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out NbPoints) || NbPoints <= 0))
             {
                 checkLimitedPoints.Checked = false;
                 return;
@@ -311,7 +311,8 @@ namespace Logical4300Family
         private void OnChangeNbPoints(object sender, EventArgs e)
         {
             int nb;
-            if (MibConvert.ConvertToInt(this.textBoxNbOfpoints.Text, out nb))
+            // A count of zero or less is ignored.
+            if (MibConvert.ConvertToInt(this.textBoxNbOfpoints.Text, out nb) && nb > 0)
                 this.NbPoints = nb;
         }
 

@@ -259,6 +259,37 @@ namespace CYMETRA.Tests
             File.Delete(path);
         }
 
+        [Theory]
+        [InlineData(typeof(ChartAdcErrorsForm))]
+        [InlineData(typeof(ChartPPSPhaseForm))]
+        public void ChartSampleDoesNotThrowAfterZeroPointCountTypedWhileLimited(Type chartType)
+        {
+            IHoldover4300Mib mib = NewMib();
+            MonitoringInfos monitoring = ((Model4300)mib.Model).Monitoring;
+            string path = Path.GetTempFileName();
+            string error;
+            Assert.True(monitoring.EnableMonitoring(true, 1, path, out error));
+            for (int i = 0; i < 3; i++)
+                monitoring.OnMonitoring(this, new CommEventArgs(new List<byte>(Packet((byte)i, i, 0)), DateTime.Now, eMsgType.RECEIVED));
+            System.Windows.Forms.Form form = (System.Windows.Forms.Form)Activator.CreateInstance(chartType, new CMClientBase("NE", false), mib, null);
+            form.Show();
+            try
+            {
+                System.Windows.Forms.Control count = form.Controls.Find("textBoxNbOfpoints", true)[0];
+                Steema.TeeChart.TChart chart = (Steema.TeeChart.TChart)form.Controls.Find("tChart1", true)[0];
+                // A sample arrives while the box holds 0.
+                count.Text = "0";
+                monitoring.OnMonitoring(this, new CommEventArgs(new List<byte>(Packet(3, 3, 0)), DateTime.Now, eMsgType.RECEIVED));
+                Assert.Equal(4, chart.Series[0].Count);
+            }
+            finally
+            {
+                form.Close();
+                monitoring.EnableMonitoring(false, 1, string.Empty, out error);
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void MonitoringPeriodRecordsOnePacketInN()
         {
