@@ -1238,10 +1238,9 @@ namespace Logical3300Family
 
 		private void OnPaint(object sender, PaintEventArgs e)
 		{
-			// The frame is drawn into an off-screen buffer allocated on a fresh window Graphics.
-			// It is then rendered twice, once to that window Graphics and once to the paint
+			// The frame is drawn into an off-screen buffer and then rendered to the paint
 			// Graphics, so the whole schematic lands at once and does not flicker.
-			using (BufferedGraphics bufferedGraphics = BufferedGraphicsManager.Current.Allocate(CreateGraphics(), DisplayRectangle))
+			using (BufferedGraphics bufferedGraphics = BufferedGraphicsManager.Current.Allocate(e.Graphics, DisplayRectangle))
 			{
 				bufferedGraphics.Graphics.FillRectangle(BackBrush, DisplayRectangle);
 				DrawCesiumClock(bufferedGraphics.Graphics);
@@ -1256,7 +1255,6 @@ namespace Logical3300Family
 				{
 					DrawOutputs3350(bufferedGraphics.Graphics);
 				}
-				bufferedGraphics.Render();
 				bufferedGraphics.Render(e.Graphics);
 			}
 		}

@@ -453,8 +453,11 @@ namespace Logical4300Family
 		{
 			// The scene is composed off-screen first and then copied to the window in one step, so
 			// partial drawings are never visible.
+			if (this.mib == null)
+				return;
+
 			BufferedGraphicsContext bgc = BufferedGraphicsManager.Current;
-			BufferedGraphics bg = bgc.Allocate(this.CreateGraphics(), this.DisplayRectangle);
+			BufferedGraphics bg = bgc.Allocate(e.Graphics, this.DisplayRectangle);
 			bg.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
 
 			Graphics dc = bg.Graphics;
@@ -464,7 +467,6 @@ namespace Logical4300Family
 			this.DrawTODInput(dc);
 			this.DrawOutputs(dc);
 
-			bg.Render();
 			bg.Render(e.Graphics);
 			// The buffer is allocated again on every paint, so it must be disposed each time.
 			bg.Dispose();

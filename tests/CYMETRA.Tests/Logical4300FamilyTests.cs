@@ -92,6 +92,12 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void OpenBeforeTheMibIsBuiltPaintsABlankView()
+        {
+            FamilySession.OpenBeforeTheMibAndPaint(client => new Logical4300PlugIn(client));
+        }
+
+        [Fact]
         public void OpenLabelsTheOutputsTheStubAnswers()
         {
             Logical4300PlugIn plugIn;

@@ -37,6 +37,33 @@ namespace CYMETRA.Tests
             return Start(create, out plugIn, out family);
         }
 
+        /// <summary>
+        /// Opens the plug-in's main window while its mib is not built yet (the family only
+        /// detected, with the variant replaced when given) and paints it.
+        /// </summary>
+        public static void OpenBeforeTheMibAndPaint(Func<ICMClient, CMPlugInBase> create, string variant = null)
+        {
+            CMClient client = new CMClient(null, "FamilySession", eUserMode.Standard);
+            CMPlugInBase plugIn = create(client);
+            CommonMib detect = new CommonMib(eProcessorType.Na, new Model(null), plugIn.InstantiateComStub(0, eModuleFamily.Na), eUserMode.Standard, null);
+            Assert.False(detect.RetrieveModuleTypeAndFamily().HasError());
+            eModuleFamily family;
+            string read;
+            detect.GetMibFamily(out family, out read);
+            detect.SetMibFamilyAndVariant(family, variant ?? read);
+            client.Mib = detect;
+            Form form = plugIn.Open(new CMClientBase("FamilySession", false));
+            try
+            {
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(form.Width, form.Height))
+                    form.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, form.Width, form.Height));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         /// <summary>Polls until the first full polling cycle is done (at most 15 s).</summary>
         public static void WaitFirstCycle(ICommonMib mib)
         {
@@ -44,6 +71,37 @@ namespace CYMETRA.Tests
             while (!mib.IsInitFinished() && DateTime.Now < end)
                 Thread.Sleep(50);
             Assert.True(mib.IsInitFinished());
+        }
+
+        /// <summary>
+        /// Hangs the first poller in its first progress report, past the 2 s that Stop waits, and
+        /// checks that a Start after that Stop polls again.
+        /// </summary>
+        public static void AssertPollingRestartsAfterAbortedStop(ICommonMib mib)
+        {
+            ManualResetEvent stuck = new ManualResetEvent(false), polled = new ManualResetEvent(false);
+            int run = 0;
+            // Some mibs start polling as soon as they are built.
+            mib.StopPolling();
+            mib.AddInitprogressEventHandler((s, e) =>
+            {
+                if (e.Percent == 0) return;
+                if (run == 0) { run = 1; stuck.Set(); Thread.Sleep(5000); }
+                else if (run == 2) polled.Set();
+            });
+            mib.StartPolling(false);
+            Assert.True(stuck.WaitOne(5000));
+            mib.StopPolling();
+            run = 2;
+            mib.StartPolling(false);
+            try
+            {
+                Assert.True(polled.WaitOne(5000));
+            }
+            finally
+            {
+                mib.StopPolling();
+            }
         }
 
         /// <summary>Opens the plug-in's main window on a host, runs its load, and closes it.</summary>
@@ -152,6 +210,18 @@ namespace CYMETRA.Tests
             {
                 mib.StopPolling();
             }
+        }
+
+        [Fact]
+        public void PollingStartsAgainAfterAStopThatHadToAbortIt()
+        {
+            FamilySession.AssertPollingRestartsAfterAbortedStop(Start());
+        }
+
+        [Fact]
+        public void OpenBeforeTheMibIsBuiltPaintsABlankView()
+        {
+            FamilySession.OpenBeforeTheMibAndPaint(client => new Torvalix4530PlugIn(client));
         }
 
         [Fact]
