@@ -124,8 +124,8 @@ namespace Logical4300Family
                 // Stop polling thread and wait for a maximum of 2 seconds polling thread shutdown
                 eventStopPolling.Set();
 
-                // If the thread does not end within 2 s, it is aborted; isPollingStarted then
-                // stays true because the thread never reaches the end.
+                // If the thread does not end within 2 s, it is aborted and isPollingStarted
+                // is cleared here because the thread never reaches the end.
                 if (!pollingStopped.WaitOne(2000, false))
                 {
                     // Log
@@ -133,6 +133,7 @@ namespace Logical4300Family
 
                     // Abort Polling thread
                     pollingThread.Abort();
+                    isPollingStarted = false;
                 }
 
                 return true;
@@ -282,12 +283,12 @@ namespace Logical4300Family
                 }
             }
 
-            // Signals Stop that the thread has ended before the started flag is cleared.
-            pollingStopped.Set();   // Force to no more polling
+            // Signals Stop that the thread has ended after the started flag is cleared.
             pollingStarted.Reset();
             Console.WriteLine("Thread Polling 4300 Stopped...");
 
             isPollingStarted = false;
+            pollingStopped.Set();   // Force to no more polling
         }
 
         /// <summary>
@@ -349,6 +350,13 @@ namespace Logical4300Family
                         // Log
                         AddDebugLog("Error cannot open com port after baud rate switch", Environment.StackTrace);
                     }
+                }
+                else
+                {
+                    // The device did not answer at 9600: reopen at 57600 for the next try.
+                    comm.CloseConnection();
+                    comm.SetComPort(comm.ComPort, 57600, 8, Parity.None, StopBits.Two);
+                    comm.OpenConnection();
                 }
             }
 

@@ -75,6 +75,12 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void PollingStartsAgainAfterAStopThatHadToAbortIt()
+        {
+            FamilySession.AssertPollingRestartsAfterAbortedStop(NewMib());
+        }
+
+        [Fact]
         public void OpenShowsTheLogicalViewNamedAfterTheFamily()
         {
             Logical4300PlugIn plugIn;
