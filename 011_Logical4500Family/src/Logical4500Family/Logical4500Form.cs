@@ -24,19 +24,18 @@ namespace Logical4500Family
         private static SolidBrush LightGrayBrush = new SolidBrush(Color.FromArgb(180, 197, 207));
         private static Font Arial12Font = new Font("Arial", 12, FontStyle.Bold);
         /// <summary>
-        /// Static as well; it is only read by DrawLedState when panelAlarms repaints.
+        /// Kept per instance; it is only read by DrawLedState when panelAlarms repaints.
         /// </summary>
-        private static SolidBrush actualBrushOfLed;
+        private SolidBrush actualBrushOfLed;
 
         private Point mousePoint = new Point(0, 0);
 
         private ICMClientBase parent;
         private IGPS4500Mib mib;
         /// <summary>
-        /// Static, so the blink phase is shared by every open instance of this form, not kept per
-        /// window.
+        /// Kept per instance, so each open window of this form has its own blink phase.
         /// </summary>
-        private static int indexOfLedState;
+        private int indexOfLedState;
         private Image[] imgInput;
         private Image[] imgOutput;
         private Image[] imgTracking;
@@ -1021,6 +1020,11 @@ namespace Logical4500Family
         /// </summary>
         private void UTCOffsetChanged(object sender, UtcEventArgs e)
         {
+            if (labelUTCOffset.InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)delegate { UTCOffsetChanged(sender, e); });
+                return;
+            }
             if (e.Sign == true)
             {
                 labelUTCOffset.Text = Utilities.Format("+ {0} hr {1} min", e.Hour, e.Minute);
