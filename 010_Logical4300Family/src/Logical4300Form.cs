@@ -42,15 +42,14 @@ namespace Logical4300Family
 		private static Font Arial12Font   = new Font("Arial", 12, FontStyle.Bold);
 
 		/// <summary>
-		/// Static as well: the LED colour and its blink phase are shared by all open instances of
-		/// this form.
+		/// Kept per instance: each open window has its own LED colour and blink phase.
 		/// </summary>
-		private static SolidBrush actualBrushOfLed;
+		private SolidBrush actualBrushOfLed;
 		/// <summary>
 		/// Blink phase for the LED: 0 means the next blinking refresh shows the lit colour, 1 means
 		/// it shows the second colour.
 		/// </summary>
-		private static int indexOfLedState;
+		private int indexOfLedState;
 
 		private Image[] imgInput;
 		private Image[] imgOutput;

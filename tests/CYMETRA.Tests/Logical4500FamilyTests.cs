@@ -54,6 +54,22 @@ namespace CYMETRA.Tests
             }
         }
 
+        [Theory]
+        [InlineData(null)]
+        [InlineData("AUX_INPUT")]
+        public void PollingStartsAgainAfterAStopThatHadToAbortIt(string variant)
+        {
+            FamilySession.AssertPollingRestartsAfterAbortedStop(NewMib(variant));
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("AUX_INPUT")]
+        public void OpenBeforeTheMibIsBuiltPaintsABlankView(string variant)
+        {
+            FamilySession.OpenBeforeTheMibAndPaint(client => new Logical4500PlugIn(client), variant);
+        }
+
         [Fact]
         public void GpsVariantReadsConfigurationAlarmsAndMaskFromTheStub()
         {

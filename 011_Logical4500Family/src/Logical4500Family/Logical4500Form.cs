@@ -1020,11 +1020,6 @@ namespace Logical4500Family
         /// </summary>
         private void UTCOffsetChanged(object sender, UtcEventArgs e)
         {
-            if (labelUTCOffset.InvokeRequired)
-            {
-                BeginInvoke((MethodInvoker)delegate { UTCOffsetChanged(sender, e); });
-                return;
-            }
             if (e.Sign == true)
             {
                 labelUTCOffset.Text = Utilities.Format("+ {0} hr {1} min", e.Hour, e.Minute);

@@ -382,9 +382,12 @@ namespace Logical4500Family
             myBuffer.Graphics.FillRectangle(BackBrush, DisplayRectangle);
             Graphics dc = myBuffer.Graphics;
 
-            DrawTrackingSystem(dc);
-            DrawGPSInput(dc);
-            DrawOutputs(dc);
+            if (mib != null)
+            {
+                DrawTrackingSystem(dc);
+                DrawGPSInput(dc);
+                DrawOutputs(dc);
+            }
 
             myBuffer.Render();
             myBuffer.Render(e.Graphics);
@@ -931,11 +934,10 @@ namespace Logical4500Family
         private IGPS4500Mib mib;
 
         /// <summary>
-        /// Static, so the LED colour and blink phase are shared by every open instance of this
-        /// form, and every instance's timer advances the same phase.
+        /// Kept per instance, so each open window has its own LED colour and blink phase.
         /// </summary>
-        private static SolidBrush actualBrushOfLed;
-        private static int indexOfLedState;
+        private SolidBrush actualBrushOfLed;
+        private int indexOfLedState;
 
 
         private Image[] imgInput;
