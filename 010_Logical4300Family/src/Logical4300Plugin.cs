@@ -205,8 +205,8 @@ namespace Logical4300Family
         /// <returns>Returns false if the form is not opened</returns>
         public override bool BringToFront()
         {
-            // Returns true even when the form has already been closed and disposed.
-            if (form != null)
+            // A form already closed and disposed gives false, so the host opens a new one.
+            if (form != null && !form.IsDisposed)
             {
                 // Bring to front
                 form.BringToFront();

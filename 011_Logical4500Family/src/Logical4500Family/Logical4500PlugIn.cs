@@ -181,7 +181,7 @@ namespace Logical4500Family
         /// </summary>
         public override bool BringToFront()
         {
-            if (form != null)
+            if (form != null && !form.IsDisposed)
             {
                 form.BringToFront();
                 return true;
