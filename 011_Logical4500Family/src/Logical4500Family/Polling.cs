@@ -134,6 +134,7 @@ namespace Logical4500Family
                 {
                     AddDebugLog("Timeout when trying to stop Polling thread (aborting...)", Environment.StackTrace);
                     pollingThread.Abort();
+                    isPollingStarted = false;
                 }
 
                 return true;
@@ -381,12 +382,12 @@ namespace Logical4500Family
                 }
 
             }
-            // Signals Stop before the flag is cleared, so a Start right after Stop can still see
-            // the flag set and return without starting a thread.
+            // Clears the flag before signalling Stop, so a Start right after Stop starts a new
+            // thread.
+            isPollingStarted = false;
             pollingStopped.Set();
             pollingStarted.Reset();
             Console.WriteLine("Thread Polling 4500 Stopped...");
-            isPollingStarted = false;
         }
     }
 }
