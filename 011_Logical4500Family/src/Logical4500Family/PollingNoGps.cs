@@ -121,6 +121,7 @@ namespace Logical4500Family
                 {
                     AddDebugLog("Timeout when trying to stop Polling thread (aborting...)", Environment.StackTrace);
                     pollingThread.Abort();
+                    isPollingStarted = false;
                 }
 
                 return true;
@@ -304,12 +305,12 @@ namespace Logical4500Family
                 }
 
             }
-            // Signals Stop before the flag is cleared, so a Start right after Stop can still see
-            // the flag set and return without starting a thread.
-            pollingStopped.Set();
+            // Clears the flag before signalling Stop, so a Start right after Stop sees it cleared
+            // and starts a new thread.
             pollingStarted.Reset();
             Console.WriteLine("Thread Polling 4500 No GPS Stopped...");
             isPollingStarted = false;
+            pollingStopped.Set();
         }
     }
 }
