@@ -517,8 +517,8 @@ namespace Logical4530Family
 		
 		private static SolidBrush LightGrayBrush = new SolidBrush(Color.FromArgb(180, 197, 207));
 		#endregion
-		private static Brush actualBrushOfLed;
-		private static Int32 indexOfLedState;
+		private Brush actualBrushOfLed;
+		private Int32 indexOfLedState;
 		
 		private static Font Arial12Font = new Font("Arial", 12, FontStyle.Bold);
 		
@@ -529,9 +529,14 @@ namespace Logical4530Family
 		/// <param name="e">event arguments.</param>
 		private void OnPaint(object sender, PaintEventArgs e)
 		{
+			if (mib == null)
+			{
+				return;
+			}
+			
 			// The diagram is composed in an off-screen buffer so the background fill and drawings
 			// appear in one step without flicker.
-			Graphics grfx = CreateGraphics();
+			Graphics grfx = e.Graphics;
 			BufferedGraphicsContext bgctxt = BufferedGraphicsManager.Current;
 			BufferedGraphics bg = bgctxt.Allocate(grfx, DisplayRectangle);
 			
@@ -545,7 +550,6 @@ namespace Logical4530Family
 			DrawGPSInput(dc);
 			DrawOutputs(dc);
 			
-			bg.Render();
 			/******************************************************/
 			bg.Render(e.Graphics);
 			bg.Dispose();

@@ -820,7 +820,8 @@ namespace Logical4500Family
         /// </summary>
         private void OnPaint(object sender, PaintEventArgs e)
         {
-            BufferedGraphics bufferedGraphics = BufferedGraphicsManager.Current.Allocate(CreateGraphics(), DisplayRectangle);
+            if (mib == null) return;
+            BufferedGraphics bufferedGraphics = BufferedGraphicsManager.Current.Allocate(e.Graphics, DisplayRectangle);
             bufferedGraphics.Graphics.FillRectangle(BackBrush, DisplayRectangle);
             Graphics dc = bufferedGraphics.Graphics;
             DrawTrackingSystem(dc);
@@ -847,10 +848,8 @@ namespace Logical4500Family
             }
             DrawGPSInput(dc);
             DrawOutputs(dc);
-            // The buffer is rendered twice: once to the surface it was allocated on (from
-            // CreateGraphics), and once to the Graphics of this paint event. It is disposed right
+            // The buffer is rendered to the Graphics of this paint event. It is disposed right
             // after, because each paint allocates a new one.
-            bufferedGraphics.Render();
             bufferedGraphics.Render(e.Graphics);
             bufferedGraphics.Dispose();
         }

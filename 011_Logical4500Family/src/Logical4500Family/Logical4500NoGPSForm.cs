@@ -378,7 +378,7 @@ namespace Logical4500Family
         private void OnPaint(object sender, PaintEventArgs e)
         {
             // Double buffered
-            BufferedGraphics myBuffer = BufferedGraphicsManager.Current.Allocate(CreateGraphics(), DisplayRectangle);
+            BufferedGraphics myBuffer = BufferedGraphicsManager.Current.Allocate(e.Graphics, DisplayRectangle);
             myBuffer.Graphics.FillRectangle(BackBrush, DisplayRectangle);
             Graphics dc = myBuffer.Graphics;
 
@@ -389,7 +389,6 @@ namespace Logical4500Family
                 DrawOutputs(dc);
             }
 
-            myBuffer.Render();
             myBuffer.Render(e.Graphics);
             myBuffer.Dispose();
         }
