@@ -108,6 +108,7 @@ namespace Logical4530Family
                 {
                     AddDebugLog("Timeout when trying to stop Polling thread (aborting...)", Environment.StackTrace);
                     pollingThread.Abort();
+                    isPollingStarted = false;
                 }
 
                 return true;
@@ -321,13 +322,13 @@ namespace Logical4530Family
                 }
             }
             
+            pollingStarted.Reset();
+            // Cleared before the stopped signal so a Start right after Stop begins a new thread.
+            isPollingStarted = false;
             // Releases a Stop waiting on this event; if the thread was aborted this line is never
             // reached.
             pollingStopped.Set();
-            pollingStarted.Reset();
             Console.WriteLine("GPS4530Mib OnPollingThread stopped");
-            // Cleared last so a new Start cannot begin before the stopped signal is sent.
-            isPollingStarted = false;            
         }
     }
 }
