@@ -145,9 +145,9 @@ namespace Logical4530Family
         public override bool
         BringToFront()
         {
-            // True only when a window has been opened; the reference is kept even after the window
-            // is closed.
-            if (form != null)
+            // True only when an opened window is still alive; the reference is kept even after the
+            // window is closed.
+            if ((form != null) && !form.IsDisposed)
             {
                 form.BringToFront();
                 return true;

@@ -117,7 +117,7 @@ namespace Logical4533Family
 
     public override bool BringToFront()
     {
-      if( form != null )
+      if( form != null && !form.IsDisposed )
       {
         form.BringToFront();
         return true;
