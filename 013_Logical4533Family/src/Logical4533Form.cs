@@ -99,15 +99,13 @@ namespace Logical4533Family
     private static SolidBrush LightGrayBrush = new SolidBrush(Color.LightGray);
     private Rectangle rectOfLed;
     /// <summary>
-    /// Static, so every open instance of this form shares one LED colour. A new instance resets it
-    /// to black in its constructor.
+    /// Per instance, so each open form keeps its own LED colour. The constructor sets it to black.
     /// </summary>
-    private static SolidBrush actualBrushOfLed;
+    private SolidBrush actualBrushOfLed;
     /// <summary>
-    /// Blink phase, toggled on each timer tick by RefreshLed. It is static, so two open windows
-    /// driving blinking LEDs advance the same phase and can skip blinks.
+    /// Blink phase, toggled on each timer tick by RefreshLed. Each open form keeps its own phase.
     /// </summary>
-    private static int indexOfLedState = 0;
+    private int indexOfLedState = 0;
     private static Font Arial12Font = new Font("Arial", 12, FontStyle.Bold);
     /// <summary>
     /// Delegates kept so that handlers raised on a non-UI thread can re-post themselves with
@@ -329,8 +327,7 @@ namespace Logical4533Family
     /// </summary>
     private void OnLoad(object sender, System.EventArgs e)
     {
-      // Without a model nothing is subscribed and the timer stays stopped. OnPaint and OnTimer
-      // would still dereference mib if they ran.
+      // Without a model nothing is subscribed and the timer stays stopped; OnPaint draws nothing.
       if (mib == null) return;
 
       this.baudRateToolStripMenuItem.Enabled = false;
@@ -461,13 +458,13 @@ namespace Logical4533Family
       this.timer.Start();
     }
     /// <summary>
-    /// Paints into a buffer that is allocated on each call. Render with no argument draws to the
-    /// form's own graphics, and Render(e.Graphics) draws to the paint target as well.
+    /// Paints into a buffer that is allocated on each call and rendered to the paint target.
     /// </summary>
     private void OnPaint(object sender, System.Windows.Forms.PaintEventArgs e)
     {
+      if (mib == null) return;
       BufferedGraphics bg = BufferedGraphicsManager.Current.Allocate(
-          this.CreateGraphics(), this.DisplayRectangle);
+          e.Graphics, this.DisplayRectangle);
       bg.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
       Graphics g = bg.Graphics;
       this.DrawTrackingSystem(g);
@@ -475,7 +472,6 @@ namespace Logical4533Family
       this.DrawGPSInput(g);
       this.DrawOutputs(g);
       this.DrawRetiming(g);
-      bg.Render();
       bg.Render(e.Graphics);
       bg.Dispose();
     }
