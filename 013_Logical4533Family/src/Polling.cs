@@ -98,6 +98,7 @@ namespace Logical4533Family
         {
           AddDebugLog( "Timeout when trying to stop Polling thread (aborting...)", Environment.StackTrace );
           this.pollingThread.Abort();
+          isPollingStarted = false;
         }
         return true;
       }
@@ -319,12 +320,11 @@ namespace Logical4533Family
           AddDebugLog( Utilities.Format( "Polling Exception ({0})", exc.Message ), Environment.StackTrace );
         }
       }
-      // Signalled before the flag is cleared, so Stop can return while isPollingStarted is briefly
-      // still true.
+      // The flag is cleared before the signal, so Stop returns only once isPollingStarted is false.
+      isPollingStarted = false;
       pollingStopped.Set();
       pollingStarted.Reset();
       Console.WriteLine( "Thread Polling Stopped..." );
-      isPollingStarted = false;
     }
     #endregion //private methods
     #endregion //methods
