@@ -23,16 +23,15 @@ namespace Logical5130Family
         private IGPS5130Mib mib = null;
 
         /// <summary>
-        /// Static, so this is shared by every open instance of this form. RefreshLed in any
-        /// instance changes the colour the others paint.
+        /// Colour of the LED for this instance of the form, set by RefreshLed.
         /// </summary>
-        private static SolidBrush actualBrushOfLed;
+        private SolidBrush actualBrushOfLed;
         /// <summary>
         /// Flash phase for the LED: 0 means the next flashing tick shows the alarm colour, 1 means
-        /// it shows the off colour. It is static and shared by all flashing states, so a change of
+        /// it shows the off colour. It is shared by all flashing states, so a change of
         /// state can start on either phase.
         /// </summary>
-        private static int indexOfLedState;
+        private int indexOfLedState;
 
         /// <summary>
         /// Array of all Input images
@@ -462,7 +461,8 @@ namespace Logical5130Family
             // The buffer covers DisplayRectangle and is filled with the form's back colour. Every
             // item drawn later goes on top of it, so draw order sets which item is visible where
             // shapes overlap.
-            BufferedGraphics bg = BufferedGraphicsManager.Current.Allocate(CreateGraphics(), this.DisplayRectangle);
+            Graphics formGraphics = CreateGraphics();
+            BufferedGraphics bg = BufferedGraphicsManager.Current.Allocate(formGraphics, this.DisplayRectangle);
 
             bg.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
             
@@ -477,6 +477,7 @@ namespace Logical5130Family
             bg.Render();
             bg.Render(e.Graphics);
             bg.Dispose();
+            formGraphics.Dispose();
         }
 
 

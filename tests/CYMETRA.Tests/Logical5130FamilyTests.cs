@@ -1,3 +1,7 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using CYMETRA;
 using Logical5130Family;
 using Xunit;
@@ -91,6 +95,59 @@ namespace CYMETRA.Tests
             Assert.False(mib.SendTau(500).HasError());
 
             Assert.False(mib.Restart(true).HasError());
+        }
+
+        [Fact]
+        public void TwoOpenViewsEachShowTheirOwnDevicesLed()
+        {
+            Assert.Equal(TwoViews.RedThenGreen, TwoViews.Leds(client => new Torvalix5130PlugIn(client)));
+        }
+    }
+
+    /// <summary>
+    /// Two views of one family open side by side, on two devices whose LEDs differ.
+    /// </summary>
+    internal static class TwoViews
+    {
+        public static readonly int[] RedThenGreen = { Color.Red.ToArgb(), Color.FromArgb(31, 200, 31).ToArgb() };
+
+        public static int[] Leds(Func<ICMClient, CMPlugInBase> create)
+        {
+            return Leds(() =>
+            {
+                CMPlugInBase plugIn;
+                eModuleFamily family;
+                ICommonMib mib = FamilySession.Start(create, out plugIn, out family);
+                return Tuple.Create(plugIn, mib);
+            });
+        }
+
+        /// <summary>
+        /// Opens a view on a device whose LED is red, then one on a device whose LED is green, and
+        /// gives the LED colour each view holds.
+        /// </summary>
+        public static int[] Leds(Func<Tuple<CMPlugInBase, ICommonMib>> session)
+        {
+            Form[] forms = new Form[2];
+            eLedState[] states = { eLedState.Red, eLedState.Green };
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Tuple<CMPlugInBase, ICommonMib> device = session();
+                    device.Item2.Model.SetLedState(0, states[i]);
+                    forms[i] = device.Item1.Open(new CMClientBase("FamilySession", false));
+                }
+                Application.DoEvents();
+                return Array.ConvertAll(forms, form => ((SolidBrush)form.GetType().GetField("actualBrushOfLed",
+                    BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(form)).Color.ToArgb());
+            }
+            finally
+            {
+                foreach (Form form in forms)
+                    if (form != null)
+                        form.Close();
+            }
         }
     }
 }
