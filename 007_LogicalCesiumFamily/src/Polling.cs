@@ -98,6 +98,8 @@ namespace LogicalCesiumFamily
 				// closed handles.
 				if(disposing) 
 				{
+					// Stop the polling thread before its events are closed
+					this.Stop();
 					// Dispose of managed resources.   
 					this.pollingStarted.Close();
 					this.eventStopPolling.Close();

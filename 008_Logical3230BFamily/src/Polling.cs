@@ -73,12 +73,12 @@ namespace Logical3230BFamily
         /// </summary>
         private void Dispose(bool disposing)
         {
-            // Only the wait handles are released. The polling thread is not stopped here, so Stop
-            // must be called before Dispose.
             if (!this.disposed)
             {
                 if (disposing)
                 {
+                    // Stop the polling thread before its events are closed
+                    this.Stop();
                     // Dispose managed resources
                     this.pollingStarted.Close();
 

@@ -55,8 +55,8 @@ namespace Logical4530Family
             {
                 if (disposing) //explicit disposed called by user
                 {
-                    // Handles are closed without stopping the thread first; call Stop before
-                    // Dispose or the thread may touch closed handles.
+                    // Stop the polling thread before its events are closed
+                    Stop();
                     pollingStarted.Close();
                     eventStopPolling.Close();
                     pollingStopped.Close();

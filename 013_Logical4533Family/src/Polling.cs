@@ -48,6 +48,8 @@ namespace Logical4533Family
       {
         if( disposing )
         {
+          // Stop the polling thread before its events are closed
+          Stop();
           pollingStarted.Close();
           eventStopPolling.Close();
           pollingStopped.Close();
@@ -320,10 +322,10 @@ namespace Logical4533Family
           AddDebugLog( Utilities.Format( "Polling Exception ({0})", exc.Message ), Environment.StackTrace );
         }
       }
+      pollingStarted.Reset();
       // The flag is cleared before the signal, so Stop returns only once isPollingStarted is false.
       isPollingStarted = false;
       pollingStopped.Set();
-      pollingStarted.Reset();
       Console.WriteLine( "Thread Polling Stopped..." );
     }
     #endregion //private methods

@@ -72,11 +72,12 @@ namespace Logical5130Family
 				// resources shall be released
 				if (disposing)
 				{
+					// Stop the polling thread before its events are closed
+					Stop() ;
 					// Close polling event
 					pollingStarted.Close() ;
-					// The events are closed only on explicit dispose. Disposing while the thread
-					// is still running makes its next Set or WaitOne throw
-					// ObjectDisposedException.
+					// The events are closed only on explicit dispose, once the polling thread
+					// has been stopped.
 					eventStopPolling.Close();
 					pollingStopped.Close();
 				}
@@ -149,6 +150,7 @@ namespace Logical5130Family
 
 					// Abort thread
 					pollingThread.Abort();
+					isPollingStarted = false;
 				}
 				// True is returned even when the thread had to be aborted after the 2000 ms
 				// timeout, and also when nothing was running.
@@ -362,13 +364,13 @@ namespace Logical5130Family
 						System.Environment.StackTrace) ;					
 				}
 			}
-			// Set m_evtPollingStopped
-			pollingStopped.Set() ;
 			pollingStarted.Reset() ;
-
-			Console.WriteLine("Thread Polling 5130 Stopped...") ;
 			// Set Polling Started to False
 			isPollingStarted = false ;
+			// Set m_evtPollingStopped
+			pollingStopped.Set() ;
+
+			Console.WriteLine("Thread Polling 5130 Stopped...") ;
 		}
 		#endregion
 

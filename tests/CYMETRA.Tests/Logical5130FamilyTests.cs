@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using CYMETRA;
 using Logical5130Family;
@@ -101,6 +102,46 @@ namespace CYMETRA.Tests
         public void TwoOpenViewsEachShowTheirOwnDevicesLed()
         {
             Assert.Equal(TwoViews.RedThenGreen, TwoViews.Leds(client => new Torvalix5130PlugIn(client)));
+        }
+
+        [Fact]
+        public void PollingStartsAgainAfterAStopThatHadToAbortIt()
+        {
+            Assert.True(HoldingComm.PollsAgainAfterAnAbortedStop(comm => new GPS5130Mib(new Model5130(null), comm, eUserMode.Standard, null)));
+        }
+    }
+
+    /// <summary>
+    /// A link whose every command takes 3 s while Hold is set, longer than Stop waits for the
+    /// polling thread.
+    /// </summary>
+    internal class HoldingComm : ScriptedComm, ICMCom
+    {
+        public volatile bool Hold;
+
+        public new bool SendCmd(string toSend, out string answer, bool waitAnswer, bool isPolling)
+        {
+            if (Hold)
+                Thread.Sleep(3000);
+            return SendCmd(toSend, out answer, waitAnswer);
+        }
+
+        /// <summary>
+        /// Starts polling on a held link, stops it (the thread is aborted), then starts it again on
+        /// a free link: true when the new start polls.
+        /// </summary>
+        public static bool PollsAgainAfterAnAbortedStop(Func<ICMCom, ICommonMib> newMib)
+        {
+            HoldingComm comm = new HoldingComm { Hold = true };
+            ICommonMib mib = newMib(comm);
+            mib.StartPolling(false);
+            mib.StopPolling();
+            comm.Hold = false;
+            int sent = comm.Sent.Count;
+            mib.StartPolling(false);
+            Thread.Sleep(500);
+            mib.StopPolling();
+            return comm.Sent.Count > sent;
         }
     }
 

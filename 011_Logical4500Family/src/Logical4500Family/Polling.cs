@@ -82,6 +82,8 @@ namespace Logical4500Family
                 // and unmanaged resources.
                 if (disposing)
                 {
+                    // Stop the polling thread before its events are closed
+                    Stop();
                     pollingStarted.Close();
                     eventStopPolling.Close();
                     pollingStopped.Close();
@@ -382,11 +384,11 @@ namespace Logical4500Family
                 }
 
             }
+            pollingStarted.Reset();
             // Clears the flag before signalling Stop, so a Start right after Stop starts a new
             // thread.
             isPollingStarted = false;
             pollingStopped.Set();
-            pollingStarted.Reset();
             Console.WriteLine("Thread Polling 4500 Stopped...");
         }
     }

@@ -72,6 +72,8 @@ namespace Logical4500Family
                 // and unmanaged resources.
                 if (disposing)
                 {
+                    // Stop the polling thread before its events are closed
+                    Stop();
                     pollingStarted.Close();
                     eventStopPolling.Close();
                     pollingStopped.Close();
