@@ -42,12 +42,12 @@ namespace Logical5135Family
 		static private SolidBrush blackBrush = new SolidBrush( Color.Black );
         static private SolidBrush LightGrayBrush = new SolidBrush(Color.FromArgb(180, 197, 207));
 		static private Font Arial12Font = new Font( "Arial", 12f, FontStyle.Bold );
-		static private SolidBrush actualBrushOfLed;
+		private SolidBrush actualBrushOfLed;
 		/// <summary>
 		/// This is the blink phase: 0 means the next blinking tick shows the colour, 1 means it
-		/// shows the alternate. It is static, so every open instance of this form shares it.
+		/// shows the alternate. Each open instance of this form keeps its own.
 		/// </summary>
-		static private int indexOfLedState;
+		private int indexOfLedState;
 		private Image[] imgInput;
 		private Image[] imgOutput;
 		private Image[] imgTracking;
@@ -73,7 +73,7 @@ namespace Logical5135Family
 
 			this.parent = parent;
 			this.mib = mib;
-			// The LED brush is static and is reset to black on every construction, so a new view
+			// The LED brush is set to black on construction, so a new view
 			// starts with the LED dark.
 			actualBrushOfLed = blackBrush;
 			this.listWindow = new ListWindow(4);

@@ -68,5 +68,11 @@ namespace CYMETRA.Tests
             Assert.False(mib.SendTau(100).HasError());
             Assert.False(mib.Restart(true).HasError());
         }
+
+        [Fact]
+        public void TwoOpenViewsEachShowTheirOwnDevicesLed()
+        {
+            Assert.Equal(TwoViews.RedThenGreen, TwoViews.Leds(client => new Torvalix5135PlugIn(client)));
+        }
     }
 }
