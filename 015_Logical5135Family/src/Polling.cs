@@ -62,6 +62,7 @@ namespace Logical5135Family
 			{
 				if (disposing)
 				{
+					this.Stop();
 					this.pollingStarted.Close();
 					this.eventStopPolling.Close();
 					this.pollingStopped.Close();
@@ -115,6 +116,7 @@ namespace Logical5135Family
 				{
 					this.AddDebugLog("Timeout when trying to stop Polling thread (aborting...)", Environment.StackTrace);
 					this.pollingThread.Abort();
+					this.isPollingStarted = false;
 				}
 				return true;
 			}
@@ -235,11 +237,11 @@ namespace Logical5135Family
                 }
             }
 
-            // Signals Stop that the loop has ended; the started flag is cleared only afterwards.
-            this.pollingStopped.Set();
+            // Clears the started flag, then signals Stop that the loop has ended.
             this.pollingStarted.Reset();
-            Console.WriteLine("Thread Polling 5135 Stopped...");
             this.isPollingStarted = false;
+            this.pollingStopped.Set();
+            Console.WriteLine("Thread Polling 5135 Stopped...");
         }
 		#endregion
 	}

@@ -74,5 +74,11 @@ namespace CYMETRA.Tests
         {
             Assert.Equal(TwoViews.RedThenGreen, TwoViews.Leds(client => new Torvalix5135PlugIn(client)));
         }
+
+        [Fact]
+        public void PollingStartsAgainAfterAStopThatHadToAbortIt()
+        {
+            Assert.True(HoldingComm.PollsAgainAfterAnAbortedStop(comm => new GPS5135Mib(new Model5135(null), comm, eUserMode.Standard, null)));
+        }
     }
 }
