@@ -242,12 +242,19 @@ namespace Logical5230Family
                 eFreqType type;
 
                 // Type
-                string text = comboInputType.Items[comboInputType.SelectedIndex].ToString();
-                // Kbit is shown as "Mbit/s" when loading, so a device set to Kbit is sent back as
-                // Mbit once anything in this group changes.
+                eFreqType modelType = eFreqType.Mhz;
+                eCode modelCode = eCode.AMI;
+                mib.Model.InOut.GetInputConfig(2, ref modelType, ref modelCode);
+                string text = comboInputType.SelectedIndex >= 0 ? comboInputType.Items[comboInputType.SelectedIndex].ToString() : "";
+                // Kbit is shown as "Mbit/s" when loading, so a device set to Kbit keeps Kbit when
+                // "Mbit/s" is sent back.
                 if (text == "Mbit/s")
                 {
-                    type = eFreqType.Mbit;
+                    type = modelType == eFreqType.Kbit ? eFreqType.Kbit : eFreqType.Mbit;
+                }
+                else if (comboInputType.SelectedIndex < 0)
+                {
+                    type = modelType;
                 }
                 else if (text == "MHz")
                 {

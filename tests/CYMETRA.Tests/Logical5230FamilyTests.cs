@@ -204,5 +204,35 @@ namespace CYMETRA.Tests
             // APPLY_CHANGES; gets the stub's empty answer, which must not pass for OK.
             Assert.True(mib.SendNTPApplyChanges().HasError());
         }
+
+        /// <summary>
+        /// The stub, on a device whose input 2 is a DS1 input.
+        /// </summary>
+        private class Ds1Stub : RecordingStub, ICMCom
+        {
+            public new bool SendCmd(string toSend, out string answer, bool waitAnswer, bool isPolling)
+            {
+                bool sent = base.SendCmd(toSend, out answer, waitAnswer, isPolling);
+                if (toSend == "INPUT(2);")
+                    answer = "INPUT(2)=DS1,A;";
+                return sent;
+            }
+        }
+
+        [Fact]
+        public void AuxInputDetails_KeepsADs1InputDs1_WhenOnlyTheCodeChanges()
+        {
+            IGPS5230Mib mib;
+            Ds1Stub stub = new Ds1Stub();
+            NewPlugIn(eModuleFamily.FAMILY_5230, out mib, stub);
+            using (AuxInputFrameDetails form = new AuxInputFrameDetails(mib))
+            {
+                form.Show();
+                Find<RadioButton>(form, "radioHDB3").PerformClick();
+                Find<Button>(form, "buttonApply").PerformClick();
+                Assert.Contains("INPUT(2)=DS1,H;", stub.Sent);
+                form.Close();
+            }
+        }
     }
 }
