@@ -14,11 +14,11 @@ namespace Logical5230Family
         private IGPS5230Mib mib;
 
         /// <summary>
-        /// These fields are static, so every open instance of this form shares one LED colour and
-        /// blink phase. Each tick of any instance advances the shared phase.
+        /// These fields belong to each instance, so every open form keeps its own LED colour and
+        /// blink phase. Each tick advances only that form's phase.
         /// </summary>
-        private static SolidBrush actualBrushOfLed;
-        private static int indexOfLedState; // used to display led with 2 colors
+        private SolidBrush actualBrushOfLed;
+        private int indexOfLedState; // used to display led with 2 colors
 
         #region Brushes and pens
         // Pen
@@ -1395,7 +1395,8 @@ namespace Logical5230Family
         private void OnPaint(object sender, PaintEventArgs e)
         {
             BufferedGraphicsContext context = BufferedGraphicsManager.Current;
-            BufferedGraphics buffer = context.Allocate(CreateGraphics(), DisplayRectangle);
+            Graphics formGraphics = CreateGraphics();
+            BufferedGraphics buffer = context.Allocate(formGraphics, DisplayRectangle);
             // The background is filled first because every Draw* method below draws only its own
             // shapes and never clears what is under them.
             buffer.Graphics.FillRectangle(BackBrush, DisplayRectangle);
@@ -1410,6 +1411,7 @@ namespace Logical5230Family
             buffer.Render();
             buffer.Render(e.Graphics);
             buffer.Dispose();
+            formGraphics.Dispose();
         }
 
         #region Drawer

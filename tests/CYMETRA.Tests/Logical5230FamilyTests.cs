@@ -234,5 +234,17 @@ namespace CYMETRA.Tests
                 form.Close();
             }
         }
+
+        [Theory]
+        [InlineData(eModuleFamily.FAMILY_5201)]
+        public void TwoOpenViewsEachShowTheirOwnDevicesLed(eModuleFamily family)
+        {
+            Assert.Equal(TwoViews.RedThenGreen, TwoViews.Leds(() =>
+            {
+                IGPS5230Mib mib;
+                CMPlugInBase plugIn = NewPlugIn(family, out mib);
+                return Tuple.Create(plugIn, (ICommonMib)mib);
+            }));
+        }
     }
 }
