@@ -13,12 +13,12 @@ namespace Logical5230Family
         private CYMETRA.ICMClientBase parent;
         private IGPS5230Mib mib;
         // brush used to draw led
-        static SolidBrush actualBrushOfLed;
+        private SolidBrush actualBrushOfLed;
         /// <summary>
-        /// Static, so the blink phase is shared by every open instance of this form. OnLoad resets
+        /// Per instance, so each open window keeps its own blink phase. OnLoad resets
         /// it to 0, so a newly opened window starts its blink cycle on the lit colour.
         /// </summary>
-        static int indexOfLedState = 0;
+        private int indexOfLedState = 0;
         /// <summary>
         /// In panelAlarms client coordinates, not form coordinates. It sits on the same row as the
         /// "LED :" label at (6, 5).
@@ -450,7 +450,7 @@ namespace Logical5230Family
             rectGPS = new Rectangle(80, 100, 130, 18);
             rectAUX = new Rectangle(80, 150, 130, 18);
 
-            // Resets the shared blink phase so the first RefreshLed of this window shows the lit
+            // Resets the blink phase so the first RefreshLed of this window shows the lit
             // colour.
             indexOfLedState = 0;
             //First call
@@ -751,7 +751,8 @@ namespace Logical5230Family
             BufferedGraphics myBuffer;
 
             currentContext = BufferedGraphicsManager.Current;
-            myBuffer = currentContext.Allocate(this.CreateGraphics(), this.DisplayRectangle);
+            Graphics formGraphics = this.CreateGraphics();
+            myBuffer = currentContext.Allocate(formGraphics, this.DisplayRectangle);
 
             myBuffer.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
             Graphics g = myBuffer.Graphics;
@@ -766,6 +767,7 @@ namespace Logical5230Family
 
             // The buffer is allocated on every paint, so it must be disposed on every paint.
             myBuffer.Dispose();
+            formGraphics.Dispose();
         }
 
         /// <summary>

@@ -237,6 +237,7 @@ namespace CYMETRA.Tests
 
         [Theory]
         [InlineData(eModuleFamily.FAMILY_5201)]
+        [InlineData(eModuleFamily.FAMILY_5230)]
         public void TwoOpenViewsEachShowTheirOwnDevicesLed(eModuleFamily family)
         {
             Assert.Equal(TwoViews.RedThenGreen, TwoViews.Leds(() =>
