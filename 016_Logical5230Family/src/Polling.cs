@@ -51,6 +51,7 @@ namespace Logical5230Family
 			{
 				if (disposing)
 				{
+					Stop();
 					pollingStarted.Close();
 					eventStopPolling.Close();
 					pollingStopped.Close();
@@ -101,6 +102,7 @@ namespace Logical5230Family
 				{
 					this.AddDebugLog("Timeout when trying to stop Polling thread (aborting...)", Environment.StackTrace);
 					pollingThread.Abort();
+					isPollingStarted = false;
 				}
 
 				return true;
@@ -422,14 +424,13 @@ namespace Logical5230Family
 				}
 			}
 
-			// Signals Stop before clearing isPollingStarted; a Start called in between still sees
-			// polling as running and does nothing.
-			pollingStopped.Set();
+			// Clears isPollingStarted before signalling Stop, so a Start called once Stop returns
+			// starts a new polling thread.
 			pollingStarted.Reset();
+			isPollingStarted = false;
+			pollingStopped.Set();
 
 			Console.WriteLine("Thread Polling 5230 Stopped...");
-
-			isPollingStarted = false;
 		}
 	}
 

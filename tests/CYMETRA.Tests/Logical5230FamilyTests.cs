@@ -247,5 +247,11 @@ namespace CYMETRA.Tests
                 return Tuple.Create(plugIn, (ICommonMib)mib);
             }));
         }
+
+        [Fact]
+        public void PollingStartsAgainAfterAStopThatHadToAbortIt()
+        {
+            Assert.True(HoldingComm.PollsAgainAfterAnAbortedStop(comm => new GPS5230Mib(new Model5230(8, null), comm, eUserMode.Standard, null)));
+        }
     }
 }
