@@ -154,7 +154,7 @@ namespace Logical3230BFamily
         /// <returns>Returns false if the form is not opened</returns>
         public override bool BringToFront()
         {
-            if (form != null)
+            if (form != null && !form.IsDisposed)
             {
                 form.BringToFront();
                 return true;

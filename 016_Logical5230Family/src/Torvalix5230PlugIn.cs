@@ -138,7 +138,7 @@ namespace Logical5230Family
 
 		public override bool BringToFront()
 		{
-			if (form != null)
+			if (form != null && !form.IsDisposed)
 			{
 				form.BringToFront();
 				return true;
