@@ -461,8 +461,7 @@ namespace Logical5130Family
             // The buffer covers DisplayRectangle and is filled with the form's back colour. Every
             // item drawn later goes on top of it, so draw order sets which item is visible where
             // shapes overlap.
-            Graphics formGraphics = CreateGraphics();
-            BufferedGraphics bg = BufferedGraphicsManager.Current.Allocate(formGraphics, this.DisplayRectangle);
+            BufferedGraphics bg = BufferedGraphicsManager.Current.Allocate(e.Graphics, this.DisplayRectangle);
 
             bg.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
             
@@ -472,12 +471,9 @@ namespace Logical5130Family
             DrawAUXInput(dc);
             DrawOutputs(dc);               
 
-            // The first Render goes to the Graphics the buffer was allocated from, the second to
-            // the paint event's own Graphics. The buffer is released after both.
-            bg.Render();
+            // The buffer is rendered once to the paint event's own Graphics, then released.
             bg.Render(e.Graphics);
             bg.Dispose();
-            formGraphics.Dispose();
         }
 
 

@@ -1395,8 +1395,7 @@ namespace Logical5230Family
         private void OnPaint(object sender, PaintEventArgs e)
         {
             BufferedGraphicsContext context = BufferedGraphicsManager.Current;
-            Graphics formGraphics = CreateGraphics();
-            BufferedGraphics buffer = context.Allocate(formGraphics, DisplayRectangle);
+            BufferedGraphics buffer = context.Allocate(e.Graphics, DisplayRectangle);
             // The background is filled first because every Draw* method below draws only its own
             // shapes and never clears what is under them.
             buffer.Graphics.FillRectangle(BackBrush, DisplayRectangle);
@@ -1408,10 +1407,8 @@ namespace Logical5230Family
             DrawOutputs(dc);
             DrawSelectedInput(dc);
 
-            buffer.Render();
             buffer.Render(e.Graphics);
             buffer.Dispose();
-            formGraphics.Dispose();
         }
 
         #region Drawer

@@ -751,8 +751,7 @@ namespace Logical5230Family
             BufferedGraphics myBuffer;
 
             currentContext = BufferedGraphicsManager.Current;
-            Graphics formGraphics = this.CreateGraphics();
-            myBuffer = currentContext.Allocate(formGraphics, this.DisplayRectangle);
+            myBuffer = currentContext.Allocate(e.Graphics, this.DisplayRectangle);
 
             myBuffer.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
             Graphics g = myBuffer.Graphics;
@@ -762,12 +761,10 @@ namespace Logical5230Family
             DrawOutputs(g);
             DrawSelectedInput(g);
 
-            myBuffer.Render();
             myBuffer.Render(e.Graphics);
 
             // The buffer is allocated on every paint, so it must be disposed on every paint.
             myBuffer.Dispose();
-            formGraphics.Dispose();
         }
 
         /// <summary>

@@ -64,15 +64,14 @@ namespace Logical5242Family
 		private System.Drawing.Image[] imgInput;
 		private System.Drawing.Image[] imgTracking;
 		/// <summary>
-		/// Static, so every open instance of this form shows the same LED brush, and each one's
-		/// RefreshLed changes it for all of them.
+		/// Per instance, so each open view of this form shows its own device's LED brush.
 		/// </summary>
-		private static SolidBrush actualBrushOfLed;
+		private SolidBrush actualBrushOfLed;
 		/// <summary>
-		/// Blink phase, also static: 0 means the next blinking tick shows the colour, 1 means it
+		/// Blink phase, also per instance: 0 means the next blinking tick shows the colour, 1 means it
 		/// shows the off colour. OnLoad resets it to 0.
 		/// </summary>
-		private static int indexOfLedState = 0;
+		private int indexOfLedState = 0;
 
 		private delegate void DelHistoryChanged(object sender, EventArgs e);
 		private delegate void DelUpdateView(object sender, EventArgs e);
@@ -362,7 +361,7 @@ namespace Logical5242Family
 		{
 			// The whole scene is composed in an off-screen buffer and then copied out, so a partly
 			// drawn diagram is never shown. The buffer is disposed at the end of each paint.
-			BufferedGraphics backBuffer = BufferedGraphicsManager.Current.Allocate(CreateGraphics(),DisplayRectangle);
+			BufferedGraphics backBuffer = BufferedGraphicsManager.Current.Allocate(e.Graphics,DisplayRectangle);
 
 			backBuffer.Graphics.FillRectangle(BackBrush, DisplayRectangle);
 			
@@ -378,8 +377,6 @@ namespace Logical5242Family
 			DrawRetiming(g,3);
 			DrawRetiming(g,4);
 
-			backBuffer.Render();
-			
 			// Draw now all display information
 			backBuffer.Render(e.Graphics);
 			

@@ -118,5 +118,11 @@ namespace CYMETRA.Tests
             Assert.True(mib.SendInventory(type, "1;2").HasError());
             Assert.Single(comm.Sent);
         }
+
+        [Fact]
+        public void TwoOpenViewsEachShowTheirOwnDevicesLed()
+        {
+            Assert.Equal(TwoViews.RedThenGreen, TwoViews.Leds(client => new Torvalix5242PlugIn(client)));
+        }
     }
 }
