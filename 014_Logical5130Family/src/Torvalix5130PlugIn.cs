@@ -190,7 +190,7 @@ namespace Logical5130Family
 		public override bool BringToFront()
 		{
 			// Checkf form is not null
-			if (form != null)
+			if (form != null && !form.IsDisposed)
 			{
 				// Bring to font the form
 				form.BringToFront();

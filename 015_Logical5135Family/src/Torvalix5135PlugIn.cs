@@ -138,8 +138,8 @@ namespace Logical5135Family
 		/// <returns>success</returns>
 		public override bool BringToFront()
 		{
-			// Returns false until Open has created a form, so callers can tell nothing was shown.
-			if (this.form != null)
+			// Returns false while no undisposed form is open, so callers can tell nothing was shown.
+			if (this.form != null && !this.form.IsDisposed)
 			{
 				this.form.BringToFront();
 				return true;

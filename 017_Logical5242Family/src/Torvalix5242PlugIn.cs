@@ -145,7 +145,7 @@ namespace Logical5242Family
         /// -----------------------------------------------------------------------------
         public override bool BringToFront()
         {
-            if (form != null) 
+            if (form != null && !form.IsDisposed) 
             { 
                 form.BringToFront();
                 return true;
@@ -320,9 +320,9 @@ namespace Logical5242Family
             {
                 if (disposing)
                 {
-                    // The wait handles are closed only on an explicit Dispose, and nothing here
-                    // stops a running thread, so Stop has to come first, or the thread uses closed
-                    // handles.
+                    // The wait handles are closed only on an explicit Dispose, once the polling
+                    // thread has been stopped.
+                    Stop();
                     pollingStarted.Close();
                     eventStopPolling.Close();
                     pollingStopped.Close();
@@ -389,6 +389,7 @@ namespace Logical5242Family
                 {
                     AddDebugLog("Timeout when trying to stop Polling thread (aborting...)", System.Environment.StackTrace);
                     pollingThread.Abort();
+                    IsPollingStarted = false;
                 }
             }
 
@@ -510,12 +511,12 @@ namespace Logical5242Family
 
             // Signalling pollingStopped here is what lets Stop return without aborting the thread;
             // if this thread exits without reaching this line, Stop runs into its timeout.
-            pollingStopped.Set();
             pollingStarted.Reset();
             Console.WriteLine("Thread Polling Stopped...");
-            // The flag is cleared last, so until this line Start still returns true without
-            // starting a new thread.
+            // The flag is cleared before pollingStopped is signalled, so a Start that follows a
+            // returned Stop starts a new thread.
             IsPollingStarted = false;
+            pollingStopped.Set();
         }
 
         #endregion Private Functions

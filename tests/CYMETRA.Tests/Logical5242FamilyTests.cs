@@ -124,5 +124,11 @@ namespace CYMETRA.Tests
         {
             Assert.Equal(TwoViews.RedThenGreen, TwoViews.Leds(client => new Torvalix5242PlugIn(client)));
         }
+
+        [Fact]
+        public void PollingStartsAgainAfterAStopThatHadToAbortIt()
+        {
+            Assert.True(HoldingComm.PollsAgainAfterAnAbortedStop(comm => new RTC5242Mib(new Model5242(null), comm, eUserMode.Standard, null)));
+        }
     }
 }
