@@ -185,7 +185,7 @@ namespace Terminal
 
                     // Only the first bracket pair is used. "CMD[0]" with session 12 becomes
                     // "CMD[12]".
-                    if (index1 != -1 && index2 != -1 && index2 > index1)
+                    if (index1 != -1 && index2 != -1 && index2 > index1 && this.mib != null)
                     {
                         StringBuilder sb = new StringBuilder();
                         sb.Append(cmd.Substring(0, index1 + 1));
@@ -375,7 +375,7 @@ namespace Terminal
                 // message.
                 using (StreamWriter sw = File.CreateText(filename))
                 {
-                    sw.WriteLine(Utilities.Format("Terminal History of {0}", mib.GetSupportedFamilyString()));
+                    sw.WriteLine(Utilities.Format("Terminal History of {0}", mib != null ? mib.GetSupportedFamilyString() : equipmentName));
                     sw.WriteLine("Save Date : {0}", DateTime.Now.ToLocalTime());
                     sw.WriteLine("---------------------------------------------------------");
 

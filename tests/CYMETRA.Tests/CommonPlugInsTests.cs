@@ -108,6 +108,12 @@ namespace CYMETRA.Tests
             command.Text = "NOT_A_COMMAND;";
             keyDown.Invoke(terminal, new object[] { command, new KeyEventArgs(Keys.Enter) });
             Assert.Contains("NOT_A_COMMAND;", answers.Text);
+
+            // With no mib the connection stays, and a command holding a session id is still sent.
+            terminal.UpdateMib(null);
+            command.Text = "STATUS[0];";
+            keyDown.Invoke(terminal, new object[] { command, new KeyEventArgs(Keys.Enter) });
+            Assert.Contains("STATUS[0];", answers.Text);
             terminal.Close();
         }
 
