@@ -34,7 +34,7 @@ namespace ClockSettings
             this.buttonRefresh = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.textBoxStatus = new System.Windows.Forms.Label();
+            this.labelStatus = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.textBoxClocId = new System.Windows.Forms.TextBox();
             this.buttonSet = new System.Windows.Forms.Button();
@@ -100,18 +100,18 @@ namespace ClockSettings
             this.label2.TabIndex = 59;
             this.label2.Text = "Measure Status :";
             // 
-            // textBoxStatus
+            // labelStatus
             // 
-            this.textBoxStatus.AutoSize = true;
-            this.textBoxStatus.BackColor = System.Drawing.Color.Transparent;
-            this.textBoxStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxStatus.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.textBoxStatus.Location = new System.Drawing.Point(167, 104);
-            this.textBoxStatus.Name = "textBoxStatus";
-            this.textBoxStatus.Size = new System.Drawing.Size(88, 17);
-            this.textBoxStatus.TabIndex = 60;
-            this.textBoxStatus.Text = "UNKNOWN";
-            this.textBoxStatus.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.labelStatus.AutoSize = true;
+            this.labelStatus.BackColor = System.Drawing.Color.Transparent;
+            this.labelStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelStatus.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.labelStatus.Location = new System.Drawing.Point(167, 104);
+            this.labelStatus.Name = "labelStatus";
+            this.labelStatus.Size = new System.Drawing.Size(88, 17);
+            this.labelStatus.TabIndex = 60;
+            this.labelStatus.Text = "UNKNOWN";
+            this.labelStatus.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // label3
             // 
@@ -177,7 +177,7 @@ namespace ClockSettings
             this.Controls.Add(this.buttonSet);
             this.Controls.Add(this.textBoxClocId);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.textBoxStatus);
+            this.Controls.Add(this.labelStatus);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.buttonRefresh);
@@ -207,7 +207,7 @@ namespace ClockSettings
         private System.Windows.Forms.Button buttonRefresh;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label textBoxStatus;
+        private System.Windows.Forms.Label labelStatus;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox textBoxClocId;
         private System.Windows.Forms.Button buttonSet;

@@ -139,12 +139,12 @@ namespace ClockSettings
             {
                 string measureStatus = values[2].Trim();
 
-                this.textBoxStatus.Text = measureStatus;
+                this.labelStatus.Text = measureStatus;
 
                 if (measureStatus.Equals("ENABLED") == true)
                 {
                     this.buttonOK.Text = "STOP MEASURE";
-                    this.textBoxStatus.ForeColor = Color.LightGreen;
+                    this.labelStatus.ForeColor = Color.LightGreen;
 
                     //get the current data rate only when measure enable
                     values = m_CommandInterface.GetValues("SYSLOG_MONITORING_DATA_PERIOD");
@@ -160,20 +160,20 @@ namespace ClockSettings
                 else if (measureStatus.Equals("DISABLED") == true)
                 {
                     this.buttonOK.Text = "START MEASURE";
-                    this.textBoxStatus.ForeColor = Color.Red;
+                    this.labelStatus.ForeColor = Color.Red;
                 }
                 else
                 {
-                    this.textBoxStatus.Text = "UNKNOWN";
-                    this.textBoxStatus.ForeColor = Color.Black;
+                    this.labelStatus.Text = "UNKNOWN";
+                    this.labelStatus.ForeColor = Color.Black;
                 }
             }
             else
             {
                 // The button text is not reset here, so the next click repeats the last known
                 // action.
-                this.textBoxStatus.Text = "UNKNOWN";
-                this.textBoxStatus.ForeColor = Color.Black;
+                this.labelStatus.Text = "UNKNOWN";
+                this.labelStatus.ForeColor = Color.Black;
             }
         }
     }
