@@ -36,7 +36,7 @@ namespace ClockSettings
             this.label2 = new System.Windows.Forms.Label();
             this.labelStatus = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.textBoxClocId = new System.Windows.Forms.TextBox();
+            this.textBoxClockId = new System.Windows.Forms.TextBox();
             this.buttonSet = new System.Windows.Forms.Button();
             this.numericUpDownRate = new CustomNumericUpDown();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownRate)).BeginInit();
@@ -123,12 +123,12 @@ namespace ClockSettings
             this.label3.TabIndex = 61;
             this.label3.Text = "Clock ID :";
             // 
-            // textBoxClocId
+            // textBoxClockId
             // 
-            this.textBoxClocId.Location = new System.Drawing.Point(167, 36);
-            this.textBoxClocId.Name = "textBoxClocId";
-            this.textBoxClocId.Size = new System.Drawing.Size(149, 20);
-            this.textBoxClocId.TabIndex = 62;
+            this.textBoxClockId.Location = new System.Drawing.Point(167, 36);
+            this.textBoxClockId.Name = "textBoxClockId";
+            this.textBoxClockId.Size = new System.Drawing.Size(149, 20);
+            this.textBoxClockId.TabIndex = 62;
             // 
             // buttonSet
             // 
@@ -175,7 +175,7 @@ namespace ClockSettings
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(156)))), ((int)(((byte)(186)))), ((int)(((byte)(206)))));
             this.ClientSize = new System.Drawing.Size(456, 184);
             this.Controls.Add(this.buttonSet);
-            this.Controls.Add(this.textBoxClocId);
+            this.Controls.Add(this.textBoxClockId);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.labelStatus);
             this.Controls.Add(this.label2);
@@ -209,7 +209,7 @@ namespace ClockSettings
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label labelStatus;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.TextBox textBoxClocId;
+        private System.Windows.Forms.TextBox textBoxClockId;
         private System.Windows.Forms.Button buttonSet;
     }
 }

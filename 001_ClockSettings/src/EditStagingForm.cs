@@ -17,7 +17,7 @@ namespace ClockSettings
             m_CommandInterface = cmdInterface;
             // The passed-in name is shown only until OnLoad runs refresh. Refresh replaces it with
             // the unit's CESIUM_CLOCK_ID when the unit returns a non-empty value.
-            textBoxClocId.Text = clockName;
+            textBoxClockId.Text = clockName;
 
             //apply application color to buttons
             foreach (Control ctrl in Controls)
@@ -102,7 +102,7 @@ namespace ClockSettings
 
         private void buttonSet_Click(object sender, EventArgs e)
         {
-            string strVal = this.textBoxClocId.Text.Trim();
+            string strVal = this.textBoxClockId.Text.Trim();
 
             if (m_CommandInterface.SetValues("CESIUM_CLOCK_ID=" + strVal) == true)
             {
@@ -128,7 +128,7 @@ namespace ClockSettings
             // An empty ID from the unit leaves the text box unchanged.
             if ((values.Length > 1) && (values[1].Length > 0))
             {
-                this.textBoxClocId.Text = values[1];
+                this.textBoxClockId.Text = values[1];
             }
 
             //Get the measure status

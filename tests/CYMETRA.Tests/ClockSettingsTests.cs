@@ -420,7 +420,7 @@ namespace CYMETRA.Tests
                 Assert.Equal("0,ENABLED", clock.Values["SYSLOG_MONITORING_DATA_PERIOD"]);
                 Assert.Equal("START MEASURE", start.Text);
 
-                staging.Controls.Find("textBoxClocId", true).Single().Text = " CLK-9 ";
+                staging.Controls.Find("textBoxClockId", true).Single().Text = " CLK-9 ";
                 Click(staging, "buttonSet_Click");
                 Assert.Equal("CLK-9", clock.Values["CESIUM_CLOCK_ID"]);
 
