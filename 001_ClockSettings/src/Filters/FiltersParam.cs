@@ -408,7 +408,7 @@ namespace ClockSettings.Filters
          // counts its 4 header bytes plus its coefficient size (memorySize_B).
          while( firstCoeffIdx < filters.Count)
          {
-            FiltersContainingPage      ontePage = new FiltersContainingPage(pageIndex);
+            FiltersContainingPage      onePage = new FiltersContainingPage(pageIndex);
             for( int iFilterIdx = firstCoeffIdx; iFilterIdx < filters.Count; iFilterIdx++ )
             {
                // For example, filters of 300 and 300 bytes give a total of 600, which exceeds 512,
@@ -416,7 +416,7 @@ namespace ClockSettings.Filters
                filterTotalSize += filters[iFilterIdx].memorySize_B + 4;
                if( filterTotalSize <= 512 )
                {
-                  ontePage.Filters.Add( filters[iFilterIdx] );
+                  onePage.Filters.Add( filters[iFilterIdx] );
                }
                else
                {
@@ -442,8 +442,8 @@ namespace ClockSettings.Filters
 
             // firstCoeffIdx counts filters, not coefficients, so this advances past the filters
             // that were placed.
-            firstCoeffIdx += ontePage.Filters.Count;
-            mPage.Add( ontePage );
+            firstCoeffIdx += onePage.Filters.Count;
+            mPage.Add( onePage );
 
          }
 
