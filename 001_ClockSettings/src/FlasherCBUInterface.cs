@@ -400,14 +400,14 @@ namespace ClockSettings
         {
             byte[] value;
             value = ByteConvert.UInt64ToBytes(val, addToDataInBigEndian);
-            int sizememe = (value.Length / 2);
-            byte[] MSB = new byte[sizememe];
-            byte[] LSB = new byte[sizememe];
+            int halfSize = (value.Length / 2);
+            byte[] MSB = new byte[halfSize];
+            byte[] LSB = new byte[halfSize];
             AddPadding(ref data, value.Length);
-            for (int i = 0; i < sizememe; i++)
+            for (int i = 0; i < halfSize; i++)
             {
                 LSB[i] = value[i];
-                MSB[i] = value[i + sizememe];
+                MSB[i] = value[i + halfSize];
             }
             Array.Reverse(LSB);
             Array.Reverse(MSB);
