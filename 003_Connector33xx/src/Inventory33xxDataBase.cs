@@ -414,11 +414,11 @@ namespace Connector33xx
 		/// <summary>
 		/// Store the specified value for the specified filed for the card in the Internal DB
 		/// </summary>
-		/// <param name="pfiedName"></param>
+		/// <param name="pFieldName"></param>
 		/// <param name="pValue"></param>
 		/// <param name="pCard"></param>
 		/// <returns></returns>
-		public bool SetInventory(string pfiedName, string pValue, eInventory pCard, ref List<string> rError)
+		public bool SetInventory(string pFieldName, string pValue, eInventory pCard, ref List<string> rError)
         {
             // Retrieve the inventory Model corresponding
             Dictionary<string, string> dic_Ret = GetInventoryModel(pCard);
@@ -431,14 +431,14 @@ namespace Connector33xx
 
             // Unlike the bulk overload, this stores the value as given, so an empty string stays
             // empty and does not become "NA". No other field is reset.
-            if (dic_Ret.ContainsKey(pfiedName))
+            if (dic_Ret.ContainsKey(pFieldName))
             {
-                dic_Ret[pfiedName] = pValue;
+                dic_Ret[pFieldName] = pValue;
             }
             else
             {
 				// field Name is not defined for the card
-				rError.Add(string.Format("the key {1} is not defined for the {0} Inventory from the Inventory33xxDataBase", pCard, pfiedName));
+				rError.Add(string.Format("the key {1} is not defined for the {0} Inventory from the Inventory33xxDataBase", pCard, pFieldName));
 			}
 
             // This returns true even if the field name was rejected; check rError to tell the two
