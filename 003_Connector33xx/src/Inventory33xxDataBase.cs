@@ -374,10 +374,10 @@ namespace Connector33xx
 		public bool SetInventory(Dictionary<string, string> pInventory, eInventory pCard, List<string> rError)
         {
             // Retrieve the inventory Model corresponding
-            Dictionary<string, string> dic_Ret = GetInventoryModel(pCard);
+            Dictionary<string, string> dic = GetInventoryModel(pCard);
 
             // A null model means the card type has no case in GetInventoryModel.
-            if (dic_Ret == null)
+            if (dic == null)
             {
                 rError.Add((string.Format("Class Inventories has no member for the Card: {0}", pCard.ToString())));
                 return false;
@@ -390,13 +390,13 @@ namespace Connector33xx
             foreach(string s in pInventory.Keys)
             {
                 // check if the fieldName exist in the Inventory DataBase
-                if(dic_Ret.ContainsKey(s))
+                if(dic.ContainsKey(s))
                 {
                     // An empty incoming value is stored as "NA". This keeps a field the caller
                     // supplied empty apart from one it did not supply, which Clear left as an
                     // empty string. A null value is not equal to string.Empty, so it is stored as
                     // null.
-                    dic_Ret[s] = pInventory[s] == string.Empty ? "NA" : pInventory[s];
+                    dic[s] = pInventory[s] == string.Empty ? "NA" : pInventory[s];
                 }
                 else
                 {
@@ -421,9 +421,9 @@ namespace Connector33xx
 		public bool SetInventory(string pFieldName, string pValue, eInventory pCard, ref List<string> rError)
         {
             // Retrieve the inventory Model corresponding
-            Dictionary<string, string> dic_Ret = GetInventoryModel(pCard);
+            Dictionary<string, string> dic = GetInventoryModel(pCard);
 
-            if (dic_Ret == null)
+            if (dic == null)
             {
                 rError.Add((string.Format("Class Inventories has no member for the Card: {0}", pCard.ToString())));
                 return false;
@@ -431,9 +431,9 @@ namespace Connector33xx
 
             // Unlike the bulk overload, this stores the value as given, so an empty string stays
             // empty and does not become "NA". No other field is reset.
-            if (dic_Ret.ContainsKey(pFieldName))
+            if (dic.ContainsKey(pFieldName))
             {
-                dic_Ret[pFieldName] = pValue;
+                dic[pFieldName] = pValue;
             }
             else
             {
