@@ -165,8 +165,8 @@ namespace Connector33xx
               
                  if( clockIdTmp.Length > 1)
                  {
-                     int  afterCmadePos= receivedFrm.IndexOf(";");
-                     receivedFrm = receivedFrm.Insert(afterCmadePos,","+ clockIdTmp[1]  );  
+                     int  afterCommandPos= receivedFrm.IndexOf(";");
+                     receivedFrm = receivedFrm.Insert(afterCommandPos,","+ clockIdTmp[1]  );  
                  }
             }
             elements = Inventory33xxDecoder.DecodeInventoryAnswer(receivedFrm, pCard, rError);
