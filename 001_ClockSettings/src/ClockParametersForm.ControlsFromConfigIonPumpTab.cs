@@ -150,7 +150,7 @@ namespace ClockSettings
             }
 
             textBoxOpticalPowerDelay.Text = mClockFactory.clockConfig.OpticalPower.Delay.ToString();
-            textBoxOpticalPowerZkToggleId.Text = mClockFactory.clockConfig.OpticalPower.ZkToggleld.ToString();
+            textBoxOpticalPowerZkToggleId.Text = mClockFactory.clockConfig.OpticalPower.ZkToggleId.ToString();
             // Unlike the threshold above, these assignments have no range check, so a device value
             // outside a control's Minimum and Maximum throws here.
             numericUpDownOpticalPowerDecimation.Value = mClockFactory.clockConfig.OpticalPower.Decimation;

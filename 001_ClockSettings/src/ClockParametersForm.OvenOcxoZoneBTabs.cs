@@ -247,7 +247,7 @@ namespace ClockSettings
             mClockFactory.clockConfig.OpticalPower.Decimation = (byte)numericUpDownOpticalPowerDecimation.Value;
             mClockFactory.clockConfig.OpticalPower.PowerSource = (byte)numericUpDownOpticalPowerPowerSource.Value;
             mClockFactory.clockConfig.OpticalPower.ZkPowerSel = (byte)numericUpDownOpticalZkPowerSel.Value;
-            mClockFactory.clockConfig.OpticalPower.ZkToggleld = HelperControls.ConvertControlTextValue<ushort>(textBoxOpticalPowerZkToggleId.Text, ref errorMessages, labelOpticalPowerZkToggleId.Text, mClockFactory.clockConfig.OpticalPower.ZkToggleld);
+            mClockFactory.clockConfig.OpticalPower.ZkToggleId = HelperControls.ConvertControlTextValue<ushort>(textBoxOpticalPowerZkToggleId.Text, ref errorMessages, labelOpticalPowerZkToggleId.Text, mClockFactory.clockConfig.OpticalPower.ZkToggleId);
             mClockFactory.clockConfig.OpticalPower.SigmaFilterThreshold = (byte)numericUpDownOpticalPowerSigmaFilterThreshold.Value;
             // The checkbox state is copied as is, so it can never add an entry error.
             mClockFactory.clockConfig.OpticalPower.Enable = checkBoxOpticalPowerEnable.Checked;

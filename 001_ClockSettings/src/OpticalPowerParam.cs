@@ -31,7 +31,7 @@ namespace ClockSettings
         private string[] mDfbName;
         private uint mDelay;
         private uint mDacHold;
-        private ushort mZkToggleld;
+        private ushort mZkToggleId;
         private byte mDecimation;
         private byte mSigmaFilterThreshold;
         private byte mPowerSource;
@@ -276,10 +276,10 @@ namespace ClockSettings
         /// The XML file stores this value under the tag "ZkToggleId", so renaming the property must
         /// not change that tag.
         /// </summary>
-        public ushort ZkToggleld
+        public ushort ZkToggleId
         {
-            get { return mZkToggleld; }
-            set { mZkToggleld = value; }
+            get { return mZkToggleId; }
+            set { mZkToggleId = value; }
         }
 
         public uint ToggleRes1
@@ -333,7 +333,7 @@ namespace ClockSettings
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mToggleRes[1], isBigEndian: false);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mPowerSource);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mZkPowerSel);
-                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mZkToggleld, isBigEndian: false);
+                FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mZkToggleId, isBigEndian: false);
                 FlasherCBUInterface.DecodeDataValue(data, ref tOffset, out mToggleRes[2], isBigEndian: false);
 
             // Finishing short of the end of the data is only logged; fields already decoded are
@@ -374,7 +374,7 @@ namespace ClockSettings
             FlasherCBUInterface.AddDataValue(ref listBytes, ToggleRes2, addToDataInBigEndian: false);
             FlasherCBUInterface.AddDataValue(ref listBytes, mPowerSource);
             FlasherCBUInterface.AddDataValue(ref listBytes, mZkPowerSel);
-            FlasherCBUInterface.AddDataValue(ref listBytes, mZkToggleld, addToDataInBigEndian: false);
+            FlasherCBUInterface.AddDataValue(ref listBytes, mZkToggleId, addToDataInBigEndian: false);
             FlasherCBUInterface.AddDataValue(ref listBytes, ToggleRes3, addToDataInBigEndian: false);
             
             FlasherCBUInterface.AddPadding(ref listBytes,4);
@@ -393,7 +393,7 @@ namespace ClockSettings
             mDecimation = 0;
             mPowerSource = 0;
             mZkPowerSel = 0;
-            ZkToggleld = 0;
+            ZkToggleId = 0;
 
             mSigmaFilterThreshold = 0;
             mEnable = 0;
@@ -436,7 +436,7 @@ namespace ClockSettings
             clockFileWriter.WriteFlasherNode("Decimation", Decimation);
             clockFileWriter.WriteFlasherNode("PowerSource", PowerSource);
             clockFileWriter.WriteFlasherNode("ZkPowerSel", ZkPowerSel);
-            clockFileWriter.WriteFlasherNode("ZkToggleId", ZkToggleld);
+            clockFileWriter.WriteFlasherNode("ZkToggleId", ZkToggleId);
             clockFileWriter.WriteFlasherNode("SigmaFilterThreshold", SigmaFilterThreshold);
             clockFileWriter.WriteFlasherNode("Name", mDfbName);
             clockFileWriter.WriteFlasherNode("Kp", mKp, eWriteFormat.FloatDefault);
@@ -478,7 +478,7 @@ namespace ClockSettings
             ClockSettings.XML.XMLHelper.GetAttributeValByNameTag(tNode, "Decimation", "Val0", out mDecimation, pErrorRef);
             ClockSettings.XML.XMLHelper.GetAttributeValByNameTag(tNode, "PowerSource", "Val0", out mPowerSource, pErrorRef);
             ClockSettings.XML.XMLHelper.GetAttributeValByNameTag(tNode, "ZkPowerSel", "Val0", out mZkPowerSel, pErrorRef);
-            ClockSettings.XML.XMLHelper.GetAttributeValByNameTag(tNode, "ZkToggleId", "Val0", out mZkToggleld, pErrorRef);
+            ClockSettings.XML.XMLHelper.GetAttributeValByNameTag(tNode, "ZkToggleId", "Val0", out mZkToggleId, pErrorRef);
             ClockSettings.XML.XMLHelper.GetAttributeValByNameTag(tNode, "SigmaFilterThreshold", "Val0", out mSigmaFilterThreshold, pErrorRef);
             ClockSettings.XML.XMLHelper.GetAttributeValByNameTag(tNode, "Kp", "Val", ref mKp, pErrorRef);
             ClockSettings.XML.XMLHelper.GetAttributeValByNameTag(tNode, "Ki", "Val", ref mKi, pErrorRef);
