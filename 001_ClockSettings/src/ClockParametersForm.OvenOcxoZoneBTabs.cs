@@ -47,33 +47,33 @@ namespace ClockSettings
             mClockFactory.clockConfig.Oven.SetFlux = HelperControls.ConvertControlTextValue<uint>(textBoxOvenSetFlux.Text, ref errorMessages, labelOvenSetFlux.Text, mClockFactory.clockConfig.Oven.SetFlux);
 
             {
-                string t1 = mClockFactory.clockConfig.Oven.OvenYLimHi;
-                string t2 = mClockFactory.clockConfig.Oven.OvenYLimLo;
-                string t3 = mClockFactory.clockConfig.Oven.OvenErrLimHi;
-                string t4 = mClockFactory.clockConfig.Oven.OvenErrLimLo;
-                string t5 = mClockFactory.clockConfig.Oven.FluxYLimHi;
-                string t6 = mClockFactory.clockConfig.Oven.FluxYLimLo;
-                string t7 = mClockFactory.clockConfig.Oven.FluxErrLimHi;
-                string t8 = mClockFactory.clockConfig.Oven.FluxErrLimLo;
-                HelperControls.SetBytesHexaStringIfValid(ref t1, textBoxPiOvenYLimHi.Text, 8, ref errorMessages, "Error at " + labelPiOven.Text + "\\" + labelOvenYLimHi.Text);
-                HelperControls.SetBytesHexaStringIfValid(ref t2, textBoxPiOvenYLimLo.Text, 8, ref errorMessages, "Error at " + labelPiOven.Text + "\\" + labelOvenYLimLo.Text);
-                HelperControls.SetBytesHexaStringIfValid(ref t3, textBoxPiOvenErrLimHi.Text, 8, ref errorMessages, "Error at " + labelPiOven.Text + "\\" + labelOvenErrLimHi.Text);
-                HelperControls.SetBytesHexaStringIfValid(ref t4, textBoxPiOvenErrLimLo.Text, 8, ref errorMessages, "Error at " + labelPiOven.Text + "\\" + labelOvenErrLimLo.Text);
-                HelperControls.SetBytesHexaStringIfValid(ref t5, textBoxPiFluxYLimHi.Text, 8, ref errorMessages, "Error at " + labelPiFlux.Text + "\\" + labelOvenYLimHi.Text);
-                HelperControls.SetBytesHexaStringIfValid(ref t6, textBoxPiFluxYLimLo.Text, 8, ref errorMessages, "Error at " + labelPiFlux.Text + "\\" + labelOvenYLimLo.Text);
-                HelperControls.SetBytesHexaStringIfValid(ref t7, textBoxPiFluxErrLimHi.Text, 8, ref errorMessages, "Error at " + labelPiFlux.Text + "\\" + labelOvenErrLimHi.Text);
-                HelperControls.SetBytesHexaStringIfValid(ref t8, textBoxPiFluxErrLimLo.Text, 8, ref errorMessages, "Error at " + labelPiFlux.Text + "\\" + labelOvenErrLimLo.Text);
+                string ovenYLimHi = mClockFactory.clockConfig.Oven.OvenYLimHi;
+                string ovenYLimLo = mClockFactory.clockConfig.Oven.OvenYLimLo;
+                string ovenErrLimHi = mClockFactory.clockConfig.Oven.OvenErrLimHi;
+                string ovenErrLimLo = mClockFactory.clockConfig.Oven.OvenErrLimLo;
+                string fluxYLimHi = mClockFactory.clockConfig.Oven.FluxYLimHi;
+                string fluxYLimLo = mClockFactory.clockConfig.Oven.FluxYLimLo;
+                string fluxErrLimHi = mClockFactory.clockConfig.Oven.FluxErrLimHi;
+                string fluxErrLimLo = mClockFactory.clockConfig.Oven.FluxErrLimLo;
+                HelperControls.SetBytesHexaStringIfValid(ref ovenYLimHi, textBoxPiOvenYLimHi.Text, 8, ref errorMessages, "Error at " + labelPiOven.Text + "\\" + labelOvenYLimHi.Text);
+                HelperControls.SetBytesHexaStringIfValid(ref ovenYLimLo, textBoxPiOvenYLimLo.Text, 8, ref errorMessages, "Error at " + labelPiOven.Text + "\\" + labelOvenYLimLo.Text);
+                HelperControls.SetBytesHexaStringIfValid(ref ovenErrLimHi, textBoxPiOvenErrLimHi.Text, 8, ref errorMessages, "Error at " + labelPiOven.Text + "\\" + labelOvenErrLimHi.Text);
+                HelperControls.SetBytesHexaStringIfValid(ref ovenErrLimLo, textBoxPiOvenErrLimLo.Text, 8, ref errorMessages, "Error at " + labelPiOven.Text + "\\" + labelOvenErrLimLo.Text);
+                HelperControls.SetBytesHexaStringIfValid(ref fluxYLimHi, textBoxPiFluxYLimHi.Text, 8, ref errorMessages, "Error at " + labelPiFlux.Text + "\\" + labelOvenYLimHi.Text);
+                HelperControls.SetBytesHexaStringIfValid(ref fluxYLimLo, textBoxPiFluxYLimLo.Text, 8, ref errorMessages, "Error at " + labelPiFlux.Text + "\\" + labelOvenYLimLo.Text);
+                HelperControls.SetBytesHexaStringIfValid(ref fluxErrLimHi, textBoxPiFluxErrLimHi.Text, 8, ref errorMessages, "Error at " + labelPiFlux.Text + "\\" + labelOvenErrLimHi.Text);
+                HelperControls.SetBytesHexaStringIfValid(ref fluxErrLimLo, textBoxPiFluxErrLimLo.Text, 8, ref errorMessages, "Error at " + labelPiFlux.Text + "\\" + labelOvenErrLimLo.Text);
 
                 // These write-backs must stay after the helper calls, or the checked values never
                 // reach the config.
-                mClockFactory.clockConfig.Oven.OvenYLimHi = t1;
-                mClockFactory.clockConfig.Oven.OvenYLimLo = t2;
-                mClockFactory.clockConfig.Oven.OvenErrLimHi = t3;
-                mClockFactory.clockConfig.Oven.OvenErrLimLo = t4;
-                mClockFactory.clockConfig.Oven.FluxYLimHi = t5;
-                mClockFactory.clockConfig.Oven.FluxYLimLo = t6;
-                mClockFactory.clockConfig.Oven.FluxErrLimHi = t7;
-                mClockFactory.clockConfig.Oven.FluxErrLimLo = t8;
+                mClockFactory.clockConfig.Oven.OvenYLimHi = ovenYLimHi;
+                mClockFactory.clockConfig.Oven.OvenYLimLo = ovenYLimLo;
+                mClockFactory.clockConfig.Oven.OvenErrLimHi = ovenErrLimHi;
+                mClockFactory.clockConfig.Oven.OvenErrLimLo = ovenErrLimLo;
+                mClockFactory.clockConfig.Oven.FluxYLimHi = fluxYLimHi;
+                mClockFactory.clockConfig.Oven.FluxYLimLo = fluxYLimLo;
+                mClockFactory.clockConfig.Oven.FluxErrLimHi = fluxErrLimHi;
+                mClockFactory.clockConfig.Oven.FluxErrLimLo = fluxErrLimLo;
             }
 
             // AddToLog returning true means errors were present, so the method reports failure.
