@@ -94,11 +94,11 @@ namespace ClockSettings
 	/// </summary>
 	private bool UpdateClockConfigFromTORVALIXControls()
 	{
-		var env = new List<string>();
+		var errorMessages = new List<string>();
 
 		mClockFactory.clockConfig.TORVALIX.WarmUpWait = (bool)checkTORVALIXWarmupWait.Checked;
 		mClockFactory.clockConfig.TORVALIX.EquipmentType =
-			TORVALIXParam.GetEquipementTypeFromComboBox(comboBoxEquipmentType.SelectedIndex, ref env, labelEquipmentType.Text);
+			TORVALIXParam.GetEquipementTypeFromComboBox(comboBoxEquipmentType.SelectedIndex, ref errorMessages, labelEquipmentType.Text);
 		mClockFactory.clockConfig.TORVALIX.PerfFactor1 = HelperControls.ConvertFromWithDefault<short>(textBoxTorvalixPerformanceFactor1.Text, mClockFactory.clockConfig.TORVALIX.PerfFactor1);
 		mClockFactory.clockConfig.TORVALIX.PerfFactor2 = HelperControls.ConvertFromWithDefault<short>(textBoxTorvalixPerformanceFactor2.Text, mClockFactory.clockConfig.TORVALIX.PerfFactor2);
 		mClockFactory.clockConfig.TORVALIX.FirmwareOption = HelperControls.ConvertFromWithDefault<uint>(textBoxTorvalixFirmwareOption.Text, mClockFactory.clockConfig.TORVALIX.FirmwareOption);
@@ -110,7 +110,7 @@ namespace ClockSettings
 		
 		// AddToLog returning true means parse messages were collected, so this method reports
 		// failure and the caller skips connecting.
-		if (AddToLog(env))
+		if (AddToLog(errorMessages))
 		{
 			return false;
 		}
