@@ -366,16 +366,16 @@ namespace ClockSettings.Filters
 
          foreach( XmlNode filterNode in parentFilterNode.ChildNodes )
          {
-            string               error2 = string.Empty;
+            string               filterError = string.Empty;
             FilterHeader         header = new FilterHeader();
             // A filter whose header fails to parse is skipped. Its errors are already in the list.
             if( header.UpdateFromXmlfile( filterNode, ref error ) )
             {
-               FilterDetail         filter = new FilterDetail( header, out error2 );
-               if( error2 != string.Empty )
+               FilterDetail         filter = new FilterDetail( header, out filterError );
+               if( filterError != string.Empty )
                {
-                  error2 = string.Format("Error on {0}: {1}", filterNode.Name, error2);
-                  error.Add(error2);
+                  filterError = string.Format("Error on {0}: {1}", filterNode.Name, filterError);
+                  error.Add(filterError);
                }
                else
                {
