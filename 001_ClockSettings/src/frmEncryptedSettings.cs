@@ -257,76 +257,76 @@ namespace ClockSettings
         var step = 0;
         ReadInventory();
         _bw.ReportProgress((step++ * 100) / numSteps);
-        var result1 = mClockFactory.ReadTORVALIX();
+        var readThroughTorvalix = mClockFactory.ReadTORVALIX();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result= result1 && mClockFactory.ReadRS();
+        var readThroughRs= readThroughTorvalix && mClockFactory.ReadRS();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result0 = result && mClockFactory.ReadClock();
+        var readThroughClock = readThroughRs && mClockFactory.ReadClock();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result2 = result0 && mClockFactory.ReadIonPump();
+        var readThroughIonPump = readThroughClock && mClockFactory.ReadIonPump();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result3 = result2 && mClockFactory.ReadOven();
+        var readThroughOven = readThroughIonPump && mClockFactory.ReadOven();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result4 = result3 && mClockFactory.ReadOCXO();
+        var readThroughOcxo = readThroughOven && mClockFactory.ReadOCXO();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result5 = result4 && mClockFactory.ReadDfbCommon();
+        var readThroughDfbCommon = readThroughOcxo && mClockFactory.ReadDfbCommon();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result6 = result5 && mClockFactory.ReadPDU();
+        var readThroughPdu = readThroughDfbCommon && mClockFactory.ReadPDU();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result7 = result6 && mClockFactory.ReadDfbSpecifics();
+        var readThroughDfbSpecifics = readThroughPdu && mClockFactory.ReadDfbSpecifics();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result8 = result7 && mClockFactory.ReadLockAlgorithm();
+        var readThroughLockAlgorithm = readThroughDfbSpecifics && mClockFactory.ReadLockAlgorithm();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result9 = result8 && mClockFactory.ReadPPS();
+        var readThroughPps = readThroughLockAlgorithm && mClockFactory.ReadPPS();
         _bw.ReportProgress((step++ * 100) / numSteps);
 
-        var result10 = result9 && mClockFactory.ReadMETU();
+        var readThroughMetu = readThroughPps && mClockFactory.ReadMETU();
         _bw.ReportProgress((step++ * 100) / numSteps);
 
-        var result12 = result10 && mClockFactory.ReadRFU();
+        var readThroughRfu = readThroughMetu && mClockFactory.ReadRFU();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result13 = result12 && mClockFactory.ReadSequence();
+        var readThroughSequence = readThroughRfu && mClockFactory.ReadSequence();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result14 = result13 && mClockFactory.ReadZoneB();
+        var readThroughZoneB = readThroughSequence && mClockFactory.ReadZoneB();
         _bw.ReportProgress((step++ * 100) / numSteps);
 
-        var result15 = result14 && mClockFactory.ReadOpticalPower();
+        var readThroughOpticalPower = readThroughZoneB && mClockFactory.ReadOpticalPower();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
         // Scan RF power and battery share one step, so 20 read reports plus the file write make
         // the 21 steps.
-        var result16 = result15 && mClockFactory.ReadScanRFPower() && mClockFactory.ReadBattery();
+        var readThroughBattery = readThroughOpticalPower && mClockFactory.ReadScanRFPower() && mClockFactory.ReadBattery();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result17 = result16 && mClockFactory.ReadLaserLockMeasurement();
+        var readThroughLaserLockMeasurement = readThroughBattery && mClockFactory.ReadLaserLockMeasurement();
         _bw.ReportProgress((step++ * 100) / numSteps);
         
-        var result18 = result17 && mClockFactory.ReadFilters();
+        var allRead = readThroughLaserLockMeasurement && mClockFactory.ReadFilters();
         _bw.ReportProgress((step++ * 100) / numSteps);
 
         mInterfaceConnector.Disconnect();
 
         // Nothing is written to the file if any read failed.
-        if (result18)
+        if (allRead)
         {
           //SAVE ARCHIVE FILE
           var filePath = doWorkEventArgs.Argument as string;
           var file = new ClockFileManager(mClockFactory.clockConfig, filePath);
-          var result19 = file.Write(true);
+          var fileWritten = file.Write(true);
           _bw.ReportProgress((step++ * 100) / numSteps);
-          if (result19)
+          if (fileWritten)
           {
             doWorkEventArgs.Result = "OK";
           }
