@@ -197,7 +197,7 @@ namespace ClockSettings
                     UpdateAllControlsFromClockConfig(true);
                     // The file must carry exactly version 3.48; a mismatch is reported as an
                     // error.
-                    if(mClockFactory.clockConfig.APPInfo.XMLVersion == 3.48f)
+                    if(mClockFactory.clockConfig.APPInfo.XMLVersion == XMLConstants.CurrentVersion)
                     {
                         MessageBox.Show("Settings file successfully read", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         UpdateProgress(0,
@@ -205,7 +205,7 @@ namespace ClockSettings
                     }
                     else
                     {
-                        lErrorMessage = "Version mismatch. You are using  CYMETRA " + 3.48f.ToString("0.00") + " to read a file writen with " + mClockFactory.clockConfig.APPInfo.StrXMLVersion + " version. Please choose the corresponding CYMETRA";
+                        lErrorMessage = "Version mismatch. You are using  CYMETRA " + XMLConstants.CurrentVersion.ToString("0.00") + " to read a file writen with " + mClockFactory.clockConfig.APPInfo.StrXMLVersion + " version. Please choose the corresponding CYMETRA";
                         MessageBox.Show(lErrorMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     
@@ -258,9 +258,9 @@ namespace ClockSettings
                     {
                         // The file has already been written when the version is checked, so a
                         // mismatch only adds a warning and the file is kept.
-                        if (mClockFactory.clockConfig.APPInfo.XMLVersion != 3.48f)
+                        if (mClockFactory.clockConfig.APPInfo.XMLVersion != XMLConstants.CurrentVersion)
                         {
-                            lErrorMessage = "Version mismatch. You are using  CYMETRA version " + 3.48f.ToString("0.00") +
+                            lErrorMessage = "Version mismatch. You are using  CYMETRA version " + XMLConstants.CurrentVersion.ToString("0.00") +
                                 " to write a file compatible with the version " + mClockFactory.clockConfig.APPInfo.StrXMLVersion + ". The customer will not be able to import this file unless CYMETRA is updated.";
 
                             MessageBox.Show(lErrorMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -45,7 +45,7 @@ namespace ClockSettings
 		var writtingXmlFileVersion = mClockFactory.clockConfig.TORVALIX.WrittingFileVersion;
 		// Compared with exact float equality, so the file version must be exactly this value to
 		// skip the prompt.
-		const float supportedVersion = 3.48f;
+		const float supportedVersion = XMLConstants.CurrentVersion;
 
 		if (supportedVersion != writtingXmlFileVersion)
 		{

@@ -123,7 +123,7 @@ namespace ClockSettings
                 if (tVersion == 0)
                     tVersion = mCBUFileVersion;
                 if (tVersion == 0)
-                    tVersion = 3.48f;
+                    tVersion = XMLConstants.CurrentVersion;
                 return tVersion;
             }
         }

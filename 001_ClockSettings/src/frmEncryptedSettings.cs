@@ -156,7 +156,7 @@ namespace ClockSettings
           {
 
             // Only file version 3.48 enables Configure. Any other version keeps it disabled.
-            if(mClockFactory.clockConfig.APPInfo.XMLVersion == 3.48f)
+            if(mClockFactory.clockConfig.APPInfo.XMLVersion == XMLConstants.CurrentVersion)
             {
               btnConfigure.Enabled = true;
               MessageBox.Show("Settings file read successfully", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -164,7 +164,7 @@ namespace ClockSettings
             else
             {
               btnConfigure.Enabled = false;
-              error = "Mismatch between the file version (" + mClockFactory.clockConfig.APPInfo.StrXMLVersion + ") and current CYMETRA compatible version (" + 3.48f.ToString("0.00") + "). The CYMETRA have to be updated";
+              error = "Mismatch between the file version (" + mClockFactory.clockConfig.APPInfo.StrXMLVersion + ") and current CYMETRA compatible version (" + XMLConstants.CurrentVersion.ToString("0.00") + "). The CYMETRA have to be updated";
               MessageBox.Show(error, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
               return;
             }
