@@ -57,7 +57,7 @@ namespace ClockSettings
         /// </summary>
         public bool Write(int pageOffset, byte[] data)
         {
-            if (data.Length > 512)
+            if (data.Length > ClockConfigConstants.maxPageSize_B)
             {
                 MessageBox.Show(String.Format("The writing content is bigger than 64 bytes. The page number {0} can't contain it", pageOffset));
                 return false;

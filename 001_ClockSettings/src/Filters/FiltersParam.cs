@@ -273,7 +273,7 @@ namespace ClockSettings.Filters
                error = string.Format("Error in OnepageFilters.UpdateFromData about page {0} and the Filter {1}: {2}"+Environment.NewLine+"The loading will continue on the the next page", mPageId, mFilters.Count, error );
                return false;
             }
-            filterIdx = newFilter.UpdateCoefficientsFromData( data, filterIdx+4 );
+            filterIdx = newFilter.UpdateCoefficientsFromData( data, filterIdx+ClockConfigConstants.headerSize_B );
 
             mFilters.Add( newFilter );
          }
@@ -299,9 +299,9 @@ namespace ClockSettings.Filters
          }
 
          // fill the rest of the page with ones
-         for( int i = data.Count; i < 512; i++ )
+         for( int i = data.Count; i < ClockConfigConstants.maxPageSize_B; i++ )
          {
-            data.Add( 0xFF );
+            data.Add( ClockConfigConstants.memoryNullValue );
          }
 
          return data.ToArray();
@@ -413,8 +413,8 @@ namespace ClockSettings.Filters
             {
                // For example, filters of 300 and 300 bytes give a total of 600, which exceeds 512,
                // so the second filter starts a new page.
-               filterTotalSize += filters[iFilterIdx].memorySize_B + 4;
-               if( filterTotalSize <= 512 )
+               filterTotalSize += filters[iFilterIdx].memorySize_B + ClockConfigConstants.headerSize_B;
+               if( filterTotalSize <= ClockConfigConstants.maxPageSize_B )
                {
                   onePage.Filters.Add( filters[iFilterIdx] );
                }
