@@ -96,7 +96,7 @@ namespace ClockSettings
 	{
 		var errorMessages = new List<string>();
 
-		mClockFactory.clockConfig.TORVALIX.WarmUpWait = (bool)checkTORVALIXWarmupWait.Checked;
+		mClockFactory.clockConfig.TORVALIX.WarmUpWait = checkTORVALIXWarmupWait.Checked;
 		mClockFactory.clockConfig.TORVALIX.EquipmentType =
 			TORVALIXParam.GetEquipementTypeFromComboBox(comboBoxEquipmentType.SelectedIndex, ref errorMessages, labelEquipmentType.Text);
 		mClockFactory.clockConfig.TORVALIX.PerfFactor1 = HelperControls.ConvertFromWithDefault<short>(textBoxTorvalixPerformanceFactor1.Text, mClockFactory.clockConfig.TORVALIX.PerfFactor1);

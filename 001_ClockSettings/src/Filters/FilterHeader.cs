@@ -110,7 +110,7 @@ namespace ClockSettings.Filters
             if (coeffNumber > ClockConfigConstants.FilterMaxCoefficients || coeffNumber == 0)
             {
                 error = string.Format("The coefficients number of {0} is unexpected. The value should be between {1} and {2}",
-                    this.coeffNumber, (byte)(1), ClockConfigConstants.FilterMaxCoefficients);
+                    this.coeffNumber, 1, ClockConfigConstants.FilterMaxCoefficients);
                 return false;
             }
             return true;

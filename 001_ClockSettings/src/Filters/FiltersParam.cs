@@ -213,8 +213,8 @@ namespace ClockSettings.Filters
                sum += valueFloat;
             }
 
-            float                bounderyInf = (float)(0.99);
-            float                bounderySup = (float)(1.01);
+            float                bounderyInf = 0.99f;
+            float                bounderySup = 1.01f;
             
             if( sum < bounderyInf || sum > bounderySup )
             {
