@@ -389,16 +389,16 @@ namespace Download
             }
             this.UpdateDownloadStatus(eDownloadStep.DOWNLOAD_FINISH, "Finishing Download...", 100, false, true);
             this.UpdateDownloadStatus(eDownloadStep.DOWNLOAD_FINISH, "Download finished", 100, true, false);
-            int num = this.mib.Model.Inventory.GetListOfInfoName().IndexOf("Firmware Version");
-            if (num != -1)
+            int firmwareVersionIndex = this.mib.Model.Inventory.GetListOfInfoName().IndexOf("Firmware Version");
+            if (firmwareVersionIndex != -1)
             {
-                var firmwareVersion = this.mib.Model.Inventory.GetListOfInfo()[num];
-                double num2 = 0.0;
+                var firmwareVersion = this.mib.Model.Inventory.GetListOfInfo()[firmwareVersionIndex];
+                double version = 0.0;
 
                 // Equipment reporting a firmware version below 1.02 has to be powered off to start
                 // the new firmware. A version that cannot be converted to a number skips the
                 // message.
-                if (MibConvert.ConvertToDouble(firmwareVersion, out num2) && (num2 < 1.02))
+                if (MibConvert.ConvertToDouble(firmwareVersion, out version) && (version < 1.02))
                 {
                     displayMsg("Please switch off the equipment in order to restart with the new firmware !");
                 }
@@ -414,31 +414,31 @@ namespace Download
             // Clock settings are read from flash in 0x100-byte packets starting here. Packet n is
             // at 0x180000 + n * 0x100 whether or not it is read, so the address must advance on
             // skipped packets too.
-            int num3 = 0x180000;
+            int flashAddress = 0x180000;
             this.reader.ProducerClock.Clear();
-            int num4 = 0;
+            int packetsRead = 0;
             for (int packetNum = 0; packetNum < 0x200; packetNum++)
             {
                 // Only packets 0-9 and 0x100-0x127 are read: 10 + 40 = 50 packets. The other
                 // packets are skipped.
                 if (((packetNum >= 10) && (packetNum < 0x100)) || ((packetNum >= 0x128) && (packetNum < 0x200)))
                 {
-                    num3 += 0x100;
+                    flashAddress += 0x100;
                 }
                 else
                 {
-                    Console.WriteLine($"Reading Flash at address {num3}...");
-                    if (this.mib.ReadFlash(num3, out data).HasError())
+                    Console.WriteLine($"Reading Flash at address {flashAddress}...");
+                    if (this.mib.ReadFlash(flashAddress, out data).HasError())
                     {
                         return false;
                     }
                     this.reader.ProducerClock.SetDataForPacket(data, packetNum);
-                    num3 += 0x100;
-                    num4++;
+                    flashAddress += 0x100;
+                    packetsRead++;
                     // The divisor 50 is the number of packets actually read, so progress goes from
                     // 10 to 20. After 25 reads it shows 10 + 10 * 0.5 = 15. Change this divisor if
                     // the read ranges above change.
-                    double num6 = ((double)num4) / 50.0;
+                    double num6 = ((double)packetsRead) / 50.0;
                     int progress = (int)(analysisByte + (10.0 * num6));
                     this.UpdateDownloadStatus(eDownloadStep.RD_CLOCK_SETTING, msg, progress, true, false);
                 }
@@ -504,16 +504,16 @@ namespace Download
             // packet 4 followed by padding.
             for (int packetNum = 0; packetNum < xxb.NbPacket; packetNum += 2)
             {
-                byte[] buffer2 = new byte[0x200];
+                byte[] page = new byte[0x200];
                 for (int index = 0; index < 0x100; index++)
                 {
-                    buffer2[index] = xxb.DataForPacket(packetNum)[index];
+                    page[index] = xxb.DataForPacket(packetNum)[index];
                 }
                 if ((packetNum + 1) < xxb.NbPacket)
                 {
                     for (int j = 0; j < 0x100; j++)
                     {
-                        buffer2[j + 0x100] = xxb.DataForPacket(packetNum + 1)[j];
+                        page[j + 0x100] = xxb.DataForPacket(packetNum + 1)[j];
                     }
                 }
                 else
@@ -522,17 +522,17 @@ namespace Download
                     // 0xFF.
                     for (int k = 0; k < 0x100; k++)
                     {
-                        buffer2[k + 0x100] = 0xff;
+                        page[k + 0x100] = 0xff;
                     }
                 }
-                eDownloadError error = this.SendPage(buffer2);
+                eDownloadError error = this.SendPage(page);
                 // Counts whole 512-byte pages, padding included, so after the last page this can
                 // be up to 256 bytes more than the firmware size.
                 this.nbOfFirmwareBytesSend += 0x200;
-                double num5 = ((double)packetNum) / ((double)xxb.NbPacket);
+                double packetFraction = ((double)packetNum) / ((double)xxb.NbPacket);
                 // Each firmware type gets a 20-point band that starts at percentStart. With 100
                 // packets, packet 50 of a DSP load shows 40 + 20 * 0.5 = 50.
-                progress = (int)(percentStart + (20.0 * num5));
+                progress = (int)(percentStart + (20.0 * packetFraction));
                 // A timeout aborts the whole download. A request to reflash all restarts from the
                 // first packet; every other result lets the loop go on to the next page.
                 switch (error)
@@ -573,18 +573,18 @@ namespace Download
             // Frame layout: 0x55, then the 512 page bytes, then one XOR checksum of the page
             // bytes, 1 + 512 + 1 = 514 bytes. The page must be exactly 512 bytes to fill this
             // frame.
-            byte[] buffer2 = new byte[514];
-            buffer2[0] = 0x55;
+            byte[] frame = new byte[514];
+            frame[0] = 0x55;
             for (index = 0; index < data.Length; index++)
             {
-                buffer2[index + 1] = data[index];
+                frame[index + 1] = data[index];
             }
-            byte num2 = 0;
+            byte checksum = 0;
             for (index = 0; index < data.Length; index++)
             {
-                num2 = (byte)(num2 ^ data[index]);
+                checksum = (byte)(checksum ^ data[index]);
             }
-            buffer2[513] = num2;
+            frame[513] = checksum;
             // The device answers a page with a single status byte, which AnalyzeByteDWNLD stores
             // in receivedData.
             this.nbOfDataToReceived = 1;
@@ -592,7 +592,7 @@ namespace Download
             // complete this wait.
             this.dataReceived.Reset();
             this.receivedData.Clear();
-            if (!this.com.Write(buffer2, 0, buffer2.Length))
+            if (!this.com.Write(frame, 0, frame.Length))
             {
                 return eDownloadError.SEND_PAGE_TIMEOUT;
             }
