@@ -438,8 +438,7 @@ namespace Download
                     // The divisor 50 is the number of packets actually read, so progress goes from
                     // 10 to 20. After 25 reads it shows 10 + 10 * 0.5 = 15. Change this divisor if
                     // the read ranges above change.
-                    double num6 = ((double)packetsRead) / 50.0;
-                    int progress = (int)(analysisByte + (10.0 * num6));
+                    int progress = (int)(analysisByte + (10.0 * (packetsRead / 50.0)));
                     this.UpdateDownloadStatus(eDownloadStep.RD_CLOCK_SETTING, msg, progress, true, false);
                 }
             }
@@ -529,7 +528,7 @@ namespace Download
                 // Counts whole 512-byte pages, padding included, so after the last page this can
                 // be up to 256 bytes more than the firmware size.
                 this.nbOfFirmwareBytesSend += 0x200;
-                double packetFraction = ((double)packetNum) / ((double)xxb.NbPacket);
+                double packetFraction = ((double)packetNum) / xxb.NbPacket;
                 // Each firmware type gets a 20-point band that starts at percentStart. With 100
                 // packets, packet 50 of a DSP load shows 40 + 20 * 0.5 = 50.
                 progress = (int)(percentStart + (20.0 * packetFraction));

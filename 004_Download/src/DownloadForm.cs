@@ -643,7 +643,7 @@ namespace Download
           // The ratio is taken in double and truncated to int, e.g. 1500 of 4000 bytes gives
           // 0.375, which becomes 37. When the size is 0 or negative the percentage stays 0 rather
           // than dividing by zero.
-          percent = (double)downloader.CurrentSizeDownloaded / (double)totallBytesToDownload;
+          percent = (double)downloader.CurrentSizeDownloaded / totallBytesToDownload;
         }
         int intPercents = (int)(percent * 100);
         this.percentOfFirmwareDownload = intPercents;
@@ -812,7 +812,7 @@ namespace Download
             int totallBytesToDownload = downloader.SizeOfFirmware;
             if (totallBytesToDownload > 0)
             {
-              percent2 = (double)downloader.CurrentSizeDownloaded / (double)totallBytesToDownload;
+              percent2 = (double)downloader.CurrentSizeDownloaded / totallBytesToDownload;
             }
               
             this.percentOfFirmwareDownload = (int)(percent2 * 100);
