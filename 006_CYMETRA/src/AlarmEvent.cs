@@ -180,7 +180,7 @@ namespace CYMETRA
         private void AddLocal()
         {
             // Add throws if the source data already uses id 512.
-            listOfAlarmSlogan.Add(512, "LOSS_OF_COMMUNICATION");
+            listOfAlarmSlogan.Add((int)eAlarmUid.COMMUNICATION_LOST, "LOSS_OF_COMMUNICATION");
         }
 
         public ReadOnlyCollection<string> ListOfAlarmSlogan
