@@ -3959,9 +3959,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveATDCStatus()
 		{
-			CmdResult cmdResult = new CmdResult("Retrieve ATDC Status", eResult.OK);
-
-			return cmdResult;
+			return new CmdResult("Retrieve ATDC Status", eResult.OK);
 		}
 
 		#region SEND/RECEIVE COMMANDS
@@ -4227,9 +4225,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveInputType(int input)
 		{
-			CmdResult cmdResult = new CmdResult("Retrieve Input Type", eResult.OK);
-
-			return cmdResult;
+			return new CmdResult("Retrieve Input Type", eResult.OK);
 		}
 
 		/// <summary>
@@ -4240,9 +4236,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendInputType(int input, eInputType type)
 		{
-			CmdResult cmdResult = new CmdResult("Send Input Type", eResult.OK);
-
-			return cmdResult;
+			return new CmdResult("Send Input Type", eResult.OK);
 		}
 
         /// <summary>
@@ -4612,8 +4606,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveProductionOutputConfiguration()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4623,8 +4616,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendProductionOutputConfiguration(eOutputSignalType[] type)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4633,8 +4625,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveIPAddress()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4644,8 +4635,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendIPAddress(string address)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4654,8 +4644,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveIPNetMask()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4665,8 +4654,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendIPNetMask(string address)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4675,8 +4663,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveIPGateway()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4686,8 +4673,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendIPGateway(string address)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 
@@ -4697,8 +4683,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveDHCPMode()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4708,8 +4693,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendDHCPMode(eOnOff mode)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4718,8 +4702,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveDHCPId()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4729,8 +4712,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendDHCPId(string id)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 
@@ -4740,8 +4722,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveEthernetMode()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4751,8 +4732,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendEthernetMode(eEthernetMode mode)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4761,8 +4741,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveEthernetSpeed()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4772,8 +4751,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendEthernetSpeed(int speed)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4782,8 +4760,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult RetrieveEthernetDuplex()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4793,8 +4770,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendEthernetDuplex(eEthernetDuplex duplex)
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
@@ -4803,8 +4779,7 @@ namespace CYMETRA
 		/// <returns></returns>
 		public virtual CmdResult SendNTPApplyChanges()
 		{
-			CmdResult cmdResult = new CmdResult();
-			return cmdResult;
+			return new CmdResult();
 		}
 
 		/// <summary>
