@@ -54,8 +54,8 @@ namespace CYMETRA
                     Decoder myDecoder = decoder.GetDecoder();
                     Byte[] chars = new Byte[2];
 
-                    chars[0] = (byte)2;
-                    chars[1] = (byte)3;
+                    chars[0] = 2;
+                    chars[1] = 3;
 
                     char[] chararr = new char[2];
                     myDecoder.GetChars(chars, 0, 2, chararr, 0);
