@@ -17,7 +17,7 @@ namespace CYMETRA
         /// </summary>
         bool                _logEnabled;
         string              filePath;
-        private             Queue m_waittinMsg;
+        private             Queue m_waitingMsg;
         /// <summary>
         /// Size limit in kilobytes, 5120 KB = 5 MB. CheckLogSize compares the file length divided
         /// by 1024 against it.
@@ -50,7 +50,7 @@ namespace CYMETRA
             filePath = Path.Combine(CommonApplicationData.AppFolderPath, logName);
 
             // Synchronized because SubmitMsgToWrite and the timer thread both use this queue.
-            m_waittinMsg = Queue.Synchronized(new Queue());
+            m_waitingMsg = Queue.Synchronized(new Queue());
             m_lastMessges = new FixedSizedQueue<string>(m_Nb_NewItems);
 
             // Creating the file does not turn logging on. _logEnabled stays false until
@@ -99,9 +99,9 @@ namespace CYMETRA
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-            while (m_waittinMsg.Count > 0)
+            while (m_waitingMsg.Count > 0)
             {
-                string msg = (string)m_waittinMsg.Dequeue();
+                string msg = (string)m_waitingMsg.Dequeue();
                 if (!String.IsNullOrEmpty(msg))
                 {
                     sb.AppendLine(msg.Trim());
@@ -144,7 +144,7 @@ namespace CYMETRA
         {
             if (!_logEnabled)
                 return;
-            m_waittinMsg.Enqueue(msg);
+            m_waitingMsg.Enqueue(msg);
             m_lastMessges.Enqueue(msg);
         }
 
