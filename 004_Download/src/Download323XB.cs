@@ -186,23 +186,23 @@ namespace Download
 
         private bool CheckEquipment(eModuleFamily family, string[] equipments)
         {
-            string str;
+            string equipmentName;
             switch (family)
             {
                 case eModuleFamily.MODULE_3030B:
-                    str = "3030B";
+                    equipmentName = "3030B";
                     break;
 
                 case eModuleFamily.MODULE_3230B:
-                    str = "3230B";
+                    equipmentName = "3230B";
                     break;
 
                 case eModuleFamily.MODULE_3235B:
-                    str = "3235B";
+                    equipmentName = "3235B";
                     break;
 
                 case eModuleFamily.MODULE_5585B:
-                    str = "5585B";
+                    equipmentName = "5585B";
                     break;
 
                 default:
@@ -212,7 +212,7 @@ namespace Download
             while (index < equipments.Length)
             {
                 // Requires an exact, case-sensitive match with the family name.
-                if (equipments[index] == str)
+                if (equipments[index] == equipmentName)
                 {
                     return true;
                 }
@@ -447,18 +447,18 @@ namespace Download
 
         protected bool DownloadFirmware(eDownloadType type, int percentStart)
         {
-            IDownloadProducer323XB xxb;
+            IDownloadProducer323XB producer;
             int progress;
             this.currentDownloadType = type;
             this.nbOfFirmwareBytesSend = 0;
-            string str = "";
+            string msg = "";
 
             switch (type)
             {
                 case eDownloadType.DSP:
-                    xxb = this.reader.ProducerDSP;
-                    str = "Downloading DSP Firmware...";
-                    this.UpdateDownloadStatus(eDownloadStep.DW_DSP, str, 40, true, false);
+                    producer = this.reader.ProducerDSP;
+                    msg = "Downloading DSP Firmware...";
+                    this.UpdateDownloadStatus(eDownloadStep.DW_DSP, msg, 40, true, false);
                     if (this.mib.SendDownload(true, eDownloadType.DSP).HasError())
                     {
                         return false;
@@ -466,9 +466,9 @@ namespace Download
                     break;
 
                 case eDownloadType.FPGA:
-                    xxb = this.reader.ProducerFPGA;
-                    str = "Downloading FPGA Firmware...";
-                    this.UpdateDownloadStatus(eDownloadStep.DW_DSP, str, 60, true, false);
+                    producer = this.reader.ProducerFPGA;
+                    msg = "Downloading FPGA Firmware...";
+                    this.UpdateDownloadStatus(eDownloadStep.DW_DSP, msg, 60, true, false);
                     if (this.mib.SendDownload(true, eDownloadType.FPGA).HasError())
                     {
                         return false;
@@ -476,9 +476,9 @@ namespace Download
                     break;
 
                 case eDownloadType.FPGAEXT:
-                    xxb = this.reader.ProducerFPGAExpansion;
-                    str = "Downloading FPGA Expansion Firmware...";
-                    this.UpdateDownloadStatus(eDownloadStep.DW_DSP, str, 80, true, false);
+                    producer = this.reader.ProducerFPGAExpansion;
+                    msg = "Downloading FPGA Expansion Firmware...";
+                    this.UpdateDownloadStatus(eDownloadStep.DW_DSP, msg, 80, true, false);
                     if (this.mib.SendDownload(true, eDownloadType.FPGAEXT).HasError())
                     {
                         return false;
@@ -486,9 +486,9 @@ namespace Download
                     break;
 
                 case eDownloadType.CLOCK_SETTING:
-                    xxb = this.reader.ProducerClock;
-                    str = "Downloading Clock Settings...";
-                    this.UpdateDownloadStatus(eDownloadStep.DW_CLOCK_SETTING, str, 20, true, false);
+                    producer = this.reader.ProducerClock;
+                    msg = "Downloading Clock Settings...";
+                    this.UpdateDownloadStatus(eDownloadStep.DW_CLOCK_SETTING, msg, 20, true, false);
                     if (this.mib.SendDownload(true, eDownloadType.CLOCK_SETTING).HasError())
                     {
                         return false;
@@ -501,18 +501,18 @@ namespace Download
             // The device takes 512-byte pages, so two 256-byte producer packets are sent per page
             // and the index steps by 2. For example, 5 packets give 3 pages, and the last page is
             // packet 4 followed by padding.
-            for (int packetNum = 0; packetNum < xxb.NbPacket; packetNum += 2)
+            for (int packetNum = 0; packetNum < producer.NbPacket; packetNum += 2)
             {
                 byte[] page = new byte[0x200];
                 for (int index = 0; index < 0x100; index++)
                 {
-                    page[index] = xxb.DataForPacket(packetNum)[index];
+                    page[index] = producer.DataForPacket(packetNum)[index];
                 }
-                if ((packetNum + 1) < xxb.NbPacket)
+                if ((packetNum + 1) < producer.NbPacket)
                 {
                     for (int j = 0; j < 0x100; j++)
                     {
-                        page[j + 0x100] = xxb.DataForPacket(packetNum + 1)[j];
+                        page[j + 0x100] = producer.DataForPacket(packetNum + 1)[j];
                     }
                 }
                 else
@@ -528,7 +528,7 @@ namespace Download
                 // Counts whole 512-byte pages, padding included, so after the last page this can
                 // be up to 256 bytes more than the firmware size.
                 this.nbOfFirmwareBytesSend += 0x200;
-                double packetFraction = ((double)packetNum) / xxb.NbPacket;
+                double packetFraction = ((double)packetNum) / producer.NbPacket;
                 // Each firmware type gets a 20-point band that starts at percentStart. With 100
                 // packets, packet 50 of a DSP load shows 40 + 20 * 0.5 = 50.
                 progress = (int)(percentStart + (20.0 * packetFraction));
@@ -537,7 +537,7 @@ namespace Download
                 switch (error)
                 {
                     case eDownloadError.NO_ERROR:
-                        this.UpdateDownloadStatus(eDownloadStep.DW_DSP, str, progress, true, false);
+                        this.UpdateDownloadStatus(eDownloadStep.DW_DSP, msg, progress, true, false);
                         break;
 
                     case eDownloadError.REFLASH_PAGE:
