@@ -30,7 +30,7 @@ namespace Logical5135Family
     /// <summary>
     /// Event key enumeration for Clocks TORVALIX5135.
     /// </summary>
-    public enum eEventKey5130
+    public enum eEventKey5135
     {
         /// <summary>
         /// Only one event is defined, matching the single event text in Model5135.
