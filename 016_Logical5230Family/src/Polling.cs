@@ -77,7 +77,7 @@ namespace Logical5230Family
 				parameters.Add(detectFunc);
 
 				pollingThread = new Thread(new ParameterizedThreadStart(this.OnPollingThread));
-				pollingThread.Name = "PollingThread4500";
+				pollingThread.Name = "PollingThread5230";
 				pollingThread.Start(parameters);
 
 				pollingStarted.WaitOne(-1,false);
