@@ -753,7 +753,7 @@ namespace Logical5130Family
 
 	        // The error code is mapped to eResult. Anything other than OK or timeout is shown as
 	        // an unknown error.
-	        switch ((eResult)cmdResult.ErrorCode)
+	        switch (cmdResult.ErrorCode)
 	        {
 		        case eResult.eResult_Ok:
 			        AdvForm.ShowMessageBox("Module has been restarted with factory settings !",
