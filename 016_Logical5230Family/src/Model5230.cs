@@ -48,7 +48,7 @@ namespace Logical5230Family
 
 		    // No expansion module: null is passed, cast so the right SetAttributes overload is
 		    // chosen.
-		    SetAttributes(gps, retiming, network, atdc, ocx, inOut, timeIncrement, (CYMETRA.IExpansionInfos)null, ntp);
+		    SetAttributes(gps, retiming, network, atdc, ocx, inOut, timeIncrement, null, ntp);
 		}
 
 		// Returns all the GPS supported functionalities for a given model type

@@ -243,8 +243,8 @@ namespace Logical5242Family
                           iOcxInfos,
                           inputOutputInfos,
                           iTimeIncrement,
-                          (IExpansionInfos)null,
-                          (INTPInfos)null);
+                          null,
+                          null);
             
 
         }
