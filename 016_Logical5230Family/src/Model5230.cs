@@ -46,8 +46,7 @@ namespace Logical5230Family
 			CYMETRA.IInputOutputInfos inOut = new CYMETRA.InputOutputInfos(2, nbOutput, debugLog);
 			CYMETRA.INTPInfos ntp = new CYMETRA.NTPInfos();
 
-		    // No expansion module: null is passed, cast so the right SetAttributes overload is
-		    // chosen.
+		    // No expansion module: null is passed.
 		    SetAttributes(gps, retiming, network, atdc, ocx, inOut, timeIncrement, null, ntp);
 		}
 
