@@ -328,72 +328,72 @@ namespace Logical5230Family
 			CmdResult result = mib.RetrieveAlarmMask();
 			System.Windows.Forms.Cursor.Current = Cursors.Default;
 			
-			// A mask entry whose integer value is 0 is shown as checked; any other value is shown
-			// as unchecked.
+			// A mask entry that is ON (0) is shown as checked; any other value is shown as
+			// unchecked.
 			if (!result.HasError())
 			{
 				// Initialisation and Warm-Up
-				if ((int)this.mib.Model.GetAlarmMask(0) == 0)
+				if (this.mib.Model.GetAlarmMask(0) == eOnOff.ON)
 					checkInitWarmUp.Checked = true;
 				else
 					checkInitWarmUp.Checked = false;
 				// Holdover
-				if ((int)this.mib.Model.GetAlarmMask(1) == 0)
+				if (this.mib.Model.GetAlarmMask(1) == eOnOff.ON)
 					checkHoldover.Checked = true;
 				else
 					checkHoldover.Checked = false;
 				// Tracked Fast
-				if ((int)this.mib.Model.GetAlarmMask(2) == 0)
+				if (this.mib.Model.GetAlarmMask(2) == eOnOff.ON)
 					checkTrackedFast.Checked = true;
 				else
 					checkTrackedFast.Checked = false;
 				// OCXO Failure
-				if ((int)this.mib.Model.GetAlarmMask(3) == 0)
+				if (this.mib.Model.GetAlarmMask(3) == eOnOff.ON)
 					checkOCXOFailure.Checked = true;
 				else
 					checkOCXOFailure.Checked = false;
 				// LOS on Input
-				if ((int)this.mib.Model.GetAlarmMask(4) == 0)
+				if (this.mib.Model.GetAlarmMask(4) == eOnOff.ON)
 					checkLOSOnInput.Checked = true;
 				else
 					checkLOSOnInput.Checked = false;
 				// AIS on Input
-				if ((int)this.mib.Model.GetAlarmMask(5) == 0)
+				if (this.mib.Model.GetAlarmMask(5) == eOnOff.ON)
 					checkAISOnInput.Checked = true;
 				else
 					checkAISOnInput.Checked = false;
 				// LFA on Input
-				if ((int)this.mib.Model.GetAlarmMask(6) == 0)
+				if (this.mib.Model.GetAlarmMask(6) == eOnOff.ON)
 					checkLFAOnInput.Checked = true;
 				else
 					checkLFAOnInput.Checked = false;
 				// ER on Input
-				if ((int)this.mib.Model.GetAlarmMask(7) == 0)
+				if (this.mib.Model.GetAlarmMask(7) == eOnOff.ON)
 					checkEROnInput.Checked = true;
 				else
 					checkEROnInput.Checked = false;
 				// OOL on Input
-				if ((int)this.mib.Model.GetAlarmMask(8) == 0)
+				if (this.mib.Model.GetAlarmMask(8) == eOnOff.ON)
 					checkOOLOnInput.Checked = true;
 				else
 					checkOOLOnInput.Checked = false;
 				// Output Squelched
-				if ((int)this.mib.Model.GetAlarmMask(9) == 0)
+				if (this.mib.Model.GetAlarmMask(9) == eOnOff.ON)
 					checkOutputsSquelched.Checked = true;
 				else
 					checkOutputsSquelched.Checked = false;
 				// GPS Failure
-				if ((int)this.mib.Model.GetAlarmMask(10) == 0)
+				if (this.mib.Model.GetAlarmMask(10) == eOnOff.ON)
 					checkGPSFailure.Checked = true;
 				else
 					checkGPSFailure.Checked = false;
 				// GPS Timing
-				if ((int)this.mib.Model.GetAlarmMask(11) == 0)
+				if (this.mib.Model.GetAlarmMask(11) == eOnOff.ON)
 					checkGPSTiming.Checked = true;
 				else
 					checkGPSTiming.Checked = false;
 				// Antenna Failure
-				if ((int)this.mib.Model.GetAlarmMask(12) == 0)
+				if (this.mib.Model.GetAlarmMask(12) == eOnOff.ON)
 					checkAntennaFailure.Checked = true;
 				else
 					checkAntennaFailure.Checked = false;
@@ -402,7 +402,7 @@ namespace Logical5230Family
 				if (DisplayExternalAmplifier)
 				{
 					// external amplifier Failure
-					if ((int)this.mib.Model.GetAlarmMask(13) == 0)
+					if (this.mib.Model.GetAlarmMask(13) == eOnOff.ON)
 						checkExternalAmplifierFailure.Checked = true;
 					else
 						checkExternalAmplifierFailure.Checked = false;
@@ -413,7 +413,7 @@ namespace Logical5230Family
 				if (DisplayTrackedInitial)
 				{
 					// Tracked initial
-					if ((int)this.mib.Model.GetAlarmMask(14) == 0)
+					if (this.mib.Model.GetAlarmMask(14) == eOnOff.ON)
 						checkTrackedInitial.Checked = true;
 					else
 						checkTrackedInitial.Checked = false;
@@ -424,22 +424,22 @@ namespace Logical5230Family
 				if (DisplayNTP)
 				{
 					// NTP Failure
-					if ((int)this.mib.Model.GetAlarmMask(15) == 0)
+					if (this.mib.Model.GetAlarmMask(15) == eOnOff.ON)
 						checkNTPFailure.Checked = true;
 					else
 						checkNTPFailure.Checked = false;
 					// NTP CommLoss
-					if ((int)this.mib.Model.GetAlarmMask(16) == 0)
+					if (this.mib.Model.GetAlarmMask(16) == eOnOff.ON)
 						checkNTPCommLoss.Checked = true;
 					else
 						checkNTPCommLoss.Checked = false;
 					// NTP Not Synced
-					if ((int)this.mib.Model.GetAlarmMask(17) == 0)
+					if (this.mib.Model.GetAlarmMask(17) == eOnOff.ON)
 						checkNTPNotSync.Checked = true;
 					else
 						checkNTPNotSync.Checked = false;
 					// NTP Link Failure
-					if ((int)this.mib.Model.GetAlarmMask(18) == 0)
+					if (this.mib.Model.GetAlarmMask(18) == eOnOff.ON)
 						checkNTPLinkFailure.Checked = true;
 					else
 						checkNTPLinkFailure.Checked = false;					
