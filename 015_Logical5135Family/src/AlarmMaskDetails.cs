@@ -244,7 +244,7 @@ namespace Logical5135Family
 			// Slot order must match the indices read in OnRefresh: 0 warm-up, 1 holdover, 2
 			// tracked fast, 3 OCXO, 4 OOL, 5 LOS, 6 AIS, 7 LFA, 8 ER, 9 squelched, 10 external
 			// amplifier. A new alarm needs a larger array and a slot in both methods.
-			eOnOff[] values = new eOnOff[11];
+			eOnOff[] values = new eOnOff[(int)eAlarmKey5135.Na];
 			if (this.checkInitWarmUp.Checked)
 			{
 				values[0] = eOnOff.Off;

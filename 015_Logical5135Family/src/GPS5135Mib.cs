@@ -105,7 +105,7 @@ namespace Logical5135Family
                     }
 
                     // Clear all other alarms
-                    for (int no = 0; no < 11; no++)
+                    for (int no = 0; no < (int)eAlarmKey5135.Na; no++)
                     {
                         if (!alarms.Contains(no))
                             this.Model.AlarmHistory.ClearAlarm(no);
@@ -174,7 +174,7 @@ namespace Logical5135Family
                 }
 
                 // Set every alarm mask entry, also those the module did not report
-                for (int no = 0; no < 11; no++)
+                for (int no = 0; no < (int)eAlarmKey5135.Na; no++)
                 {
                     if (given.Contains(no))
                     {
@@ -207,7 +207,7 @@ namespace Logical5135Family
 
             // The device has 11 alarms, so a shorter array is rejected; entries past index 10 are
             // ignored.
-            if ((mask == null) || (mask.Length < 11))
+            if ((mask == null) || (mask.Length < (int)eAlarmKey5135.Na))
             {
                 this.AddDebugLog(CYMETRA.StrMsg.ParamError, Environment.StackTrace);
                 oResult.ErrorCode = CYMETRA.eResult.param;
@@ -219,7 +219,7 @@ namespace Logical5135Family
             // Only masked (off) entries go into the command, as 1-based numbers joined by commas.
             // With entries 0 and 4 off the command is "ALARM_MASK=1,5;". Any value other than on
             // or off aborts before anything is sent.
-            for (int i = 0; i < 11; i++)
+            for (int i = 0; i < (int)eAlarmKey5135.Na; i++)
             {
                 if (mask[i] == CYMETRA.eOnOff.off)
                 {
@@ -260,7 +260,7 @@ namespace Logical5135Family
                 {
                     // The model takes the new mask only after the device has acknowledged it, so a
                     // rejected or timed-out send leaves the model showing the previous mask.
-                    for (int i = 0; i < 11; i++)
+                    for (int i = 0; i < (int)eAlarmKey5135.Na; i++)
                     {
                         this.Model.SetAlarmMask(i, mask[i]);
                     }
