@@ -77,7 +77,7 @@ namespace Logical5242Family
 
             // Slots 0 to 6 must match the indices read in OnRefresh; reordering either side swaps
             // alarms on the unit.
-            eOnOff[] alarmMask = new eOnOff[7];
+            eOnOff[] alarmMask = new eOnOff[(int)eAlarmKey5242.Na];
 
             if (this.checkNoRefSignal.Checked)
                 alarmMask[0] = eOnOff.bitFalse;

@@ -162,7 +162,7 @@ namespace Logical5242Family
                 // rather than parsed as numbers.
                 if (prms[0] == "N")
                 {
-                    for (int i = 0; i < 7; i++)//Clear all alarms
+                    for (int i = 0; i < (int)eAlarmKey5242.Na; i++)//Clear all alarms
                     {
                         Model.AlarmHistory.ClearAlarm(i);
                     }
@@ -189,7 +189,7 @@ namespace Logical5242Family
                     }
                     // Any slot among the seven that the device did not report in this answer is
                     // cleared, so the model mirrors only the alarms listed in the latest response.
-                    for (int i = 0; i < 7; i++)//Clear not present alarm
+                    for (int i = 0; i < (int)eAlarmKey5242.Na; i++)//Clear not present alarm
                     {
                         if (!alarmIds.Contains(i))
                         {
@@ -411,7 +411,7 @@ namespace Logical5242Family
                     // All seven masks are reset to OFF before the answer is applied, so only the
                     // alarm numbers listed in this response end up masked; an "N" answer leaves
                     // every alarm unmasked.
-                    for (int i = 0; i < 7; i++)
+                    for (int i = 0; i < (int)eAlarmKey5242.Na; i++)
                     {
                         Model.SetAlarmMask(i, eOnOff.OFF);//Set all mask off = Alarm not masked
                     }
@@ -425,7 +425,7 @@ namespace Logical5242Family
                                 // Only device numbers 20 to 26 map onto the seven model slots;
                                 // anything else is logged and ignored instead of being written to
                                 // the model.
-                                if ((alarmMask - 20 >= 0) && (alarmMask - 20 < 7))
+                                if ((alarmMask - 20 >= 0) && (alarmMask - 20 < (int)eAlarmKey5242.Na))
                                 {
                                     Model.SetAlarmMask(alarmMask - 20, eOnOff.ON);//Start to 20
                                 }
@@ -466,7 +466,7 @@ namespace Logical5242Family
             CmdResult cmdRes = new CmdResult("Send Alarm Mask");
             // The device expects exactly seven mask entries; a shorter or null array is refused
             // before anything is sent.
-            if ((mask == null) || (mask.Length < 7))
+            if ((mask == null) || (mask.Length < (int)eAlarmKey5242.Na))
             {
                 AddDebugLog(StrMsg.ParamError, Environment.StackTrace);
                 cmdRes.ErrorCode = eResult.INV_PARAM;
@@ -479,7 +479,7 @@ namespace Logical5242Family
             // Builds a comma separated list of device alarm numbers for the masked entries, e.g.
             // masks ON at indexes 0 and 3 give "20,23,". An entry that is neither ON nor OFF
             // aborts the whole call, so nothing is sent for a partly invalid array.
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < (int)eAlarmKey5242.Na; i++)
             {
                 if (mask[i] == eOnOff.ON)
                 {
@@ -514,7 +514,7 @@ namespace Logical5242Family
                 // rejected or failed write leaves the model showing the previous masks.
                 if (cmdRes.ErrorCode == eResult.OK)
                 {
-                    for (int i = 0; i < 7; i++)
+                    for (int i = 0; i < (int)eAlarmKey5242.Na; i++)
                     {
                         Model.SetAlarmMask(i, mask[i]);
                     }
