@@ -250,9 +250,6 @@ namespace Logical5130Family
 			mib = new GPS5130Mib(model, ClientInterface.Comm,
 			        ClientInterface.UserMode, debugInfo) ;
 
-			// Set interface to return
-			IGPS5130Mib mibInterface = mib ;
-
 			// Set module family and variant
 			mib.SetMibFamilyAndVariant(family, variant) ;
 
@@ -270,7 +267,7 @@ namespace Logical5130Family
 			mib.IsEquipmentDetected = true ;
 
 			// Return interface
-			return mibInterface ;
+			return mib ;
 		}
 		#endregion
 

@@ -183,7 +183,6 @@ namespace Logical5135Family
 			Model5135 Model = new Model5135(logInfo);
 			this.mib = new GPS5135Mib(Model, this.ClientInterface.Comm, this.ClientInterface.UserMode, logInfo );
 			
-			IGPS5135Mib Mib5135 = this.mib ;
 			this.mib.SetMibFamilyAndVariant(ModuleFamily, MibVariant);
             this.mib.SessionId = this.ClientInterface.Mib.SessionId;
             this.mib.LoggedUser = this.ClientInterface.Mib.LoggedUser;
@@ -192,7 +191,7 @@ namespace Logical5135Family
 			// the detected state.
 			this.mib.IsEquipmentDetected = true;
 
-			return Mib5135;
+			return this.mib;
 		}
 
 		#endregion

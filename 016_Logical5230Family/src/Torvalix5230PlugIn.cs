@@ -173,7 +173,6 @@ namespace Logical5230Family
                 model = new Model5230(8, debugInfo);
             
             mib = new GPS5230Mib(model, ClientInterface.Comm, ClientInterface.UserMode, debugInfo);
-			IGPS5230Mib igps5230mib = mib;
 			mib.SetMibFamilyAndVariant(family, variant);
 			mib.SessionId					= ClientInterface.Mib.SessionId;
             mib.LoggedUser					= ClientInterface.Mib.LoggedUser;
@@ -182,7 +181,7 @@ namespace Logical5230Family
             // Set last, after the session, user and functionalities have been copied in.
             mib.IsEquipmentDetected = true;
 
-			return igps5230mib;
+			return mib;
 		}
 
 	}
