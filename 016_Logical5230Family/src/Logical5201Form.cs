@@ -836,8 +836,7 @@ namespace Logical5230Family
 			}
 
 			// Initialise outputs
-			WtrEventArgs e2 = new WtrEventArgs(-1, new int[2]);
-			WTRChanged(this, e2);
+			WTRChanged(this, new WtrEventArgs(-1, new int[2]));
 
 			// Initialize output labels
 			UpdateOutputLabels();
