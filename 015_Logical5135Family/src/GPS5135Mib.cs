@@ -428,35 +428,35 @@ namespace Logical5135Family
                         modelChange = true;
                     }
 
-                    CYMETRA.eFreq fOut;
+                    CYMETRA.eFreq inputFreq;
                     // Frequency tokens are exact strings such as "10M" or "2048"; any other text
                     // is logged and stored as unknown.
                     if (parameters[3] == "5M")
                     {
-                        fOut = CYMETRA.eFreq.Hz5M;
+                        inputFreq = CYMETRA.eFreq.Hz5M;
                     }
                     else if (parameters[3] == "10M")
                     {
-                        fOut = CYMETRA.eFreq.Hz10M;
+                        inputFreq = CYMETRA.eFreq.Hz10M;
                     }
                     else if (parameters[3] == "64")
                     {
-                        fOut = CYMETRA.eFreq.kbit64;
+                        inputFreq = CYMETRA.eFreq.kbit64;
                     }
                     else if (parameters[3] == "1544")
                     {
-                        fOut = CYMETRA.eFreq.kbit1544;
+                        inputFreq = CYMETRA.eFreq.kbit1544;
                     }
                     else if (parameters[3] == "2048")
                     {
-                        fOut = CYMETRA.eFreq.kbit2048;
+                        inputFreq = CYMETRA.eFreq.kbit2048;
                     }
                     else
                     {
                         this.AddDebugLog(CYMETRA.Utilities.Format("Invalid Frequency ({0})", parameters[3]), Environment.StackTrace);
-                        fOut = CYMETRA.eFreq.Unknown;
+                        inputFreq = CYMETRA.eFreq.Unknown;
                     }
-                    if (this.Model.InOut.SetAuxInputFrequency(1, fOut))
+                    if (this.Model.InOut.SetAuxInputFrequency(1, inputFreq))
                     {
                         modelChange = true;
                     }
