@@ -752,23 +752,23 @@ namespace Logical5230Family
                 return;
             }
 
-            bool isPositionAvailable;
-            bool isSatsDetailsAvailable;
-            bool isNavAvailable;
-            bool isTimingAvailable;
-            bool isSBASAvailable;
+            bool isPPSUserOffsetAvailable;
+            bool isPPSCableDelayAvailable;
+            bool isPPSCorrectionAvailable;
+            bool isNbVisSatAvailable;
+            bool isNbTraSatAvailable;
             bool isUTCOffsetAvailable;
-            bool isHbsqAvailable;
-            bool isAuxInputFreqAvailable;
+            bool isPositionAvailable;
+            bool isSatellitesAvailable;
 
-            mib.Model.GetGPSSupportedFunc(out isPositionAvailable,
-										  out isSatsDetailsAvailable,
-										  out isNavAvailable,
-										  out isTimingAvailable,
-										  out isSBASAvailable,
+            mib.Model.GetGPSSupportedFunc(out isPPSUserOffsetAvailable,
+										  out isPPSCableDelayAvailable,
+										  out isPPSCorrectionAvailable,
+										  out isNbVisSatAvailable,
+										  out isNbTraSatAvailable,
 										  out isUTCOffsetAvailable,
-										  out isHbsqAvailable,
-										  out isAuxInputFreqAvailable);
+										  out isPositionAvailable,
+										  out isSatellitesAvailable);
 
 			// These rectangles place the GPS and AUX rows and the NTP hit area. They must be set
 			// before the first paint, because DrawInputs and DrawSelectedInput read them.
