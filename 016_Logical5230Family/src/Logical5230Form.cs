@@ -434,16 +434,16 @@ namespace Logical5230Family
             if (mib == null)
                 return;
 
-            bool hasColdBoot;
-            bool hasDelAll;
-            bool hasDelOne;
-            bool hasUTCOffset;//4.4 feature
-            bool hasStrobe;//4.9 feature
-            bool hasEvents;//5.0 feature
-            bool hasSocket;//5.0 feature
+            bool isPPSUserOffsetAvailable;
+            bool isPPSCableDelayAvailable;
+            bool isPPSCorrectionAvailable;
+            bool isNbVisSatAvailable;
+            bool isNbTraSatAvailable;
+            bool isPositionAvailable;
+            bool isSatellitesAvailable;
             // Only IsUTCOffsetAvailable is kept. It decides whether the UTC offset handler is
             // attached here and detached in OnClosing, so both sides must agree.
-            mib.Model.GetGPSSupportedFunc(out hasColdBoot, out hasDelAll, out hasDelOne, out hasUTCOffset, out hasStrobe, out IsUTCOffsetAvailable, out hasEvents, out hasSocket);
+            mib.Model.GetGPSSupportedFunc(out isPPSUserOffsetAvailable, out isPPSCableDelayAvailable, out isPPSCorrectionAvailable, out isNbVisSatAvailable, out isNbTraSatAvailable, out IsUTCOffsetAvailable, out isPositionAvailable, out isSatellitesAvailable);
 
             // Input icons at y 100 and 150. Their vertical centres, 109 and 159, are the y values
             // of the input wiring in DrawInputs and DrawSelectedInput.
