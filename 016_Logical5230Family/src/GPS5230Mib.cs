@@ -173,7 +173,7 @@ namespace Logical5230Family
                 }
                 else
                 {
-                    var nbAlarm = new List<int>();
+                    var activeAlarms = new List<int>();
                     for (var i = 0; i < parameter.Length; i++)
                     {
                         int number = 0;
@@ -184,7 +184,7 @@ namespace Logical5230Family
                             Model.AlarmHistory.SetAlarm(number - 1);
                             // Alarm numbers on the wire are 1-based and the model is 0-based, so
                             // alarm "3" sets slot 2.
-                            nbAlarm.Add(number - 1);
+                            activeAlarms.Add(number - 1);
                         }
                     }
 
@@ -193,7 +193,7 @@ namespace Logical5230Family
                     // then cleared.
                     for (var i = 0; i < 19; i++)
                     {
-                        if (nbAlarm.Contains(i) == false)
+                        if (activeAlarms.Contains(i) == false)
                         {
                             // Clear alarm
                             Model.AlarmHistory.ClearAlarm(i);
