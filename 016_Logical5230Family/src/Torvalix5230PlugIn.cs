@@ -84,10 +84,10 @@ namespace Logical5230Family
 			NamePlugIn      = "Torvalix5230";
 			Description     = "5230 Clocks Family";
 			IsCommonPlugIn	= false;
-		    Version c = Assembly.GetExecutingAssembly().GetName().Version;
+		    Version version = Assembly.GetExecutingAssembly().GetName().Version;
 		    // Minor is padded to two digits with the invariant culture, so version 1.5 shows as
 		    // "1.05" on every locale.
-		    Version = Utilities.Format($"{c.Major}.{c.Minor.ToString("00", CultureInfo.InvariantCulture)}");
+		    Version = Utilities.Format($"{version.Major}.{version.Minor.ToString("00", CultureInfo.InvariantCulture)}");
 
             SupportedFamily.Add(eModuleFamily.FAMILY_5230);
 			SupportedFamily.Add(eModuleFamily.FAMILY_5201);
