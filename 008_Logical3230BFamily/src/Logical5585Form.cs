@@ -609,9 +609,9 @@ namespace Logical3230BFamily
 		/// </summary>
 		private void OnPaint(object sender, PaintEventArgs e)
 		{
-			BufferedGraphics bGrac = BufferedGraphicsManager.Current.Allocate(e.Graphics, DisplayRectangle);
-			bGrac.Graphics.FillRectangle(BackBrush, DisplayRectangle);
-			Graphics dc = bGrac.Graphics;
+			BufferedGraphics bufferedGraphics = BufferedGraphicsManager.Current.Allocate(e.Graphics, DisplayRectangle);
+			bufferedGraphics.Graphics.FillRectangle(BackBrush, DisplayRectangle);
+			Graphics dc = bufferedGraphics.Graphics;
 
 			// Draw order matters only where shapes overlap. Outputs are drawn before the cesium
 			// box, so the box covers the start of the link line at rectCesium.Right.
@@ -621,8 +621,8 @@ namespace Logical3230BFamily
 			DrawPowerSupply(dc);
 
 			// draw to screen
-			bGrac.Render(e.Graphics);
-			bGrac.Dispose();
+			bufferedGraphics.Render(e.Graphics);
+			bufferedGraphics.Dispose();
 		}
 
 		/// <summary>
