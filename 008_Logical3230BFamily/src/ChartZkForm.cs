@@ -148,7 +148,7 @@ namespace Logical3230BFamily
             UpdateChartHeaderText();
 
             // Set the tickbox of Nb of Points
-            NbPoints = (int)3600;
+            NbPoints = 3600;
             // The invariant culture keeps the default of 3600 written without a group separator.
             textBoxNbOfpoints.Text = NbPoints.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }

@@ -105,7 +105,7 @@ namespace Logical3230BFamily
             // One list per monitored value, indexed by the eMonitorInfo value cast to int; 50
             // slots is the number of series AddData fills, so adding a series to the enum needs a
             // bigger array here.
-            monitorData = new List<double>[(int)50];
+            monitorData = new List<double>[50];
             for (int i = 0; i < monitorData.Length; i++)
                 monitorData[i] = new List<double>();
 
@@ -395,10 +395,10 @@ namespace Logical3230BFamily
             // byte 0, low byte 155); the length check keeps the index reads below in range.
             if ((buffer.Length < 5)
                 || (buffer[0] != '$')
-                || (buffer[1] != (byte)'M')
-                || (buffer[2] != (byte)' ')
-                || (buffer[3] != (byte)0)
-                || (buffer[4] != (byte)155))
+                || (buffer[1] != 'M')
+                || (buffer[2] != ' ')
+                || (buffer[3] != 0)
+                || (buffer[4] != 155))
             {
                 iNbErrors++;
                 SendNotification();
@@ -408,7 +408,7 @@ namespace Logical3230BFamily
             
             // The announced length must match the real buffer length, which makes the terminator
             // reads at 153 and 154 valid.
-            if (buffer.Length != ((int)155))
+            if (buffer.Length != 155)
             {
                 iNbErrors++;
                 SendNotification();

@@ -13,9 +13,9 @@ namespace Logical3230BFamily.Implementation
             {
                 // 32-bit FNV-1a: XOR each UTF-16 char in, then multiply by the prime; unchecked
                 // uint overflow wraps, keeping results stable across runs.
-                hash = (uint)2166136261;
+                hash = 2166136261u;
                 for (int i = 0; i < s.Length; i++)
-                    hash = (s[i] ^ hash) * (uint)16777619;
+                    hash = (s[i] ^ hash) * 16777619u;
             }
             return hash;
         }
