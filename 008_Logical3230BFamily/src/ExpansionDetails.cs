@@ -273,13 +273,13 @@ namespace Logical3230BFamily {
 			
 			// All four values are fetched before any is checked. The controls are then filled from
 			// mib.Model, not from the results.
-			CmdResult result1 = mib.RetrieveExpansionOutputType(card, output);
-			CmdResult result2 = mib.RetrieveOutputSquelch(card, output);
-			CmdResult result3 = mib.RetrieveOutputE1(card, output);
-			CmdResult result4 = mib.RetrieveOutputT1(card, output);
+			CmdResult typeResult = mib.RetrieveExpansionOutputType(card, output);
+			CmdResult squelchResult = mib.RetrieveOutputSquelch(card, output);
+			CmdResult e1Result = mib.RetrieveOutputE1(card, output);
+			CmdResult t1Result = mib.RetrieveOutputT1(card, output);
 			
 			// If the type cannot be read, no control is updated and only that error is shown.
-			if(!result1.HasError()) {
+			if(!typeResult.HasError()) {
 				
 				IsTypeChanged = false;
 				eOutputType type = mib.Model.Expansion.GetOutputType(card, output);
@@ -306,7 +306,7 @@ namespace Logical3230BFamily {
 					}
 				}
 				
-				if(!result2.HasError()) {
+				if(!squelchResult.HasError()) {
 					IsSquelchChanged = false;
 					eOnOff on = mib.Model.Expansion.GetOutputSquelch(card, output);
 					if(on == eOnOff.Off) {
@@ -315,24 +315,24 @@ namespace Logical3230BFamily {
 						checkSquelch.Checked = false;
 					}
 				} else {
-					ShowMessageBox(result2.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					ShowMessageBox(squelchResult.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 				
 				// E1 or T1 errors are shown only for the type the device reports, since the other
 				// line settings do not apply to it.
 				if(type == eOutputType.E1) {
-					if(!result3.HasError()) {
+					if(!e1Result.HasError()) {
 						IsE1Changed = false;
 					} else {
-						ShowMessageBox(result3.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						ShowMessageBox(e1Result.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
 				}
 				
 				if(type == eOutputType.T1) {
-					if(!result4.HasError()) {
+					if(!t1Result.HasError()) {
 						IsT1Changed = false;
 					} else {
-						ShowMessageBox(result4.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						ShowMessageBox(t1Result.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
 				}
 				
@@ -344,17 +344,17 @@ namespace Logical3230BFamily {
 				// Filling the controls raises their change handlers, so the flags are cleared again
 				// once the controls show the values just read.
 				IsTypeChanged = false;
-				if(type == eOutputType.E1 && !result3.HasError()) {
+				if(type == eOutputType.E1 && !e1Result.HasError()) {
 					IsE1Changed = false;
 				}
-				if(type == eOutputType.T1 && !result4.HasError()) {
+				if(type == eOutputType.T1 && !t1Result.HasError()) {
 					IsT1Changed = false;
 				}
 				
 				Cursor.Current = Cursors.Default;
 			} else {
 				Cursor.Current = Cursors.Default;
-				ShowMessageBox(result1.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				ShowMessageBox(typeResult.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 		
