@@ -167,7 +167,7 @@ namespace Logical3230BFamily
             // HTME
             iHTME = BytesToInt(data[25], data[26]);
             // For example, raw bytes giving 1234 produce 1.234.
-            fAtomicCurrent = (float)BytesToInt(data[27], data[28]) / 1000.0;
+            fAtomicCurrent = BytesToInt(data[27], data[28]) / 1000.0;
 
             // Oven Temperature - chan A uses external T0
             fOvenTempA = GetOvenTemp(BytesToInt(data[29], data[30], data[31], data[32]), eOvenChannel.ChanA);
@@ -321,7 +321,7 @@ namespace Logical3230BFamily
         {
             // This is 14-bit full scale times 3 V times the divider ratio. A raw value of 16384
             // gives about 66.49.
-            return Convert.ToDouble((3.0 * ((double)data / Math.Pow(2, 14)) * 22.162790697674417));
+            return 3.0 * (data / Math.Pow(2, 14)) * 22.162790697674417;
         }
 
         private double GetIPump(int data)
@@ -396,13 +396,13 @@ namespace Logical3230BFamily
         private double GetDacRfPwr(int data)
         {
             // This is just a divide by 4096
-            return Convert.ToDouble((data / Math.Pow(2, 12)));
+            return data / Math.Pow(2, 12);
         }
 
         private double GetDacGain(int data)
         {
             // This is just a divide by 256
-            return Convert.ToDouble((data / Math.Pow(2, 8)));
+            return data / Math.Pow(2, 8);
         }
 
         private double GetVOcxo(int data)
