@@ -64,7 +64,7 @@ namespace Logical4300Family
             // -256, which is -1.0 after dividing by 256 and -5 ns after scaling. The value
             // 0x800000 itself is not adjusted because the test is strictly greater.
             if (filteredPhase > Math.Pow(2, 23)) filteredPhase = filteredPhase - (int)Math.Pow(2, 24);
-            dFilteredPhase = GetFilteredPhase(((double)filteredPhase / (double)256));
+            dFilteredPhase = GetFilteredPhase(filteredPhase / 256.0);
             iDSPFlag = data[29]; // DSP Flag
             // A 24-bit value with the same scale as IOCXO; it is read unsigned, with no sign
             // adjustment.
@@ -115,7 +115,7 @@ namespace Logical4300Family
         private double GetIOCXO(int val)
         {
             // Full scale is 3000 / 2 = 1500 over 2^24, so a raw value of 2^23 (8388608) gives 750.
-            return 3000 * ((double)val / Math.Pow(2, 24)) / 2.0d;
+            return 3000 * (val / Math.Pow(2, 24)) / 2.0d;
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Logical4300Family
         private double GetDAC(int val)
         {
             // 10 units per 2^20 counts, so a raw value of 1048576 gives 10 and 524288 gives 5.
-            return 10 * ((double)val / Math.Pow(2, 20));
+            return 10 * (val / Math.Pow(2, 20));
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace Logical4300Family
         private double GetFilteredPhase(double val)
         {
             // The input is already divided by 256, so a raw value of 512 gives 2.0 and then 10 ns.
-            return ((double)val * 5.0d);
+            return val * 5.0d;
         }
 
         /// <summary>
