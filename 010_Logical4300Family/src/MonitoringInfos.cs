@@ -374,7 +374,7 @@ namespace Logical4300Family
             try
             {
                 // Monitored Values
-                xValues.Add((double)(iNbMonitoring * iPeriod));
+                xValues.Add(iNbMonitoring * iPeriod);
                 monitorData[(int)eMonitorInfo.IOcxoReal].Add(converter.IOCXO);
                 monitorData[(int)eMonitorInfo.AdcErrors].Add(converter.ADCErrors);
                 monitorData[(int)eMonitorInfo.PIStatus].Add(converter.PIStatus);
@@ -435,7 +435,7 @@ namespace Logical4300Family
         {
             List<double> list = this.monitorData[(int)info];
             // Throws if the series is empty; callers must check that data exists first.
-            return (double)list[list.Count - 1];
+            return list[list.Count - 1];
         }
 
         public double GetLastXValue()
