@@ -37,8 +37,8 @@ namespace Logical4300Family
                         ocxInfos, 
                         inputOutputInfos, 
                         timeIncrement, 
-                        (IExpansionInfos)null,
-                        (INTPInfos)null);
+                        null,
+                        null);
 
             // Built after SetAttributes because it takes this model and hooks the comm spontaneous
             // event straight away.
