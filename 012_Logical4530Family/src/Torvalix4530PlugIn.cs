@@ -252,7 +252,7 @@ namespace Logical4530Family
                 debugLog
             );
 
-            // No expansion or NTP data exists on this unit, so both slots get typed nulls.
+            // No expansion or NTP data exists on this unit, so both slots get null.
             SetAttributes(
                 gpsInfos,
                 retimingInfos,
@@ -261,8 +261,8 @@ namespace Logical4530Family
                 ocxInfos,
                 ioInfos,
                 timeIncrement,
-                (CYMETRA.IExpansionInfos)null,
-                (CYMETRA.INTPInfos)null
+                null,
+                null
             );
 
             //reset alarm states
