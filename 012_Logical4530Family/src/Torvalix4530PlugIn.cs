@@ -118,7 +118,7 @@ namespace Logical4530Family
 
                 // The window gets the mib held at this moment; if Open runs before InstanciateMib
                 // it receives null.
-                form = (Form)new Logical4530Form(parent, mib, debugLog, command);
+                form = new Logical4530Form(parent, mib, debugLog, command);
                 form.Show();
                 return form;
             }
