@@ -12,7 +12,7 @@ namespace Logical4500Family
 		#region Public methods
 
 		public GPS4500Mib(eProcessorType procType, IModel model, ICMCom comm, eUserMode userMode, IDebugLog debugLog) :
-			base(procType, model, comm, userMode, debugLog, (ICMClient)null)
+			base(procType, model, comm, userMode, debugLog, null)
 		{
 			AsmName = Assembly.GetExecutingAssembly().GetName().Name;
 			cmdDescription = new CmdDescription();
