@@ -40,8 +40,7 @@ namespace Logical4500Family
 			if (moduleFamily.ToString().Length < 3)
 				return moduleFamily.ToString();
 
-			string s = moduleFamily.ToString().Substring(3, moduleFamily.ToString().Length - 3);
-			return s;
+			return moduleFamily.ToString().Substring(3, moduleFamily.ToString().Length - 3);
 		}
 
 		public override CmdResult SendDownload(bool Enable, eDownloadType type)
