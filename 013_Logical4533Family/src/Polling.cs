@@ -79,7 +79,7 @@ namespace Logical4533Family
       list.Add( detectFunc );
 
       pollingThread = new Thread( OnPollingThread );
-      pollingThread.Name = "PollingThread4500";
+      pollingThread.Name = "PollingThread4533";
       pollingThread.Start( list );
 
       // Blocks until the thread has set isPollingStarted, so a Stop right after Start sees the
