@@ -111,11 +111,9 @@ namespace Logical4300Family
                         }
 
                         // keep reading until eof
-                        bool endOfFile = true;
+                        bool keepReading = true;
                         byte[] r;
-                        // The flag is named for the opposite of what it means: true keeps reading,
-                        // false stops.
-                        while (endOfFile == true)
+                        while (keepReading == true)
                         {
                             try
                             {
@@ -126,7 +124,7 @@ namespace Logical4300Family
                                 fileSize += r.Length;
                                 if (r.Length != 59)
                                 {
-                                    endOfFile = false;
+                                    keepReading = false;
                                 }
                                 else
                                 {
@@ -137,7 +135,7 @@ namespace Logical4300Family
                             {
                                 // A read failure midway ends the loop quietly, so the packets read
                                 // so far count as a successful load.
-                                endOfFile = false;
+                                keepReading = false;
                             }
                         }
                         SendLoadNotification(true, filePath);
