@@ -437,11 +437,11 @@ namespace Logical4300Family
             }
 
             // Avoid to display more points than we have
-            int itmp = (nbPointsInChart + StartIndex);
-            if (itmp > yValuesAdcError.Count)
-                itmp = yValuesAdcError.Count;
+            int end = (nbPointsInChart + StartIndex);
+            if (end > yValuesAdcError.Count)
+                end = yValuesAdcError.Count;
 
-            for (int i = StartIndex; i < itmp; i++)
+            for (int i = StartIndex; i < end; i++)
             {
                 double val = yValuesAdcError[i];
                 // xValues is indexed with the y list's indices, so both lists from the monitor
@@ -471,11 +471,11 @@ namespace Logical4300Family
             }
 
             // Avoid to display more points than we have
-            itmp = (nbPointsInChart + StartIndex);
-            if (itmp > yValuesFpgaError.Count)
-                itmp = yValuesFpgaError.Count;
+            end = (nbPointsInChart + StartIndex);
+            if (end > yValuesFpgaError.Count)
+                end = yValuesFpgaError.Count;
 
-            for (int i = StartIndex; i < itmp; i++)
+            for (int i = StartIndex; i < end; i++)
             {
                 double val = yValuesFpgaError[i];
                 double x = xValues[i];
