@@ -302,13 +302,13 @@ namespace Logical4533Family
         this.BeginInvoke(this.dUpdateUTCOffset);
         return;
       }
-      bool temp;
+      bool isPositive;
       int hour;
       int minute;
-      temp = this.mib.Model.GPS.UTCOffsetPositive;
+      isPositive = this.mib.Model.GPS.UTCOffsetPositive;
       hour = this.mib.Model.GPS.UTCOffsetHour;
       minute = this.mib.Model.GPS.UTCOffsetMinute;
-      if (temp == true)
+      if (isPositive == true)
       {
         this.labelUTCOffset.Text = Utilities.Format("+ {0} hr {1} min", hour, minute);
       }
