@@ -102,14 +102,14 @@ namespace Logical4500Family
                // Alarm numbers on the wire are 1-based and model indices are 0-based, so "3" sets
                // alarm index 2. An entry that fails to convert is logged and skipped, so that
                // alarm ends up cleared by the loop below.
-               int cnt;
+               int alarmNumber;
                var setAlarms = new List<int>();
                for (int i = 0; i < nPar; i++)
                {
-                  if (MibConvert.ConvertToInt(parameters[i], out cnt))
+                  if (MibConvert.ConvertToInt(parameters[i], out alarmNumber))
                   {
-                     Model.AlarmHistory.SetAlarm(cnt - 1);
-                     setAlarms.Add(cnt - 1);
+                     Model.AlarmHistory.SetAlarm(alarmNumber - 1);
+                     setAlarms.Add(alarmNumber - 1);
                   }
                   else AddDebugLog(Utilities.Format("Cannot convert Alarm Number ({0})", parameters[i]),
                      Environment.StackTrace);
@@ -173,10 +173,10 @@ namespace Logical4500Family
             var masked = new List<int>();
             if (parameters[0] != "N")
             {
-               int cnt;
+               int alarmNumber;
                for (int i = 0; i < nPar; i++)
                {
-                  if (MibConvert.ConvertToInt(parameters[i], out cnt)) masked.Add(cnt - 1);
+                  if (MibConvert.ConvertToInt(parameters[i], out alarmNumber)) masked.Add(alarmNumber - 1);
                   else AddDebugLog(Utilities.Format("Cannot convert Alarm Mask Number ({0})", parameters[i]),
                      Environment.StackTrace);
                }
@@ -456,11 +456,11 @@ namespace Logical4500Family
             // stored as 0, so a bad answer overwrites the previous tau values.
             if (parameters.Length >= 3)
             {
-               int cnt;
+               int tau;
                // (0)-set user tau
-               if (MibConvert.ConvertToInt(parameters[0], out cnt))
+               if (MibConvert.ConvertToInt(parameters[0], out tau))
                {
-                  Model.OCX.SetTauUser(cnt);
+                  Model.OCX.SetTauUser(tau);
                }
                else
                {
@@ -469,9 +469,9 @@ namespace Logical4500Family
                }
 
                // (1)-set tau real
-               if (MibConvert.ConvertToInt(parameters[1], out cnt))
+               if (MibConvert.ConvertToInt(parameters[1], out tau))
                {
-                  Model.OCX.SetTauReal(cnt);
+                  Model.OCX.SetTauReal(tau);
                }
                else
                {
