@@ -288,7 +288,7 @@ namespace Logical4530Family
             string response;
             string cmd = "CONF;";
             string[] str = null;
-            string strtmp;
+            string minute;
             bool update;
             int tmpInt = 0;
 
@@ -443,10 +443,10 @@ namespace Logical4530Family
                 }
                 // When there is no colon, index is -1 and the whole field is passed to the minute
                 // conversion, while the hour was already forced to 0.
-                strtmp = str[4].Substring(index + 1, str[4].Length - (index + 1));
-                if (!MibConvert.ConvertToInt(strtmp, out tmpInt))
+                minute = str[4].Substring(index + 1, str[4].Length - (index + 1));
+                if (!MibConvert.ConvertToInt(minute, out tmpInt))
                 {
-                    AddDebugLog(Utilities.Format("Cannot convert Minute of UTC offset ({0})", strtmp), Environment.StackTrace);
+                    AddDebugLog(Utilities.Format("Cannot convert Minute of UTC offset ({0})", minute), Environment.StackTrace);
                     Model.GPS.SetUTCOffsetMinute(0);
                 }
                 else
@@ -675,7 +675,7 @@ namespace Logical4530Family
             string[] str = null;
             bool update;
             int value = 0;
-            int value2 = 0;
+            int remainingWtr = 0;
 
             if ( !comm.SendCmd(cmd, out response, true, IsPolling) )
             {
@@ -726,12 +726,12 @@ namespace Logical4530Family
                 {
                     AddDebugLog(Utilities.Format("Cannot convert WTR ({0})", str[0]), Environment.StackTrace);
                 }
-                if (MibConvert.ConvertToInt(str[1], out value2))
+                if (MibConvert.ConvertToInt(str[1], out remainingWtr))
                 {
-                    value2 *= 10;
+                    remainingWtr *= 10;
                     // The remaining time applies to input 1, the same input whose state
                     // RetrieveStatus maintains.
-                    if (Model.InOut.SetRemainingWtr(1, value2))
+                    if (Model.InOut.SetRemainingWtr(1, remainingWtr))
                     {
                         update = true;
                     }
