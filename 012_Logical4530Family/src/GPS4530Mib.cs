@@ -714,7 +714,7 @@ namespace Logical4530Family
                 if (MibConvert.ConvertToInt(str[0], out value))
                 {
                     // The device reports WTR in units ten times coarser than the model stores. For
-                    // example, "30" is stored as 300. The remaining time at line 674 is scaled the
+                    // example, "30" is stored as 300. The remaining time below is scaled the
                     // same way.
                     value *= 10;
                     if (Model.InOut.SetWTR(value))
