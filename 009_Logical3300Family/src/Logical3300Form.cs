@@ -13,7 +13,7 @@ namespace Logical3300Family
 {
 	/// <summary>
 	/// Schematic view of one clock unit. The drawing and menus branch on the module family read in
-	/// Initalize: the analog families (UG33xx, UP33xx) show battery and ANALOG outputs, and the
+	/// Initialize: the analog families (UG33xx, UP33xx) show battery and ANALOG outputs, and the
 	/// telecom families (TUG33xx, TUP33xx) show SSM and TELECOM outputs.
 	/// </summary>
 	public class Logical3300Form : AdvForm
@@ -470,7 +470,7 @@ namespace Logical3300Family
 
 		private void OnClosing(object sender, FormClosingEventArgs e)
 		{
-			// The order here undoes what Initalize set up: the mib events are detached and the
+			// The order here undoes what Initialize set up: the mib events are detached and the
 			// timer is stopped before the child windows close, so no callback reaches a form that
 			// is being torn down.
 			mib.ComLost -= OnComLost;
@@ -487,7 +487,7 @@ namespace Logical3300Family
 			}
 			else
 			{
-				Initalize();
+				Initialize();
 			}
 		}
 
@@ -521,7 +521,7 @@ namespace Logical3300Family
 			}
 		}
 
-		private void Initalize()
+		private void Initialize()
 		{
 			string firmwareVersion;
 			mib.GetMibFamily(out family, out firmwareVersion);
