@@ -525,31 +525,32 @@ namespace Logical3300Family
 		{
 			string firmwareVersion;
 			mib.GetMibFamily(out family, out firmwareVersion);
-			// Layout anchors: num is the x of the output column, num2 is the y of the first PPS
-			// output, and num3 is the x of the cesium block. For analog families num2 moves down
-			// by 40 and the cesium block sits 66 below it instead of 90. Example: telecom num2 =
-			// 50 and cesium Y = 140; analog num2 = 90 and cesium Y = 156.
-			int num = 380;
-			int num2 = 50;
-			int num3 = 120;
+			// Layout anchors: outputColumnX is the x of the output column, firstOutputY is the y
+			// of the first PPS output, and cesiumX is the x of the cesium block. For analog
+			// families firstOutputY moves down by 40 and the cesium block sits 66 below it instead
+			// of 90. Example: telecom firstOutputY = 50 and cesium Y = 140; analog firstOutputY =
+			// 90 and cesium Y = 156.
+			int outputColumnX = 380;
+			int firstOutputY = 50;
+			int cesiumX = 120;
 			if (IsAnalog)
 			{
-				num2 += 40;
+				firstOutputY += 40;
 			}
-			int num4 = num2 + 90;
+			int cesiumY = firstOutputY + 90;
 			if (IsAnalog)
 			{
-				num4 = num2 + 66;
+				cesiumY = firstOutputY + 66;
 			}
-			rectCesium.X = num3;
-			rectCesium.Y = num4;
+			rectCesium.X = cesiumX;
+			rectCesium.Y = cesiumY;
 			rectCesium.Width = imgCesium.Width + 40;
 			rectCesium.Height = imgCesium.Height + 60;
-			rectPSU[0] = new Rectangle(40, num4 + 20, 40, 20);
-			rectPSU[1] = new Rectangle(40, num4 + 50, 40, 20);
-			rectBattery = new Rectangle(40, num4 + 80, 40, 20);
-			rectPPSInput = new Rectangle(40, num4 + 140, 140, 26);
-			int num5 = 30;
+			rectPSU[0] = new Rectangle(40, cesiumY + 20, 40, 20);
+			rectPSU[1] = new Rectangle(40, cesiumY + 50, 40, 20);
+			rectBattery = new Rectangle(40, cesiumY + 80, 40, 20);
+			rectPPSInput = new Rectangle(40, cesiumY + 140, 140, 26);
+			int outputSpacing = 30;
 			for (int i = 0; i < 7; i++)
 			{
 				if (i < 4)
@@ -557,13 +558,13 @@ namespace Logical3300Family
 					// Outputs are stacked 30 px apart and are 20 px tall. Example: the PPS rows
 					// for telecom start at y = 50, 80, 110 and 140, and the METU/TELU rows start
 					// 140 lower, at 190, 220, and so on.
-					rectPPSOutput[i] = new Rectangle(num, num2 + i * num5, 150, 20);
-					rectMETUOutput[i] = new Rectangle(num, num2 + 140 + i * num5, 150, 20);
+					rectPPSOutput[i] = new Rectangle(outputColumnX, firstOutputY + i * outputSpacing, 150, 20);
+					rectMETUOutput[i] = new Rectangle(outputColumnX, firstOutputY + 140 + i * outputSpacing, 150, 20);
 				}
-				// The TELU rectangles share their origin with the METU rectangles (num2 + 140).
+				// The TELU rectangles share their origin with the METU rectangles (firstOutputY + 140).
 				// This is only valid because a form shows either the analog or the telecom output
 				// set, never both.
-				rectTELUOutput[i] = new Rectangle(num, num2 + 140 + i * num5, 150, 20);
+				rectTELUOutput[i] = new Rectangle(outputColumnX, firstOutputY + 140 + i * outputSpacing, 150, 20);
 			}
 			// The handlers are attached only after the rectangles and family are set, because
 			// UpdateView and OnComLost paint using them. UpdateView is also called once directly,
@@ -710,20 +711,20 @@ namespace Logical3300Family
 
 		private void UpdateOutputType()
 		{
-			int num;
+			int slotCount;
 			if (IsAnalog)
 			{
-				num = 8;
+				slotCount = 8;
 			}
 			else
 			{
-				num = 11;
+				slotCount = 11;
 			}
 			// OutPutType slots 0 to 3 hold the PPS outputs. Slots 4 and up hold METU outputs 1 to
 			// 4 (analog, 8 slots) or TELU outputs 1 to 7 (telecom, 11 slots), using 1-based
 			// indices of i - 3. Example: slot 4 maps to unit output 1. In the analog case slots 8
 			// to 10 are never written.
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < slotCount; i++)
 			{
 				OutPutType[i] = "";
 				eOutState outputState;
@@ -1375,17 +1376,17 @@ namespace Logical3300Family
 
 		private void DrawCesiumClock(Graphics dc)
 		{
-			int num = rectCesium.X + 20;
-			int num2 = rectCesium.Y + 30;
+			int imageX = rectCesium.X + 20;
+			int imageY = rectCesium.Y + 30;
 			SolidBrush brush = new SolidBrush(Color.FromArgb(120, 156, 176));
 			Font font = new Font("Tahoma", 12f, FontStyle.Bold);
-			Font font2 = new Font("Tahoma", 9f);
+			Font smallFont = new Font("Tahoma", 9f);
 			dc.FillRectangle(brush, rectCesium);
-			dc.DrawImage(imgCesium, num, num2, imgCesium.Width, imgCesium.Height);
-			dc.DrawString("Sync", font2, blackBrush, rectCesium.Left + 45, rectCesium.Bottom - 22);
+			dc.DrawImage(imgCesium, imageX, imageY, imgCesium.Width, imgCesium.Height);
+			dc.DrawString("Sync", smallFont, blackBrush, rectCesium.Left + 45, rectCesium.Bottom - 22);
 			if (!mib.IsCommunicationOK())
 			{
-				dc.DrawString("?", font, whiteBrush, num, num2 - 25);
+				dc.DrawString("?", font, whiteBrush, imageX, imageY - 25);
 				return;
 			}
 			string text = "Unknown";
@@ -1413,21 +1414,21 @@ namespace Logical3300Family
 				solidBrush = whiteBrush;
 				break;
 			}
-			dc.DrawString(text, font, solidBrush, num, num2 - 25);
+			dc.DrawString(text, font, solidBrush, imageX, imageY - 25);
 		}
 
 		private void DrawPPSInput(Graphics dc)
 		{
 			Rectangle rectangle = rectPPSInput;
-			int num = rectCesium.Left + rectCesium.Width / 2;
+			int cesiumCentreX = rectCesium.Left + rectCesium.Width / 2;
 			eOnOff inputAdmState = model.Pps.GetInputAdmState();
 			eInputOpState inputState = model.Pps.GetInputState();
 			// The input state is read before this check, but with communication down only the
 			// white placeholder is drawn.
 			if (!mib.IsCommunicationOK())
 			{
-				dc.DrawLine(whitePen, rectangle.Left, rectangle.Top + rectangle.Height / 2, num, rectangle.Top + rectangle.Height / 2);
-				dc.DrawLine(whitePen, num, rectangle.Top + rectangle.Height / 2, num, rectCesium.Bottom);
+				dc.DrawLine(whitePen, rectangle.Left, rectangle.Top + rectangle.Height / 2, cesiumCentreX, rectangle.Top + rectangle.Height / 2);
+				dc.DrawLine(whitePen, cesiumCentreX, rectangle.Top + rectangle.Height / 2, cesiumCentreX, rectCesium.Bottom);
 				dc.DrawImage(imgInput[2], rectangle.Left, rectangle.Top + 4, 18, 18);
 				return;
 			}
@@ -1469,8 +1470,8 @@ namespace Logical3300Family
 				pen = grayPen;
 				image = imgInput[4];
 			}
-			dc.DrawLine(pen, rectangle.Left, rectangle.Top + rectangle.Height / 2, num, rectangle.Top + rectangle.Height / 2);
-			DrawArrow(dc, pen, num, rectangle.Top + rectangle.Height / 2, num, rectCesium.Bottom);
+			dc.DrawLine(pen, rectangle.Left, rectangle.Top + rectangle.Height / 2, cesiumCentreX, rectangle.Top + rectangle.Height / 2);
+			DrawArrow(dc, pen, cesiumCentreX, rectangle.Top + rectangle.Height / 2, cesiumCentreX, rectCesium.Bottom);
 			dc.DrawImage(image, rectangle.Left, rectangle.Top + 4, 18, 18);
 			dc.DrawString("PPS Input", Arial8Font, blackBrush, rectangle.Left + 25, rectangle.Top - 5);
 		}
@@ -1478,34 +1479,34 @@ namespace Logical3300Family
 		private void DrawDigitalOutPut(Graphics dc, Pen outPen, int XLine, int YLine)
 		{
 			int left = rectPPSOutput[0].Left;
-			int num = rectPPSOutput[0].Location.Y + rectPPSOutput[0].Size.Height / 2;
-			int num2 = rectPPSOutput[3].Location.Y + rectPPSOutput[3].Size.Height / 2;
+			int firstCentreY = rectPPSOutput[0].Location.Y + rectPPSOutput[0].Size.Height / 2;
+			int lastCentreY = rectPPSOutput[3].Location.Y + rectPPSOutput[3].Size.Height / 2;
 			// The bus for the group enters at the midpoint between the centre lines of the first
 			// and the last output of the group.
-			int num3 = (num + num2) / 2;
+			int busY = (firstCentreY + lastCentreY) / 2;
 			// If PPS output 1 reports Extracted, the whole DIGITAL bus is drawn in magenta.
 			if (model.Pps.GetOutputState(1) == eOutState.Extracted)
 			{
 				outPen = magentaPen;
 			}
-			dc.DrawLine(outPen, XLine, YLine, XLine, num3);
-			dc.DrawLine(outPen, left, num, left, num2);
-			DrawArrow(dc, outPen, XLine, num3, left, num3);
-			dc.DrawString("DIGITAL", Arial8Font, blackBrush, XLine + 10, num3 - 15);
+			dc.DrawLine(outPen, XLine, YLine, XLine, busY);
+			dc.DrawLine(outPen, left, firstCentreY, left, lastCentreY);
+			DrawArrow(dc, outPen, XLine, busY, left, busY);
+			dc.DrawString("DIGITAL", Arial8Font, blackBrush, XLine + 10, busY - 15);
 			Pen pen = lawGreenPen;
 			for (int i = 0; i < 4; i++)
 			{
 				Rectangle rectangle = rectPPSOutput[i];
-				int left2 = rectangle.Location.X;
-				int right = rectangle.Location.X + rectangle.Size.Width;
-				int num4 = rectangle.Right + 5;
-				int num5 = rectangle.Location.Y + rectangle.Size.Height / 2;
-				int num6 = rectangle.Location.Y - 6;
-				int num7 = rectangle.Location.Y + 3;
+				int outputLeft = rectangle.Location.X;
+				int outputRight = rectangle.Location.X + rectangle.Size.Width;
+				int labelX = rectangle.Right + 5;
+				int centreY = rectangle.Location.Y + rectangle.Size.Height / 2;
+				int typeTextY = rectangle.Location.Y - 6;
+				int labelY = rectangle.Location.Y + 3;
 				if (!mib.IsCommunicationOK())
 				{
-					dc.DrawLine(whitePen, left2, num5, right, num5);
-					dc.DrawImage(imgOutput[2], left2 + 30, rectangle.Location.Y + 3, imgOutput[2].Width, imgOutput[2].Height);
+					dc.DrawLine(whitePen, outputLeft, centreY, outputRight, centreY);
+					dc.DrawImage(imgOutput[2], outputLeft + 30, rectangle.Location.Y + 3, imgOutput[2].Width, imgOutput[2].Height);
 					continue;
 				}
 				eOnOff outputSquelch = model.Pps.GetOutputSquelch(i + 1);
@@ -1545,19 +1546,19 @@ namespace Logical3300Family
 					}
 				}
 				string str = "Out " + (i + 1);
-				DrawArrow(dc, pen, left2, num5, right, num5);
-				dc.DrawImage(image, left2 + 30, rectangle.Location.Y + 3, image.Width, image.Height);
-				dc.DrawString(OutPutType[i], Arial8Font, blackBrush, left2 + 70, num6);
-				dc.DrawString(str, Arial8Font, blackBrush, num4, num7);
+				DrawArrow(dc, pen, outputLeft, centreY, outputRight, centreY);
+				dc.DrawImage(image, outputLeft + 30, rectangle.Location.Y + 3, image.Width, image.Height);
+				dc.DrawString(OutPutType[i], Arial8Font, blackBrush, outputLeft + 70, typeTextY);
+				dc.DrawString(str, Arial8Font, blackBrush, labelX, labelY);
 			}
 		}
 
 		private void DrawTelecomOutPut(Graphics dc, Pen outPen, int XLine, int YLine)
 		{
 			int left = rectTELUOutput[0].Left;
-			int num = rectTELUOutput[0].Location.Y + rectTELUOutput[0].Size.Height / 2;
-			int num2 = rectTELUOutput[6].Location.Y + rectTELUOutput[6].Size.Height / 2;
-			int num3 = (num + num2) / 2;
+			int firstCentreY = rectTELUOutput[0].Location.Y + rectTELUOutput[0].Size.Height / 2;
+			int lastCentreY = rectTELUOutput[6].Location.Y + rectTELUOutput[6].Size.Height / 2;
+			int busY = (firstCentreY + lastCentreY) / 2;
 			TELU telu = model.Telu;
 			// This drawing pass writes back into the model. In StandBy every TELU output state is
 			// forced to Alarm before the outputs are read, so all seven telecom branches paint red
@@ -1574,24 +1575,24 @@ namespace Logical3300Family
 			{
 				outPen = magentaPen;
 			}
-			dc.DrawLine(outPen, XLine, YLine, XLine, num3);
-			dc.DrawLine(outPen, left, num, left, num2);
-			DrawArrow(dc, outPen, XLine, num3, left, num3);
-			dc.DrawString("TELECOM", Arial8Font, blackBrush, XLine + 10, num3 - 15);
+			dc.DrawLine(outPen, XLine, YLine, XLine, busY);
+			dc.DrawLine(outPen, left, firstCentreY, left, lastCentreY);
+			DrawArrow(dc, outPen, XLine, busY, left, busY);
+			dc.DrawString("TELECOM", Arial8Font, blackBrush, XLine + 10, busY - 15);
 			Pen pen = lawGreenPen;
 			for (int j = 0; j < 7; j++)
 			{
 				Rectangle rectangle = rectTELUOutput[j];
-				int left2 = rectangle.Location.X;
-				int right = rectangle.Location.X + rectangle.Size.Width;
-				int num4 = rectangle.Right + 5;
-				int num5 = rectangle.Location.Y + rectangle.Size.Height / 2;
-				int num6 = rectangle.Location.Y - 6;
-				int num7 = rectangle.Location.Y + 3;
+				int outputLeft = rectangle.Location.X;
+				int outputRight = rectangle.Location.X + rectangle.Size.Width;
+				int labelX = rectangle.Right + 5;
+				int centreY = rectangle.Location.Y + rectangle.Size.Height / 2;
+				int typeTextY = rectangle.Location.Y - 6;
+				int labelY = rectangle.Location.Y + 3;
 				if (!mib.IsCommunicationOK())
 				{
-					dc.DrawLine(whitePen, left2, num5, right, num5);
-					dc.DrawImage(imgOutput[2], left2 + 30, rectangle.Location.Y + 3, imgOutput[2].Width, imgOutput[2].Height);
+					dc.DrawLine(whitePen, outputLeft, centreY, outputRight, centreY);
+					dc.DrawImage(imgOutput[2], outputLeft + 30, rectangle.Location.Y + 3, imgOutput[2].Width, imgOutput[2].Height);
 					continue;
 				}
 				eOnOff squelch = telu.GetSquelch(j + 1);
@@ -1628,41 +1629,41 @@ namespace Logical3300Family
 						break;
 					}
 				}
-				DrawArrow(dc, pen, left2, num5, right, num5);
-				dc.DrawImage(image, left2 + 30, rectangle.Location.Y + 3, image.Width, image.Height);
-				dc.DrawString(OutPutType[j + 4], Arial8Font, blackBrush, left2 + 70, num6);
-				dc.DrawString(teluOut[j], Arial8Font, blackBrush, num4, num7);
+				DrawArrow(dc, pen, outputLeft, centreY, outputRight, centreY);
+				dc.DrawImage(image, outputLeft + 30, rectangle.Location.Y + 3, image.Width, image.Height);
+				dc.DrawString(OutPutType[j + 4], Arial8Font, blackBrush, outputLeft + 70, typeTextY);
+				dc.DrawString(teluOut[j], Arial8Font, blackBrush, labelX, labelY);
 			}
 		}
 
 		private void DrawAnalogOutPut(Graphics dc, Pen outPen, int XLine, int YLine)
 		{
 			int left = rectTELUOutput[0].Left;
-			int num = rectMETUOutput[0].Location.Y + rectMETUOutput[0].Size.Height / 2;
-			int num2 = rectMETUOutput[3].Location.Y + rectMETUOutput[3].Size.Height / 2;
-			int num3 = (num + num2) / 2;
+			int firstCentreY = rectMETUOutput[0].Location.Y + rectMETUOutput[0].Size.Height / 2;
+			int lastCentreY = rectMETUOutput[3].Location.Y + rectMETUOutput[3].Size.Height / 2;
+			int busY = (firstCentreY + lastCentreY) / 2;
 			if (model.Metu.GetOutputState(1) == eOutState.Extracted)
 			{
 				outPen = magentaPen;
 			}
-			dc.DrawLine(outPen, XLine, YLine, XLine, num3);
-			dc.DrawLine(outPen, left, num, left, num2);
-			DrawArrow(dc, outPen, XLine, num3, left, num3);
-			dc.DrawString("ANALOG", Arial8Font, blackBrush, XLine + 10, num3 - 15);
+			dc.DrawLine(outPen, XLine, YLine, XLine, busY);
+			dc.DrawLine(outPen, left, firstCentreY, left, lastCentreY);
+			DrawArrow(dc, outPen, XLine, busY, left, busY);
+			dc.DrawString("ANALOG", Arial8Font, blackBrush, XLine + 10, busY - 15);
 			Pen pen = lawGreenPen;
 			for (int i = 0; i < 4; i++)
 			{
 				Rectangle rectangle = rectMETUOutput[i];
-				int left2 = rectangle.Location.X;
-				int right = rectangle.Location.X + rectangle.Size.Width;
-				int num4 = rectangle.Right + 5;
-				int num5 = rectangle.Location.Y + rectangle.Size.Height / 2;
-				int num6 = rectangle.Location.Y - 6;
-				int num7 = rectangle.Location.Y + 3;
+				int outputLeft = rectangle.Location.X;
+				int outputRight = rectangle.Location.X + rectangle.Size.Width;
+				int labelX = rectangle.Right + 5;
+				int centreY = rectangle.Location.Y + rectangle.Size.Height / 2;
+				int typeTextY = rectangle.Location.Y - 6;
+				int labelY = rectangle.Location.Y + 3;
 				if (!mib.IsCommunicationOK())
 				{
-					dc.DrawLine(whitePen, left2, num5, right, num5);
-					dc.DrawImage(imgOutput[2], left2 + 30, rectangle.Location.Y + 3, imgOutput[2].Width, imgOutput[2].Height);
+					dc.DrawLine(whitePen, outputLeft, centreY, outputRight, centreY);
+					dc.DrawImage(imgOutput[2], outputLeft + 30, rectangle.Location.Y + 3, imgOutput[2].Width, imgOutput[2].Height);
 					continue;
 				}
 				eOnOff squelch = model.Metu.GetSquelch(i + 1);
@@ -1700,10 +1701,10 @@ namespace Logical3300Family
 					}
 				}
 				string str = "Out " + (i + 1);
-				DrawArrow(dc, pen, left2, num5, right, num5);
-				dc.DrawImage(image, left2 + 30, rectangle.Location.Y + 3, image.Width, image.Height);
-				dc.DrawString(OutPutType[i + 4], Arial8Font, blackBrush, left2 + 60, num6);
-				dc.DrawString(str, Arial8Font, blackBrush, num4, num7);
+				DrawArrow(dc, pen, outputLeft, centreY, outputRight, centreY);
+				dc.DrawImage(image, outputLeft + 30, rectangle.Location.Y + 3, image.Width, image.Height);
+				dc.DrawString(OutPutType[i + 4], Arial8Font, blackBrush, outputLeft + 60, typeTextY);
+				dc.DrawString(str, Arial8Font, blackBrush, labelX, labelY);
 			}
 		}
 
@@ -1720,13 +1721,13 @@ namespace Logical3300Family
 			}
 			int left = rectPPSOutput[0].Left;
 			// The y of the branch is taken from Y + Width / 2 (not Height), so the horizontal feed
-			// from the cesium block depends on the image width. num2 places the vertical bus one
+			// from the cesium block depends on the image width. busX places the vertical bus one
 			// third of the way from the cesium right edge to the output column.
-			int num = rectCesium.Y + rectCesium.Width / 2;
-			int num2 = rectCesium.Right + (left - rectCesium.Right) / 3;
-			dc.DrawLine(pen, rectCesium.Right, num, num2, num);
-			DrawDigitalOutPut(dc, pen, num2, num);
-			DrawTelecomOutPut(dc, pen, num2, num);
+			int feedY = rectCesium.Y + rectCesium.Width / 2;
+			int busX = rectCesium.Right + (left - rectCesium.Right) / 3;
+			dc.DrawLine(pen, rectCesium.Right, feedY, busX, feedY);
+			DrawDigitalOutPut(dc, pen, busX, feedY);
+			DrawTelecomOutPut(dc, pen, busX, feedY);
 		}
 
 		private void DrawOutputs3300(Graphics dc)
@@ -1741,11 +1742,11 @@ namespace Logical3300Family
 				pen = redPen;
 			}
 			int left = rectPPSOutput[0].Left;
-			int num = rectCesium.Y + rectCesium.Width / 2;
-			int num2 = rectCesium.Right + (left - rectCesium.Right) / 3;
-			dc.DrawLine(pen, rectCesium.Right, num, num2, num);
-			DrawDigitalOutPut(dc, pen, num2, num);
-			DrawAnalogOutPut(dc, pen, num2, num);
+			int feedY = rectCesium.Y + rectCesium.Width / 2;
+			int busX = rectCesium.Right + (left - rectCesium.Right) / 3;
+			dc.DrawLine(pen, rectCesium.Right, feedY, busX, feedY);
+			DrawDigitalOutPut(dc, pen, busX, feedY);
+			DrawAnalogOutPut(dc, pen, busX, feedY);
 		}
 
 		private static void DrawArrow(Graphics dc, Pen OIUPen, int x1, int y1, int x2, int y2)
