@@ -810,11 +810,11 @@ namespace Logical3300Family
 			// The graph, scan and monitoring menus need both developer authority and a stand-alone
 			// or higher user mode. Clock data needs developer authority only, clock settings needs
 			// authority above developer, and telemetry needs authority above tester.
-			bool flag = mib.LoggedUser.AutorityLevel >= eUserAuthority.DevLevel && mib.UserMode >= eUserMode.Stand_Alone;
-			graphsToolStripMenuItem.Visible = flag;
-			scanToolStripMenuItem.Visible = flag;
-			toolStripMenuItem12.Visible = flag;
-			monitoringToolStripMenuItem.Visible = flag;
+			bool showDevMenus = mib.LoggedUser.AutorityLevel >= eUserAuthority.DevLevel && mib.UserMode >= eUserMode.Stand_Alone;
+			graphsToolStripMenuItem.Visible = showDevMenus;
+			scanToolStripMenuItem.Visible = showDevMenus;
+			toolStripMenuItem12.Visible = showDevMenus;
+			monitoringToolStripMenuItem.Visible = showDevMenus;
 			metricsStripMenuItem.Visible = mib.LoggedUser.AutorityLevel >= eUserAuthority.DevLevel;
 			clkSettingsToolStripMenuItem.Visible = mib.LoggedUser.AutorityLevel > eUserAuthority.DevLevel;
 			telemetryToolStripMenuItem.Visible = mib.LoggedUser.AutorityLevel > eUserAuthority.TesterLevel;
@@ -1089,11 +1089,11 @@ namespace Logical3300Family
 		private void RefreshTime()
 		{
 			DateTime sysTime = model.SysTimeInfo.SysTime;
-			bool flag = model.AlarmHistory.IsActive(71);
+			bool rtcNotSynchronized = model.AlarmHistory.IsActive(71);
 			// NTP is shown as the source only when NTP is enabled and alarm 71 is not active.
 			// Otherwise the source reads LOCAL.
-			string text = ((model.SysTimeInfo.NTPEnabled != eSTATUS.ENABLED) ? "LOCAL" : ((!flag) ? "NTP" : "LOCAL"));
-			labelCurrentSource.Text = text;
+			string timeSource = ((model.SysTimeInfo.NTPEnabled != eSTATUS.ENABLED) ? "LOCAL" : ((!rtcNotSynchronized) ? "NTP" : "LOCAL"));
+			labelCurrentSource.Text = timeSource;
 			labelCurrentTime.Text = string.Format("{0} {1}", sysTime.ToLongDateString(), sysTime.ToLongTimeString());
 		}
 
@@ -2232,12 +2232,12 @@ namespace Logical3300Family
 			// and outputs 6 and 7 offer squelch only.
 			if (number <= 5)
 			{
-				ToolStripItem[] array = new ToolStripItem[3];
-				array[0] = ((number == 5) ? new ToolStripMenuItem("Details...", null, OnOpenTELUFreqDetails) : new ToolStripMenuItem("Details...", null, OnOpenTELUBitsDetails));
-				array[0].Tag = number.ToString();
-				array[1] = new ToolStripSeparator();
-				array[2] = toolStripMenuItem;
-				contextMenuStrip.Items.AddRange(array);
+				ToolStripItem[] menuItems = new ToolStripItem[3];
+				menuItems[0] = ((number == 5) ? new ToolStripMenuItem("Details...", null, OnOpenTELUFreqDetails) : new ToolStripMenuItem("Details...", null, OnOpenTELUBitsDetails));
+				menuItems[0].Tag = number.ToString();
+				menuItems[1] = new ToolStripSeparator();
+				menuItems[2] = toolStripMenuItem;
+				contextMenuStrip.Items.AddRange(menuItems);
 			}
 			else if (number > 5)
 			{
@@ -2266,14 +2266,14 @@ namespace Logical3300Family
 			}
 			else if (family == eModuleFamily.UP33xx || family == eModuleFamily.TUP33xx)
 			{
-				int key2 = eWindowOPticalCesiumKey.CHART_OVEN32xx_KEY.GetHashCode();
-				Form form2 = GetListWindow().GetForm(key2);
-				if (form2 == null || form2.IsDisposed)
+				int key = eWindowOPticalCesiumKey.CHART_OVEN32xx_KEY.GetHashCode();
+				Form form = GetListWindow().GetForm(key);
+				if (form == null || form.IsDisposed)
 				{
-					form2 = new ChartOven32xxForm(model, ElementName);
-					GetListWindow().AddForm(form2, key2);
+					form = new ChartOven32xxForm(model, ElementName);
+					GetListWindow().AddForm(form, key);
 				}
-				ShowChildren(form2);
+				ShowChildren(form);
 			}
 			Cursor.Current = Cursors.Default;
 		}
@@ -2469,14 +2469,14 @@ namespace Logical3300Family
 			}
 			else
 			{
-				int key2 = eWindowOPticalCesiumKey.CHART_ADEV_KEY.GetHashCode();
-				Form form2 = GetListWindow().GetForm(key2);
-				if (form2 == null || form2.IsDisposed)
+				int key = eWindowOPticalCesiumKey.CHART_ADEV_KEY.GetHashCode();
+				Form form = GetListWindow().GetForm(key);
+				if (form == null || form.IsDisposed)
 				{
-					form2 = new ChartAdevForm(model33xx, ElementName);
-					GetListWindow().AddForm(form2, key2);
+					form = new ChartAdevForm(model33xx, ElementName);
+					GetListWindow().AddForm(form, key);
 				}
-				ShowChildren(form2);
+				ShowChildren(form);
 			}
 			Cursor.Current = Cursors.Default;
 		}
@@ -2605,9 +2605,9 @@ namespace Logical3300Family
 		{
 			ToolStripMenuItem item = sender as ToolStripMenuItem;
 			// The tag must be a numeric string; a missing tag throws here.
-			int num = Convert.ToInt16((string)item.Tag);
+			int outputNumber = Convert.ToInt16((string)item.Tag);
 			int key;
-			switch (num)
+			switch (outputNumber)
 			{
 			case 1:
 				key = eWindowOPticalCesiumKey.BITS1_TELU_DETAILS_KEY.GetHashCode();
@@ -2627,8 +2627,8 @@ namespace Logical3300Family
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
-				string dlgText = string.Format("TELECOM BITS Out {0}", num);
-				form = new TELUBitsE1T1Details(dlgText, num, mib);
+				string dlgText = string.Format("TELECOM BITS Out {0}", outputNumber);
+				form = new TELUBitsE1T1Details(dlgText, outputNumber, mib);
 				GetListWindow().AddForm(form, key);
 			}
 			ShowChildren(form);
@@ -2637,7 +2637,7 @@ namespace Logical3300Family
 		private void OnOpenTELUFreqDetails(object sender, EventArgs e)
 		{
 			ToolStripMenuItem item = sender as ToolStripMenuItem;
-			int num = Convert.ToInt16((string)item.Tag);
+			int outputNumber = Convert.ToInt16((string)item.Tag);
 			int key = eWindowOPticalCesiumKey.FREQ_TELU_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
@@ -2844,14 +2844,14 @@ namespace Logical3300Family
 			}
 			else
 			{
-				int key2 = eWindowOPticalCesiumKey.CLOCK_SETTINGS_STANDARD_KEY.GetHashCode();
-				Form form2 = GetListWindow().GetForm(key2);
-				if (form2 == null || form2.IsDisposed)
+				int key = eWindowOPticalCesiumKey.CLOCK_SETTINGS_STANDARD_KEY.GetHashCode();
+				Form form = GetListWindow().GetForm(key);
+				if (form == null || form.IsDisposed)
 				{
-					form2 = new frmEncryptedSettings(new GCCMixedConnection(mib), ElementName);
-					GetListWindow().AddForm(form2, key2);
+					form = new frmEncryptedSettings(new GCCMixedConnection(mib), ElementName);
+					GetListWindow().AddForm(form, key);
 				}
-				ShowChildren(form2);
+				ShowChildren(form);
 			}
 		}
 
