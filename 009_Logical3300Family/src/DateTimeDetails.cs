@@ -82,11 +82,11 @@ namespace Logical3300Family
                 model.SysTimeInfo.SysTime.ToLongDateString(),
                 model.SysTimeInfo.SysTime.ToLongTimeString());
 
-            bool overview = model.AlarmHistory.IsActive(_Alarm.OverviewAlarm);
-            // Shows NTP only when NTP is enabled and the overview alarm is not active; in every
+            bool rtcNotSynchronized = model.AlarmHistory.IsActive(Alarm33xxIds.RtcNotSynchronized);
+            // Shows NTP only when NTP is enabled and the RTC alarm is not active; in every
             // other case it shows LOCAL.
             this.textBoxTimeSource.Text = (model.SysTimeInfo.NTPEnabled ==  eSTATUS.ENABLED) ? 
-                (overview ?  "LOCAL" : "NTP") : "LOCAL";
+                (rtcNotSynchronized ?  "LOCAL" : "NTP") : "LOCAL";
             this.textBoxUtcOffSet.Text = model.SysTimeInfo.UtcOffset.StrTimeOffset;
             this.textBoxDSTOffSet.Text = model.SysTimeInfo.Dst.Offset.StrTimeOffset;
             this.textBoxDSTControl.Text = model.SysTimeInfo.DstEnabled.ToString();

@@ -1089,8 +1089,8 @@ namespace Logical3300Family
 		private void RefreshTime()
 		{
 			DateTime sysTime = model.SysTimeInfo.SysTime;
-			bool rtcNotSynchronized = model.AlarmHistory.IsActive(71);
-			// NTP is shown as the source only when NTP is enabled and alarm 71 is not active.
+			bool rtcNotSynchronized = model.AlarmHistory.IsActive(Alarm33xxIds.RtcNotSynchronized);
+			// NTP is shown as the source only when NTP is enabled and the RTC alarm is not active.
 			// Otherwise the source reads LOCAL.
 			string timeSource = ((model.SysTimeInfo.NTPEnabled != eSTATUS.ENABLED) ? "LOCAL" : ((!rtcNotSynchronized) ? "NTP" : "LOCAL"));
 			labelCurrentSource.Text = timeSource;
