@@ -4,8 +4,6 @@ using CYMETRA;
 
 namespace Logical3300Family
 {
-    using levels = eMonitorInfo;
-
     /// <summary>
     /// Holds the recent history of every telemetry group in parallel fixed-size buffers, one entry
     /// per status message, so index i in each buffer refers to the same message.
@@ -89,7 +87,7 @@ namespace Logical3300Family
                 // The previous AdevInit and Dphase are read before this sample is stored, so the
                 // new Adev set can be built from the last one; the flag is false on the first
                 // sample, when GetLast still returns 0 for both.
-                LastPhase LP = new LastPhase(GetLast(levels.AdevInit), GetLast(levels.Dphase), (monitorTime.Count > 0));
+                LastPhase LP = new LastPhase(GetLast(eMonitorInfo.AdevInit), GetLast(eMonitorInfo.Dphase), (monitorTime.Count > 0));
 
                 // Every group is parsed before anything is appended, so if a constructor throws,
                 // no buffer receives the new entry and indexes across them still line up.
@@ -153,128 +151,128 @@ namespace Logical3300Family
                 // be listed here and in GetRange, or it silently reads as 0 here.
                 switch (lKey)
                 {
-                    case levels.ElapsedTime:
+                    case eMonitorInfo.ElapsedTime:
                         value = monitorTime.Last();
                         break;
-                    case levels.AdevOven:
-                    case levels.AdevOCXO:
-                    case levels.AdevLaser:
-                    case levels.AdevInit:
-                    case levels.AdevFreq:
-                    case levels.Dphase:                        
+                    case eMonitorInfo.AdevOven:
+                    case eMonitorInfo.AdevOCXO:
+                    case eMonitorInfo.AdevLaser:
+                    case eMonitorInfo.AdevInit:
+                    case eMonitorInfo.AdevFreq:
+                    case eMonitorInfo.Dphase:                        
                         value = monitorAdev.Last()[lKey];
                         break;
-                    case levels.AlarmBit48_63:
-                    case levels.AlarmBit32_47:
-                    case levels.AlarmBit16_31:
-                    case levels.AlarmBit0_15:
+                    case eMonitorInfo.AlarmBit48_63:
+                    case eMonitorInfo.AlarmBit32_47:
+                    case eMonitorInfo.AlarmBit16_31:
+                    case eMonitorInfo.AlarmBit0_15:
                         value = monitorAlarms.Last()[lKey];
                         break;
-                    case levels.DigPowerInVoltage:
-                    case levels.DigPowerInCurrent:
-                    case levels.AnaPowerInVoltage:
-                    case levels.AnaPowerInCurrent:
+                    case eMonitorInfo.DigPowerInVoltage:
+                    case eMonitorInfo.DigPowerInCurrent:
+                    case eMonitorInfo.AnaPowerInVoltage:
+                    case eMonitorInfo.AnaPowerInCurrent:
                         value = monitorAnalogDigitalPower.Last()[lKey];
                         break;
-                    case levels.DCIn1Voltage:
-                    case levels.DCIn1Current:
-                    case levels.DCIn2Voltage:
-                    case levels.DCIn2Current:
-                    case levels.DCOutVoltage:
-                    case levels.DCOutCurrent:
-                    case levels.BattVoltage:
-                    case levels.BattCurrent:
+                    case eMonitorInfo.DCIn1Voltage:
+                    case eMonitorInfo.DCIn1Current:
+                    case eMonitorInfo.DCIn2Voltage:
+                    case eMonitorInfo.DCIn2Current:
+                    case eMonitorInfo.DCOutVoltage:
+                    case eMonitorInfo.DCOutCurrent:
+                    case eMonitorInfo.BattVoltage:
+                    case eMonitorInfo.BattCurrent:
                         value = monitorBatteryPSU.Last()[lKey];
                         break;
-                    case levels.LockPeek:
-                    case levels.LockRay:
-                    case levels.RfPwrDACB:
-                    case levels.Core2UnusedVal4:
-                    case levels.Core2UnusedVal5:
-                    case levels.Core2UnusedVal6:
-                    case levels.DFBCurrent:
-                    case levels.Core2Val8:
-                    case levels.Core2Val9:
-                    case levels.Core2Val10:
-                    case levels.Core2Val11:
-                    case levels.Core2Val12:
-                    case levels.Core2Val13:
-                    case levels.CbuCounterHi:
-                    case levels.CbuCounterLo:
-                    case levels.CbuCounter:
-                    case levels.CoreCounter:
-                    case levels.MnguCounter:
+                    case eMonitorInfo.LockPeek:
+                    case eMonitorInfo.LockRay:
+                    case eMonitorInfo.RfPwrDACB:
+                    case eMonitorInfo.Core2UnusedVal4:
+                    case eMonitorInfo.Core2UnusedVal5:
+                    case eMonitorInfo.Core2UnusedVal6:
+                    case eMonitorInfo.DFBCurrent:
+                    case eMonitorInfo.Core2Val8:
+                    case eMonitorInfo.Core2Val9:
+                    case eMonitorInfo.Core2Val10:
+                    case eMonitorInfo.Core2Val11:
+                    case eMonitorInfo.Core2Val12:
+                    case eMonitorInfo.Core2Val13:
+                    case eMonitorInfo.CbuCounterHi:
+                    case eMonitorInfo.CbuCounterLo:
+                    case eMonitorInfo.CbuCounter:
+                    case eMonitorInfo.CoreCounter:
+                    case eMonitorInfo.MnguCounter:
                         value = monitorCore2.Last()[lKey];
                         break;
-                    case levels.ZADCData:
-                    case levels.FilteredOpticalPower:
-                    case levels.PIDDFBTempSetPoint:
+                    case eMonitorInfo.ZADCData:
+                    case eMonitorInfo.FilteredOpticalPower:
+                    case eMonitorInfo.PIDDFBTempSetPoint:
                         value = monitorDFB24Bits.Last()[lKey];
                         break;
-                    case levels.DFBICorr:
-                    case levels.DFBICoarseCorr:
-                    case levels.DFBPIDICorr:
-                    case levels.DFBTErrDFB1:
-                    case levels.DFBTErrDFB2:
-                    case levels.DFBITEC1:
-                    case levels.DFBITEC2:
+                    case eMonitorInfo.DFBICorr:
+                    case eMonitorInfo.DFBICoarseCorr:
+                    case eMonitorInfo.DFBPIDICorr:
+                    case eMonitorInfo.DFBTErrDFB1:
+                    case eMonitorInfo.DFBTErrDFB2:
+                    case eMonitorInfo.DFBITEC1:
+                    case eMonitorInfo.DFBITEC2:
                         value = monitorDFBV2.Last()[lKey];
                         break;
-                    case levels.IPUPrimaryVoltage:
-                    case levels.IPUPrimaryCurrent:
-                    case levels.IPUCurrent:
-                    case levels.IPULimit:
-                    case levels.IonPumpVoltage:
+                    case eMonitorInfo.IPUPrimaryVoltage:
+                    case eMonitorInfo.IPUPrimaryCurrent:
+                    case eMonitorInfo.IPUCurrent:
+                    case eMonitorInfo.IPULimit:
+                    case eMonitorInfo.IonPumpVoltage:
                         value = monitorIonPump.Last()[lKey];
                         break;
-                    case levels.OCXOPSUVoltage:
-                    case levels.OCXOPSUCurrent:
-                    case levels.WarmUpStep:
+                    case eMonitorInfo.OCXOPSUVoltage:
+                    case eMonitorInfo.OCXOPSUCurrent:
+                    case eMonitorInfo.WarmUpStep:
                         value = monitorOcxo.Last()[lKey];
                         break;
-                    case levels.Others0:
-                    case levels.Others1:
-                    case levels.Others2:
-                    case levels.Others3:
+                    case eMonitorInfo.Others0:
+                    case eMonitorInfo.Others1:
+                    case eMonitorInfo.Others2:
+                    case eMonitorInfo.Others3:
                         value = monitorOthers24Bits.Last()[lKey];
                         break;
-                    case levels.OvenHeaterVoltage:
-                    case levels.OvenHeaterCurrent:
-                    case levels.OvenHeaterPower:
-                    case levels.OvenHeaterResistance:
-                    case levels.OvenTempFiltered:
-                    case levels.OvenTempSetPoint:
+                    case eMonitorInfo.OvenHeaterVoltage:
+                    case eMonitorInfo.OvenHeaterCurrent:
+                    case eMonitorInfo.OvenHeaterPower:
+                    case eMonitorInfo.OvenHeaterResistance:
+                    case eMonitorInfo.OvenTempFiltered:
+                    case eMonitorInfo.OvenTempSetPoint:
                         value = monitorOven.Last()[lKey];
                         break;
-                    case levels.TempOCXO:
-                    case levels.TempDFBDriver:
-                    case levels.TempAnalogPower:
-                    case levels.TempDigitalPower:
+                    case eMonitorInfo.TempOCXO:
+                    case eMonitorInfo.TempDFBDriver:
+                    case eMonitorInfo.TempAnalogPower:
+                    case eMonitorInfo.TempDigitalPower:
                         value = monitorTemperature.Last()[lKey];
                         break;
-                    case levels.Yk0:
-                    case levels.Yk1:
-                    case levels.Yk2:
-                    case levels.Yk3:
+                    case eMonitorInfo.Yk0:
+                    case eMonitorInfo.Yk1:
+                    case eMonitorInfo.Yk2:
+                    case eMonitorInfo.Yk3:
                         value = monitorYk.Last()[lKey];
                         break;
-                    case levels.Zk0:
-                    case levels.Zk1:
-                    case levels.Zk2:
-                    case levels.Zk3:
-                    case levels.Zk4:
-                    case levels.Zk5:
-                    case levels.Zk6:
-                    case levels.Zk7:
-                    case levels.Zk8:
-                    case levels.Zk9:
-                    case levels.Zk10:
-                    case levels.Zk11:
-                    case levels.Zk12:
-                    case levels.Zk13:
-                    case levels.Zk14:
-                    case levels.Zk15:
-                    case levels.AtomicFlux:                      
+                    case eMonitorInfo.Zk0:
+                    case eMonitorInfo.Zk1:
+                    case eMonitorInfo.Zk2:
+                    case eMonitorInfo.Zk3:
+                    case eMonitorInfo.Zk4:
+                    case eMonitorInfo.Zk5:
+                    case eMonitorInfo.Zk6:
+                    case eMonitorInfo.Zk7:
+                    case eMonitorInfo.Zk8:
+                    case eMonitorInfo.Zk9:
+                    case eMonitorInfo.Zk10:
+                    case eMonitorInfo.Zk11:
+                    case eMonitorInfo.Zk12:
+                    case eMonitorInfo.Zk13:
+                    case eMonitorInfo.Zk14:
+                    case eMonitorInfo.Zk15:
+                    case eMonitorInfo.AtomicFlux:                      
                         value = monitorZk.Last()[lKey];
                         break;
                 }     
@@ -294,128 +292,128 @@ namespace Logical3300Family
 
             switch (lKey)
             {
-                case levels.ElapsedTime:
+                case eMonitorInfo.ElapsedTime:
                     temp.AddRange(monitorTime);
                     break;
-                case levels.AdevOven:
-				case levels.AdevOCXO:
-                case levels.AdevLaser:
-                case levels.AdevInit:
-                case levels.AdevFreq:
-                case levels.Dphase:  
+                case eMonitorInfo.AdevOven:
+				case eMonitorInfo.AdevOCXO:
+                case eMonitorInfo.AdevLaser:
+                case eMonitorInfo.AdevInit:
+                case eMonitorInfo.AdevFreq:
+                case eMonitorInfo.Dphase:  
                     monitorAdev.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.AlarmBit48_63:
-                case levels.AlarmBit32_47:
-                case levels.AlarmBit16_31:
-                case levels.AlarmBit0_15:
+                case eMonitorInfo.AlarmBit48_63:
+                case eMonitorInfo.AlarmBit32_47:
+                case eMonitorInfo.AlarmBit16_31:
+                case eMonitorInfo.AlarmBit0_15:
                     monitorAlarms.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.DigPowerInVoltage:
-                case levels.DigPowerInCurrent:
-                case levels.AnaPowerInVoltage:
-                case levels.AnaPowerInCurrent:
+                case eMonitorInfo.DigPowerInVoltage:
+                case eMonitorInfo.DigPowerInCurrent:
+                case eMonitorInfo.AnaPowerInVoltage:
+                case eMonitorInfo.AnaPowerInCurrent:
                     monitorAnalogDigitalPower.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.DCIn1Voltage:
-                case levels.DCIn1Current:
-                case levels.DCIn2Voltage:
-                case levels.DCIn2Current:
-                case levels.DCOutVoltage:
-                case levels.DCOutCurrent:
-                case levels.BattVoltage:
-                case levels.BattCurrent:
+                case eMonitorInfo.DCIn1Voltage:
+                case eMonitorInfo.DCIn1Current:
+                case eMonitorInfo.DCIn2Voltage:
+                case eMonitorInfo.DCIn2Current:
+                case eMonitorInfo.DCOutVoltage:
+                case eMonitorInfo.DCOutCurrent:
+                case eMonitorInfo.BattVoltage:
+                case eMonitorInfo.BattCurrent:
                     monitorBatteryPSU.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.LockPeek:
-                case levels.LockRay:
-                case levels.RfPwrDACB:
-                case levels.Core2UnusedVal4:
-                case levels.Core2UnusedVal5:
-                case levels.Core2UnusedVal6:
-                case levels.DFBCurrent:
-                case levels.Core2Val8:
-                case levels.Core2Val9:
-                case levels.Core2Val10:
-                case levels.Core2Val11:
-                case levels.Core2Val12:
-                case levels.Core2Val13:
-                case levels.CbuCounterHi:
-                case levels.CbuCounterLo:
-                case levels.CbuCounter:
-                case levels.CoreCounter:
-                case levels.MnguCounter:
+                case eMonitorInfo.LockPeek:
+                case eMonitorInfo.LockRay:
+                case eMonitorInfo.RfPwrDACB:
+                case eMonitorInfo.Core2UnusedVal4:
+                case eMonitorInfo.Core2UnusedVal5:
+                case eMonitorInfo.Core2UnusedVal6:
+                case eMonitorInfo.DFBCurrent:
+                case eMonitorInfo.Core2Val8:
+                case eMonitorInfo.Core2Val9:
+                case eMonitorInfo.Core2Val10:
+                case eMonitorInfo.Core2Val11:
+                case eMonitorInfo.Core2Val12:
+                case eMonitorInfo.Core2Val13:
+                case eMonitorInfo.CbuCounterHi:
+                case eMonitorInfo.CbuCounterLo:
+                case eMonitorInfo.CbuCounter:
+                case eMonitorInfo.CoreCounter:
+                case eMonitorInfo.MnguCounter:
                     monitorCore2.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.ZADCData:
-                case levels.FilteredOpticalPower:
-                case levels.PIDDFBTempSetPoint:
+                case eMonitorInfo.ZADCData:
+                case eMonitorInfo.FilteredOpticalPower:
+                case eMonitorInfo.PIDDFBTempSetPoint:
                     monitorDFB24Bits.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.DFBICorr:
-                case levels.DFBICoarseCorr:
-                case levels.DFBPIDICorr:
-                case levels.DFBTErrDFB1:
-                case levels.DFBTErrDFB2:
-                case levels.DFBITEC1:
-                case levels.DFBITEC2:
+                case eMonitorInfo.DFBICorr:
+                case eMonitorInfo.DFBICoarseCorr:
+                case eMonitorInfo.DFBPIDICorr:
+                case eMonitorInfo.DFBTErrDFB1:
+                case eMonitorInfo.DFBTErrDFB2:
+                case eMonitorInfo.DFBITEC1:
+                case eMonitorInfo.DFBITEC2:
                     monitorDFBV2.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.IPUPrimaryVoltage:
-                case levels.IPUPrimaryCurrent:
-                case levels.IPUCurrent:
-                case levels.IPULimit:
-                case levels.IonPumpVoltage:
+                case eMonitorInfo.IPUPrimaryVoltage:
+                case eMonitorInfo.IPUPrimaryCurrent:
+                case eMonitorInfo.IPUCurrent:
+                case eMonitorInfo.IPULimit:
+                case eMonitorInfo.IonPumpVoltage:
                     monitorIonPump.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.OCXOPSUVoltage:
-                case levels.OCXOPSUCurrent:
-                case levels.WarmUpStep:
+                case eMonitorInfo.OCXOPSUVoltage:
+                case eMonitorInfo.OCXOPSUCurrent:
+                case eMonitorInfo.WarmUpStep:
                     monitorOcxo.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.Others0:
-                case levels.Others1:
-                case levels.Others2:
-                case levels.Others3:
+                case eMonitorInfo.Others0:
+                case eMonitorInfo.Others1:
+                case eMonitorInfo.Others2:
+                case eMonitorInfo.Others3:
                     monitorOthers24Bits.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.OvenHeaterVoltage:
-                case levels.OvenHeaterCurrent:
-                case levels.OvenHeaterPower:
-                case levels.OvenHeaterResistance:
-                case levels.OvenTempFiltered:
-                case levels.OvenTempSetPoint:
+                case eMonitorInfo.OvenHeaterVoltage:
+                case eMonitorInfo.OvenHeaterCurrent:
+                case eMonitorInfo.OvenHeaterPower:
+                case eMonitorInfo.OvenHeaterResistance:
+                case eMonitorInfo.OvenTempFiltered:
+                case eMonitorInfo.OvenTempSetPoint:
                     monitorOven.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.TempOCXO:
-                case levels.TempDFBDriver:
-                case levels.TempAnalogPower:
-                case levels.TempDigitalPower:
+                case eMonitorInfo.TempOCXO:
+                case eMonitorInfo.TempDFBDriver:
+                case eMonitorInfo.TempAnalogPower:
+                case eMonitorInfo.TempDigitalPower:
                     monitorTemperature.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.Yk0:
-                case levels.Yk1:
-                case levels.Yk2:
-                case levels.Yk3:
+                case eMonitorInfo.Yk0:
+                case eMonitorInfo.Yk1:
+                case eMonitorInfo.Yk2:
+                case eMonitorInfo.Yk3:
                     monitorYk.ForEach(s => temp.Add(s[lKey]));
                     break;
-                case levels.Zk0:
-                case levels.Zk1:
-                case levels.Zk2:
-                case levels.Zk3:
-                case levels.Zk4:
-                case levels.Zk5:
-                case levels.Zk6:
-                case levels.Zk7:
-                case levels.Zk8:
-                case levels.Zk9:
-                case levels.Zk10:
-                case levels.Zk11:
-                case levels.Zk12:
-                case levels.Zk13:
-                case levels.Zk14:
-                case levels.Zk15:
-                case levels.AtomicFlux:                  
+                case eMonitorInfo.Zk0:
+                case eMonitorInfo.Zk1:
+                case eMonitorInfo.Zk2:
+                case eMonitorInfo.Zk3:
+                case eMonitorInfo.Zk4:
+                case eMonitorInfo.Zk5:
+                case eMonitorInfo.Zk6:
+                case eMonitorInfo.Zk7:
+                case eMonitorInfo.Zk8:
+                case eMonitorInfo.Zk9:
+                case eMonitorInfo.Zk10:
+                case eMonitorInfo.Zk11:
+                case eMonitorInfo.Zk12:
+                case eMonitorInfo.Zk13:
+                case eMonitorInfo.Zk14:
+                case eMonitorInfo.Zk15:
+                case eMonitorInfo.AtomicFlux:                  
                     monitorZk.ForEach(s => temp.Add(s[lKey]));
                     break;
                 default:
