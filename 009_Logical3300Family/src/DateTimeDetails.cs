@@ -18,11 +18,11 @@ namespace Logical3300Family
 		private Label label3;
 		private Label label4;
         private Label label5;
-		private Label textBoxTimeSource;
-        private Label textBoxSysTime;
-        private Label textBoxUtcOffSet;
-        private Label textBoxDSTControl;
-        private Label textBoxDSTOffSet;
+		private Label labelTimeSource;
+        private Label labelSysTime;
+        private Label labelUtcOffSet;
+        private Label labelDSTControl;
+        private Label labelDSTOffSet;
         private Label label6;
         private Timer timer1;
         private System.ComponentModel.IContainer components = null;
@@ -78,18 +78,18 @@ namespace Logical3300Family
             // Assumes the model is a Model33xx; the 'as' cast yields null otherwise, and the next
             // access would throw.
             Model33xx model = mib.Model as Model33xx;
-            this.textBoxSysTime.Text = String.Format("{0} {1}", 
+            this.labelSysTime.Text = String.Format("{0} {1}", 
                 model.SysTimeInfo.SysTime.ToLongDateString(),
                 model.SysTimeInfo.SysTime.ToLongTimeString());
 
             bool rtcNotSynchronized = model.AlarmHistory.IsActive(Alarm33xxIds.RtcNotSynchronized);
             // Shows NTP only when NTP is enabled and the RTC alarm is not active; in every
             // other case it shows LOCAL.
-            this.textBoxTimeSource.Text = (model.SysTimeInfo.NTPEnabled ==  eSTATUS.ENABLED) ? 
+            this.labelTimeSource.Text = (model.SysTimeInfo.NTPEnabled ==  eSTATUS.ENABLED) ? 
                 (rtcNotSynchronized ?  "LOCAL" : "NTP") : "LOCAL";
-            this.textBoxUtcOffSet.Text = model.SysTimeInfo.UtcOffset.StrTimeOffset;
-            this.textBoxDSTOffSet.Text = model.SysTimeInfo.Dst.Offset.StrTimeOffset;
-            this.textBoxDSTControl.Text = model.SysTimeInfo.DstEnabled.ToString();
+            this.labelUtcOffSet.Text = model.SysTimeInfo.UtcOffset.StrTimeOffset;
+            this.labelDSTOffSet.Text = model.SysTimeInfo.Dst.Offset.StrTimeOffset;
+            this.labelDSTControl.Text = model.SysTimeInfo.DstEnabled.ToString();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -119,11 +119,11 @@ namespace Logical3300Family
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.textBoxTimeSource = new System.Windows.Forms.Label();
-            this.textBoxSysTime = new System.Windows.Forms.Label();
-            this.textBoxUtcOffSet = new System.Windows.Forms.Label();
-            this.textBoxDSTControl = new System.Windows.Forms.Label();
-            this.textBoxDSTOffSet = new System.Windows.Forms.Label();
+            this.labelTimeSource = new System.Windows.Forms.Label();
+            this.labelSysTime = new System.Windows.Forms.Label();
+            this.labelUtcOffSet = new System.Windows.Forms.Label();
+            this.labelDSTControl = new System.Windows.Forms.Label();
+            this.labelDSTOffSet = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
@@ -189,55 +189,55 @@ namespace Logical3300Family
             this.label5.TabIndex = 55;
             this.label5.Text = "Time Source :";
             // 
-            // textBoxTimeSource
+            // labelTimeSource
             // 
-            this.textBoxTimeSource.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
-            this.textBoxTimeSource.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxTimeSource.Location = new System.Drawing.Point(122, 48);
-            this.textBoxTimeSource.Name = "textBoxTimeSource";
-            this.textBoxTimeSource.Size = new System.Drawing.Size(83, 13);
-            this.textBoxTimeSource.TabIndex = 57;
-            this.textBoxTimeSource.Text = "NTP/LOCAL";
+            this.labelTimeSource.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
+            this.labelTimeSource.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.labelTimeSource.Location = new System.Drawing.Point(122, 48);
+            this.labelTimeSource.Name = "labelTimeSource";
+            this.labelTimeSource.Size = new System.Drawing.Size(83, 13);
+            this.labelTimeSource.TabIndex = 57;
+            this.labelTimeSource.Text = "NTP/LOCAL";
             // 
-            // textBoxSysTime
+            // labelSysTime
             // 
-            this.textBoxSysTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
-            this.textBoxSysTime.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxSysTime.Location = new System.Drawing.Point(122, 77);
-            this.textBoxSysTime.Name = "textBoxSysTime";
-            this.textBoxSysTime.Size = new System.Drawing.Size(229, 13);
-            this.textBoxSysTime.TabIndex = 59;
-            this.textBoxSysTime.Text = "Time";
+            this.labelSysTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
+            this.labelSysTime.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.labelSysTime.Location = new System.Drawing.Point(122, 77);
+            this.labelSysTime.Name = "labelSysTime";
+            this.labelSysTime.Size = new System.Drawing.Size(229, 13);
+            this.labelSysTime.TabIndex = 59;
+            this.labelSysTime.Text = "Time";
             // 
-            // textBoxUtcOffSet
+            // labelUtcOffSet
             // 
-            this.textBoxUtcOffSet.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
-            this.textBoxUtcOffSet.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxUtcOffSet.Location = new System.Drawing.Point(122, 106);
-            this.textBoxUtcOffSet.Name = "textBoxUtcOffSet";
-            this.textBoxUtcOffSet.Size = new System.Drawing.Size(62, 13);
-            this.textBoxUtcOffSet.TabIndex = 60;
-            this.textBoxUtcOffSet.Text = "-01:00";
+            this.labelUtcOffSet.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
+            this.labelUtcOffSet.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.labelUtcOffSet.Location = new System.Drawing.Point(122, 106);
+            this.labelUtcOffSet.Name = "labelUtcOffSet";
+            this.labelUtcOffSet.Size = new System.Drawing.Size(62, 13);
+            this.labelUtcOffSet.TabIndex = 60;
+            this.labelUtcOffSet.Text = "-01:00";
             // 
-            // textBoxDSTControl
+            // labelDSTControl
             // 
-            this.textBoxDSTControl.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
-            this.textBoxDSTControl.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxDSTControl.Location = new System.Drawing.Point(122, 135);
-            this.textBoxDSTControl.Name = "textBoxDSTControl";
-            this.textBoxDSTControl.Size = new System.Drawing.Size(116, 13);
-            this.textBoxDSTControl.TabIndex = 61;
-            this.textBoxDSTControl.Text = "ENABLED/DISABLED";
+            this.labelDSTControl.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
+            this.labelDSTControl.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.labelDSTControl.Location = new System.Drawing.Point(122, 135);
+            this.labelDSTControl.Name = "labelDSTControl";
+            this.labelDSTControl.Size = new System.Drawing.Size(116, 13);
+            this.labelDSTControl.TabIndex = 61;
+            this.labelDSTControl.Text = "ENABLED/DISABLED";
             // 
-            // textBoxDSTOffSet
+            // labelDSTOffSet
             // 
-            this.textBoxDSTOffSet.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
-            this.textBoxDSTOffSet.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxDSTOffSet.Location = new System.Drawing.Point(122, 164);
-            this.textBoxDSTOffSet.Name = "textBoxDSTOffSet";
-            this.textBoxDSTOffSet.Size = new System.Drawing.Size(62, 13);
-            this.textBoxDSTOffSet.TabIndex = 62;
-            this.textBoxDSTOffSet.Text = "+02:01";
+            this.labelDSTOffSet.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(180)))), ((int)(((byte)(197)))), ((int)(((byte)(207)))));
+            this.labelDSTOffSet.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.labelDSTOffSet.Location = new System.Drawing.Point(122, 164);
+            this.labelDSTOffSet.Name = "labelDSTOffSet";
+            this.labelDSTOffSet.Size = new System.Drawing.Size(62, 13);
+            this.labelDSTOffSet.TabIndex = 62;
+            this.labelDSTOffSet.Text = "+02:01";
             // 
             // label6
             // 
@@ -260,11 +260,11 @@ namespace Logical3300Family
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(360, 189);
             this.Controls.Add(this.label6);
-            this.Controls.Add(this.textBoxDSTOffSet);
-            this.Controls.Add(this.textBoxDSTControl);
-            this.Controls.Add(this.textBoxUtcOffSet);
-            this.Controls.Add(this.textBoxSysTime);
-            this.Controls.Add(this.textBoxTimeSource);
+            this.Controls.Add(this.labelDSTOffSet);
+            this.Controls.Add(this.labelDSTControl);
+            this.Controls.Add(this.labelUtcOffSet);
+            this.Controls.Add(this.labelSysTime);
+            this.Controls.Add(this.labelTimeSource);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.label3);
