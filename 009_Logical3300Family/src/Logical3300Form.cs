@@ -1819,7 +1819,7 @@ namespace Logical3300Family
 			// Child windows are cached in listWindow by the hash of their key enum. A window is
 			// rebuilt only if it is missing or disposed, so reopening brings the same instance to
 			// the front.
-			int key = eWindowOPticalCesiumKey.USERS_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.USERS_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -1831,7 +1831,7 @@ namespace Logical3300Family
 
 		private void OnOpenTCPDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.TCP_IP_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.TCP_IP_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -1858,7 +1858,7 @@ namespace Logical3300Family
 
 		private void OnOpenInputDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.INPUT_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.INPUT_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -1885,16 +1885,16 @@ namespace Logical3300Family
 			switch (value)
 			{
 			case 1:
-				key = eWindowOPticalCesiumKey.PPS1_OUT_DETAILS_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.PPS1_OUT_DETAILS_KEY.GetHashCode();
 				break;
 			case 2:
-				key = eWindowOPticalCesiumKey.PPS2_OUT_DETAILS_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.PPS2_OUT_DETAILS_KEY.GetHashCode();
 				break;
 			case 3:
-				key = eWindowOPticalCesiumKey.PPS3_OUT_DETAILS_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.PPS3_OUT_DETAILS_KEY.GetHashCode();
 				break;
 			case 4:
-				key = eWindowOPticalCesiumKey.PPS4_OUT_DETAILS_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.PPS4_OUT_DETAILS_KEY.GetHashCode();
 				break;
 			default:
 				return;
@@ -1969,7 +1969,7 @@ namespace Logical3300Family
 
 		private void OnOpenAccuracyDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.ACCURACY_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.ACCURACY_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -1990,7 +1990,7 @@ namespace Logical3300Family
 
 		private void OnOpenBuzzerDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.BUZZER_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.BUZZER_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2003,7 +2003,7 @@ namespace Logical3300Family
 
 		private void OnOpenAlarmMaskDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.ALARM_MASK_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.ALARM_MASK_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2015,7 +2015,7 @@ namespace Logical3300Family
 
 		private void OnOpenMonitoringDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.MONITORING_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.MONITORING_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2027,7 +2027,7 @@ namespace Logical3300Family
 
 		private void OnOpenLCDDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.LCD_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.LCD_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2040,7 +2040,7 @@ namespace Logical3300Family
 
 		private void OnOpenNTPDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.SYS_TIME_EDIT_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.SYS_TIME_EDIT_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2052,7 +2052,7 @@ namespace Logical3300Family
 
 		private void OnOpenStandbyDetails(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.STANDBY_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.STANDBY_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2255,7 +2255,7 @@ namespace Logical3300Family
 			Cursor.Current = Cursors.WaitCursor;
 			if (family == eModuleFamily.UG33xx || family == eModuleFamily.TUG33xx)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_OVEN_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_OVEN_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2266,7 +2266,7 @@ namespace Logical3300Family
 			}
 			else if (family == eModuleFamily.UP33xx || family == eModuleFamily.TUP33xx)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_OVEN32xx_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_OVEN32xx_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2285,7 +2285,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_BATTERY_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_BATTERY_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2303,7 +2303,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_ION_PUMP_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_ION_PUMP_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2321,7 +2321,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_TEMPERATURE_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_TEMPERATURE_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2339,7 +2339,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_ZK_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_ZK_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2357,7 +2357,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_YK_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_YK_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2375,7 +2375,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_ALARMS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_ALARMS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2393,7 +2393,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_OCXO_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_OCXO_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2411,7 +2411,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_ANALOG_DIGITAL_POWER_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_ANALOG_DIGITAL_POWER_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2429,7 +2429,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_OTHERS_24BITS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_OTHERS_24BITS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2452,13 +2452,13 @@ namespace Logical3300Family
 			// so the two variants are never shown together.
 			if (model33xx.Monitoring.Version == 1)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_ADEV_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_ADEV_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form != null && !form.IsDisposed)
 				{
 					form.Close();
 				}
-				key = eWindowOPticalCesiumKey.CHART_ADEV_V1_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.CHART_ADEV_V1_KEY.GetHashCode();
 				form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2469,7 +2469,7 @@ namespace Logical3300Family
 			}
 			else
 			{
-				int key = eWindowOPticalCesiumKey.CHART_ADEV_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_ADEV_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2488,7 +2488,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_SELF_MESURES_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_SELF_MESURES_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2506,7 +2506,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_CLOCK_STATE_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_CLOCK_STATE_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2524,7 +2524,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_DFB_V2_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_DFB_V2_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2542,7 +2542,7 @@ namespace Logical3300Family
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			int key = eWindowOPticalCesiumKey.CHART_DFB_24BITS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.CHART_DFB_24BITS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2555,7 +2555,7 @@ namespace Logical3300Family
 
 		private void OnOpenSNMPUsers(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.SNMP_USERS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.SNMP_USERS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2567,7 +2567,7 @@ namespace Logical3300Family
 
 		private void OnOpenSNMPCommunities(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.SNMP_COMMUNITIES_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.SNMP_COMMUNITIES_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2579,7 +2579,7 @@ namespace Logical3300Family
 
 		private void OnOpenTargetAddresses(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.SNMP_TARGET_ADDRESS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.SNMP_TARGET_ADDRESS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2591,7 +2591,7 @@ namespace Logical3300Family
 
 		private void OnOpenSNMPTargetEntries(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.SNMP_TARGET_ENTRY_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.SNMP_TARGET_ENTRY_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2610,16 +2610,16 @@ namespace Logical3300Family
 			switch (outputNumber)
 			{
 			case 1:
-				key = eWindowOPticalCesiumKey.BITS1_TELU_DETAILS_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.BITS1_TELU_DETAILS_KEY.GetHashCode();
 				break;
 			case 2:
-				key = eWindowOPticalCesiumKey.BITS2_TELU_DETAILS_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.BITS2_TELU_DETAILS_KEY.GetHashCode();
 				break;
 			case 3:
-				key = eWindowOPticalCesiumKey.BITS3_TELU_DETAILS_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.BITS3_TELU_DETAILS_KEY.GetHashCode();
 				break;
 			case 4:
-				key = eWindowOPticalCesiumKey.BITS4_TELU_DETAILS_KEY.GetHashCode();
+				key = eWindowOpticalCesiumKey.BITS4_TELU_DETAILS_KEY.GetHashCode();
 				break;
 			default:
 				return;
@@ -2638,7 +2638,7 @@ namespace Logical3300Family
 		{
 			ToolStripMenuItem item = sender as ToolStripMenuItem;
 			int outputNumber = Convert.ToInt16((string)item.Tag);
-			int key = eWindowOPticalCesiumKey.FREQ_TELU_DETAILS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.FREQ_TELU_DETAILS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2733,7 +2733,7 @@ namespace Logical3300Family
 		{
 			if (mib.UserMode != eUserMode.None)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_SCAN_OCXO_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_SCAN_OCXO_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2748,7 +2748,7 @@ namespace Logical3300Family
 		{
 			if (mib.UserMode != eUserMode.None)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_SCAN_CFIELD_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_SCAN_CFIELD_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2763,7 +2763,7 @@ namespace Logical3300Family
 		{
 			if (mib.UserMode != eUserMode.None)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_SCAN_RF_POWER_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_SCAN_RF_POWER_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2778,7 +2778,7 @@ namespace Logical3300Family
 		{
 			if (mib.UserMode != eUserMode.None)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_SCAN_RF_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_SCAN_RF_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2793,7 +2793,7 @@ namespace Logical3300Family
 		{
 			if (mib.UserMode != eUserMode.None)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_SCAN_STRAYLIGHT_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_SCAN_STRAYLIGHT_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2808,7 +2808,7 @@ namespace Logical3300Family
 		{
 			if (mib.UserMode != eUserMode.None)
 			{
-				int key = eWindowOPticalCesiumKey.CHART_CORE_VALUES_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CHART_CORE_VALUES_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2833,7 +2833,7 @@ namespace Logical3300Family
 			// window.
 			if (userMode >= eUserMode.Server_Operations)
 			{
-				int key = eWindowOPticalCesiumKey.CLOCK_SETTINGS_PROD_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CLOCK_SETTINGS_PROD_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2844,7 +2844,7 @@ namespace Logical3300Family
 			}
 			else
 			{
-				int key = eWindowOPticalCesiumKey.CLOCK_SETTINGS_STANDARD_KEY.GetHashCode();
+				int key = eWindowOpticalCesiumKey.CLOCK_SETTINGS_STANDARD_KEY.GetHashCode();
 				Form form = GetListWindow().GetForm(key);
 				if (form == null || form.IsDisposed)
 				{
@@ -2862,7 +2862,7 @@ namespace Logical3300Family
 				ShowMessageBox(" Cannot aquire data while processing monitoring", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
-			int key = eWindowOPticalCesiumKey.TELEMETRY_CUSTOMER_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.TELEMETRY_CUSTOMER_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2874,7 +2874,7 @@ namespace Logical3300Family
 
 		private void metricsStripMenuItem_Click(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.METRICS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.METRICS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2886,7 +2886,7 @@ namespace Logical3300Family
 
 		private void sSMToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.SSM_DEFAULTS_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.SSM_DEFAULTS_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2898,7 +2898,7 @@ namespace Logical3300Family
 
 		private void sysTimeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.SYS_TIME_VIEU_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.SYS_TIME_VIEU_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{
@@ -2910,7 +2910,7 @@ namespace Logical3300Family
 
 		private void sysLogToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			int key = eWindowOPticalCesiumKey.SYS_LOG_KEY.GetHashCode();
+			int key = eWindowOpticalCesiumKey.SYS_LOG_KEY.GetHashCode();
 			Form form = GetListWindow().GetForm(key);
 			if (form == null || form.IsDisposed)
 			{

@@ -96,7 +96,7 @@ namespace Logical3300Family
                 return;
             // GetHashCode on an enum returns its underlying value, which is the key the list
             // window uses.
-            int key = eWindowOPticalCesiumKey.TELEMETRY_LIVE_KEY.GetHashCode();
+            int key = eWindowOpticalCesiumKey.TELEMETRY_LIVE_KEY.GetHashCode();
             Form form = GetListWindow().GetForm(key);
             if (form != null)
             {
@@ -546,13 +546,13 @@ namespace Logical3300Family
                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            int key = eWindowOPticalCesiumKey.TELEMETRY_ARCHIVE_KEY.GetHashCode();
+            int key = eWindowOpticalCesiumKey.TELEMETRY_ARCHIVE_KEY.GetHashCode();
             Form form = GetListWindow().GetForm(key);
             if (form != null)
             {
                 form.Close();
             }
-            key = eWindowOPticalCesiumKey.TELEMETRY_LIVE_KEY.GetHashCode();
+            key = eWindowOpticalCesiumKey.TELEMETRY_LIVE_KEY.GetHashCode();
             form = GetListWindow().GetForm(key);
             if (form == null)
             {
@@ -580,13 +580,13 @@ namespace Logical3300Family
                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            int key = eWindowOPticalCesiumKey.TELEMETRY_LIVE_KEY.GetHashCode();
+            int key = eWindowOpticalCesiumKey.TELEMETRY_LIVE_KEY.GetHashCode();
             Form form = GetListWindow().GetForm(key);
             if (form != null)
             {
                 form.Close();
             }
-            key = eWindowOPticalCesiumKey.TELEMETRY_ARCHIVE_KEY.GetHashCode();
+            key = eWindowOpticalCesiumKey.TELEMETRY_ARCHIVE_KEY.GetHashCode();
             form = GetListWindow().GetForm(key);
             if (form == null)
             {

@@ -3,7 +3,7 @@ namespace Logical3300Family {
   /// Keys take implicit values from 0 in declaration order; inserting one renumbers all that
   /// follow.
   /// </summary>
-  public enum eWindowOPticalCesiumKey {
+  public enum eWindowOpticalCesiumKey {
       USERS_DETAILS_KEY,
     TCP_IP_DETAILS_KEY,
     BUZZER_DETAILS_KEY,
