@@ -688,7 +688,7 @@ namespace Logical3300Family
         /// exceptions. DataReceived handlers all finish on a pool thread before SpontaneousReceived
         /// handlers start, and the message enters the history only after both have run.
         /// </summary>
-        private async void NotifySpontaneous(string sptneous)
+        private async void NotifySpontaneous(string spontaneous)
         {
             if (this.DataReceived != null)
             {
@@ -699,14 +699,14 @@ namespace Logical3300Family
                     Delegate[] events = this.DataReceived.GetInvocationList();
                     foreach (Torvalix33xxMonitoringEventHandler evt in events)
                     {
-                        evt(sptneous);
+                        evt(spontaneous);
                     }
                 });
             }
 
             // A single CommEventArgs is shared by the spontaneous handlers and the history, so the
             // Id set by AddToHistory lands on the same object the handlers received.
-            CommEventArgs commMsg = new CommEventArgs(sptneous, DateTime.Now, eMsgType.ecmSpont);
+            CommEventArgs commMsg = new CommEventArgs(spontaneous, DateTime.Now, eMsgType.ecmSpont);
 
             if (this.SpontaneousReceived != null)
             {

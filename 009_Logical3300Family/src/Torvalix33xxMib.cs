@@ -16,7 +16,7 @@ namespace Logical3300Family
 
 		private Model33xx mModel33xx;
 
-		private Thread mMmonitoringThread;
+		private Thread mMonitoringThread;
 
 		private bool _StopRequested;
 		#endregion
@@ -101,9 +101,9 @@ namespace Logical3300Family
             // A loop left running by an earlier call stops after its current request, once it sees
             // that the monitoring thread has been replaced; it is not waited for.
 			_StopRequested = false;
-			mMmonitoringThread = new Thread(() => StartMonitoring());
-			mMmonitoringThread.Priority = ThreadPriority.Highest;
-			mMmonitoringThread.Start();
+			mMonitoringThread = new Thread(() => StartMonitoring());
+			mMonitoringThread.Priority = ThreadPriority.Highest;
+			mMonitoringThread.Start();
 		}
 
 		/// <summary>
@@ -121,7 +121,7 @@ namespace Logical3300Family
 				var diffTime = sw.ElapsedMilliseconds - currentTime;
 			
 
-			while (mModel33xx.Monitoring.Enabled && !_StopRequested && mMmonitoringThread == Thread.CurrentThread)
+			while (mModel33xx.Monitoring.Enabled && !_StopRequested && mMonitoringThread == Thread.CurrentThread)
 			{
 				diffTime = sw.ElapsedMilliseconds - currentTime;
 
@@ -136,7 +136,7 @@ namespace Logical3300Family
 					// While the clock keeps returning an already-seen counter, the loop retries
 					// every half interval and restarts the interval timer. For example, with a
 					// 1000 ms rate it retries every 500 ms until a new sample or an error arrives.
-					while (status == eMonitoringStatus.OLD && mModel33xx.Monitoring.Enabled && !_StopRequested && mMmonitoringThread == Thread.CurrentThread)
+					while (status == eMonitoringStatus.OLD && mModel33xx.Monitoring.Enabled && !_StopRequested && mMonitoringThread == Thread.CurrentThread)
 					{
 						Thread.Sleep(interval/2);
 						currentTime = sw.ElapsedMilliseconds;
