@@ -259,7 +259,7 @@ namespace Logical3300Family
         if (!MibConvert.ConvertToInt(cb.Tag.ToString(), out seriesNumber))
           return;
 
-        this.tChart1.Series[(int)seriesNumber].Active = cb.Checked;
+        this.tChart1.Series[seriesNumber].Active = cb.Checked;
 
         // Tools and Series share the same index because the designer adds cursorTool1..4 in the
         // same order as fastLine1..4. Reordering either collection makes a check box toggle one

@@ -66,7 +66,7 @@ namespace Logical3300Family
             // A CBU application always targets 1 MB of flash. Other images pick 1 MB only if data
             // plus CRC fits in 0xE0000, which is 1 MB minus the 0x20000 bootloader area; otherwise
             // they pick 2 MB.
-            UInt32 mnguCbuFlashSize_B = (UInt32)((pAppType == eDownloadAppType.CBUApplication) ? cMnguCbu1MbFlashSize_B : ((dataSize_B <= 0xE0000) ? cMnguCbu1MbFlashSize_B : cMnguCbu2MbFlashSize_B));
+            UInt32 mnguCbuFlashSize_B = (pAppType == eDownloadAppType.CBUApplication) ? cMnguCbu1MbFlashSize_B : ((dataSize_B <= 0xE0000) ? cMnguCbu1MbFlashSize_B : cMnguCbu2MbFlashSize_B);
 
             switch(pAppType)
             {
@@ -169,7 +169,7 @@ namespace Logical3300Family
                 return eLoaderReturnCode.Failed;
 
             // The version limits apply only to 2 MB images.
-            if (pMnguFlashSize == (UInt32)cMnguCbu2MbFlashSize_B &&
+            if (pMnguFlashSize == cMnguCbu2MbFlashSize_B &&
                 mnguBootLoaderVersion < cMnguBootloaderV1_06)
             {
                 return eLoaderReturnCode.ErrorNeedMnguBootloader1_06;
@@ -178,7 +178,7 @@ namespace Logical3300Family
             System.Version mnguDeviceAppVersion;
             if (!System.Version.TryParse(mMnguDeviceAppVersion, out mnguDeviceAppVersion))
                 return eLoaderReturnCode.Failed;
-            if (pMnguFlashSize == (UInt32)cMnguCbu2MbFlashSize_B &&
+            if (pMnguFlashSize == cMnguCbu2MbFlashSize_B &&
                 mnguDeviceAppVersion < cMnguAppV4_06_221)
             {
                 return eLoaderReturnCode.ErrorNeedMnguApp4_06_221;
@@ -272,12 +272,12 @@ namespace Logical3300Family
             {
                 // The application region is the flash size minus the bootloader. For 1 MB that is
                 // 0x100000 - 0x20000 = 0xE0000.
-                cbuFlashSize_B = pMnguCbuFlashSize_B - (UInt32)cMnguCbuBootloaderSize_B; /* flash size - bootloader*/
+                cbuFlashSize_B = pMnguCbuFlashSize_B - cMnguCbuBootloaderSize_B; /* flash size - bootloader*/
             }
             else
             {
                 // Bootloader images are bounded by the 0x20000 bootloader area.
-                cbuFlashSize_B = (UInt32)cMnguCbuBootloaderSize_B; 
+                cbuFlashSize_B = cMnguCbuBootloaderSize_B; 
             }
 
             return (int)(cbuFlashSize_B - pDataSize_B);
