@@ -94,8 +94,7 @@ namespace Logical3300Family
             //cmdName+"["+SessionId+"](pageOffset);
             string l_Cmd = String.Format("{0}[{1}]({2});",cmdName, mib.SessionId, pageOffset);
             // The page offset goes in parentheses, giving the form NAME[sid](offset);.
-            bool l_resp = this.mib.GetComm().SendCmd(l_Cmd, out answer, true);
-            return l_resp;
+            return this.mib.GetComm().SendCmd(l_Cmd, out answer, true);
         }
 
         public override bool WriteData(string cmdName, string data, int pageOffset, out string answer, int timeout)
@@ -105,8 +104,7 @@ namespace Logical3300Family
             // The CRC is computed over the text up to and including the trailing comma, then
             // appended with the ";" terminator.
             l_Cmd += Crc32.GetCRCFromCommand(l_Cmd)+";";
-            bool l_resp = this.mib.GetComm().SendCmd(l_Cmd, out answer, true);
-            return l_resp;
+            return this.mib.GetComm().SendCmd(l_Cmd, out answer, true);
         }
 
         public override bool SendCmd(byte[] toSend, out byte[] answer, out string error, int nbBytesToRead, bool waitAnswer)
