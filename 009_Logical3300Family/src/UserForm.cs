@@ -307,28 +307,28 @@ namespace Logical3300Family
          if ( !startStr.All( char.IsLetterOrDigit ) )
             return false;
 
-         char f = startStr[ 0 ];
-         char s2 = startStr[ 1 ];
-         char th = startStr[ 2 ];
+         char first = startStr[ 0 ];
+         char second = startStr[ 1 ];
+         char third = startStr[ 2 ];
 
-         if ( f + 1 == s2 && s2 + 1 == th )
+         if ( first + 1 == second && second + 1 == third )
             return true;
 
-         if ( f == s2 + 1 && s2 == th + 1 )
+         if ( first == second + 1 && second == third + 1 )
             return true;
 
          string endStr = s.Substring( len - 3 );
          if ( !endStr.All( char.IsLetterOrDigit ) )
             return false;
 
-         f = endStr[ 0 ];
-         s2 = endStr[ 1 ];
-         th = endStr[ 2 ];
+         first = endStr[ 0 ];
+         second = endStr[ 1 ];
+         third = endStr[ 2 ];
 
-         if ( f + 1 == s2 && s2 + 1 == th )
+         if ( first + 1 == second && second + 1 == third )
             return true;
 
-         return f == s2 + 1 && s2 == th + 1;
+         return first == second + 1 && second == third + 1;
       }
 
       /// <summary>
