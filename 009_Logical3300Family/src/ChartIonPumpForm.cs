@@ -197,9 +197,9 @@ namespace Logical3300Family
 
         private void OnChangeNbPoints(Object sender, EventArgs e)
         {
-            int num;
-            CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out num);
-            setNbPoint(num);
+            int nbPoints;
+            CYMETRA.MibConvert.ConvertToInt(textBoxNbOfpoints.Text, out nbPoints);
+            setNbPoint(nbPoints);
         }
 
         private void OnVPump(Object sender, EventArgs e)

@@ -359,10 +359,10 @@ namespace Logical3300Family
             if ((delay >= minValue) && (delay <= maxValue))
             {
                 double log2 = Math.Log(delay, 2);
-                decimal num = (decimal)Math.Floor(log2);
-                if ((decimal)log2 == num)
+                decimal exponent = (decimal)Math.Floor(log2);
+                if ((decimal)log2 == exponent)
                 {
-                    this.numericUpdateDelay.Value = num;
+                    this.numericUpdateDelay.Value = exponent;
                 }
             }
         }        
