@@ -1749,10 +1749,10 @@ namespace Logical3300Family
 			DrawAnalogOutPut(dc, pen, busX, feedY);
 		}
 
-		private static void DrawArrow(Graphics dc, Pen OIUPen, int x1, int y1, int x2, int y2)
+		private static void DrawArrow(Graphics dc, Pen linePen, int x1, int y1, int x2, int y2)
 		{
 			// A copy of the pen is made so the arrow cap does not change the shared static pens.
-			using (Pen pen = new Pen(OIUPen.Color, OIUPen.Width))
+			using (Pen pen = new Pen(linePen.Color, linePen.Width))
 			{
 				pen.CustomEndCap = new AdjustableArrowCap(6f, 8f, true);
 				dc.DrawLine(pen, x1, y1, x2, y2);
