@@ -1149,22 +1149,18 @@ namespace CYMETRA
 			currentContext = System.Drawing.BufferedGraphicsManager.Current;
 			// Creates a BufferedGraphics instance associated with this form, and with 
 			// dimensions the same size as the drawing surface of this form.
-			Graphics targetDC = this.CreateGraphics();
-			myBuffer = currentContext.Allocate(targetDC, this.DisplayRectangle);
+			myBuffer = currentContext.Allocate(e.Graphics, this.DisplayRectangle);
 
 			// Draw to the back buffer using BackBrush method
 			myBuffer.Graphics.FillRectangle(BackBrush, this.DisplayRectangle);
 			DrawGraphAxis(myBuffer.Graphics);
 			DrawSatellites(myBuffer.Graphics);
 
-			// Renders myBuffer (contents of the back buffer) to the screen.
-			myBuffer.Render();
 			 // The frame is composed off-screen and copied to the page in one step, so the rings
 			 // and satellites do not flicker while they are being drawn.
 			 myBuffer.Render(e.Graphics);
 			// Releases all resources used by this object.
 			myBuffer.Dispose();
-			targetDC.Dispose();
 		}
 		#endregion draw sattelites
 

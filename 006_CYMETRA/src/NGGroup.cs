@@ -82,8 +82,7 @@ namespace CYMETRA
 
 			// Creates a BufferedGraphics instance associated with this Control, and with
 			// dimensions the same size as the drawing surface of this Control.
-			Graphics targetDC = CreateGraphics();
-			myBuffer = currentContext.Allocate( targetDC, this.DisplayRectangle );
+			myBuffer = currentContext.Allocate( e.Graphics, this.DisplayRectangle );
 
 			base.OnPaint( e );
 
@@ -119,12 +118,10 @@ namespace CYMETRA
 			else
 			{
 				// Renders the contents of the buffer to the specified drawing surface.
-				myBuffer.Render();
 				myBuffer.Render( e.Graphics );
 
 				myBuffer.Dispose();
 			}
-			targetDC.Dispose();
 		}
 
 		private void SetupShadow( Graphics g )
