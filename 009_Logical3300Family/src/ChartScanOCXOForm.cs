@@ -13,7 +13,7 @@ namespace Logical3300Family
     {
         private ITorvalix33xxMib mib;
         private ScanReader reader;
-        private int scanRunning;
+        private Thread scanThread;
         private Steema.TeeChart.TChart tChart1;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem fileToolStripMenuItem;
@@ -86,28 +86,19 @@ namespace Logical3300Family
 
         private void OnRefresh(object sender, EventArgs e)
         {
-            if (Interlocked.CompareExchange(ref this.scanRunning, 1, 0) != 0)
-            {
-                return;
-            }
+            if (this.scanThread != null && this.scanThread.IsAlive) return;
             // Clears the old points first so a refresh does not mix two scans on one line.
             this.tChart1.Series[0].Clear();
             // The scan runs off the UI thread so the window stays responsive. A Refresh while a
             // scan is still running is ignored.
             Thread thread = new Thread(new ParameterizedThreadStart(this.RefreshThread));
+            this.scanThread = thread;
             thread.Start(null);
         }
 
         private void RefreshThread(object obj)
         {
-            try
-            {
-                this.reader.ReadScan(eScanType.OCXO);
-            }
-            finally
-            {
-                Interlocked.Exchange(ref this.scanRunning, 0);
-            }
+            this.reader.ReadScan(eScanType.OCXO);
         }
 
         protected override void Dispose(bool disposing)
