@@ -122,46 +122,54 @@ namespace Logical3230BFamily
 				else
 					SaBits[i] = eOnOff.OFF;
 			}
-			// All three commands are sent whenever any flag is set, not only the group that
-			// changed; each flag is cleared only when its own command succeeds, so a failed group
-			// stays pending for the next apply.
-			command = mib.SendOIUE1Bits( output, SaBits, rmt, siRnaf, siRaf);
-			if( !command.HasError())
-				isBitsChanged = false;
-			else
+			// Only the groups whose flag is set are sent; each flag is cleared only when its own
+			// command succeeds, so a failed group stays pending for the next apply.
+			if( isBitsChanged)
 			{
-				MessageBox.Show( command.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				result = false;
+				command = mib.SendOIUE1Bits( output, SaBits, rmt, siRnaf, siRaf);
+				if( !command.HasError())
+					isBitsChanged = false;
+				else
+				{
+					MessageBox.Show( command.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					result = false;
+				}
 			}
 
-			if( radioCAS.Checked)
-				frame = eFrame.CAS;
-			else if( radioCrc4.Checked)
-				frame = eFrame.CRC4;
-			else if( radioNone.Checked)
-				frame = eFrame.NONE;
-			else
-				return false;
-			command = mib.SendOIUE1Frame( output, frame);
-			if( !command.HasError())
-				isFrameChanged = false;
-			else
+			if( isFrameChanged)
 			{
-				MessageBox.Show( command.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				result = false;
+				if( radioCAS.Checked)
+					frame = eFrame.CAS;
+				else if( radioCrc4.Checked)
+					frame = eFrame.CRC4;
+				else if( radioNone.Checked)
+					frame = eFrame.NONE;
+				else
+					return false;
+				command = mib.SendOIUE1Frame( output, frame);
+				if( !command.HasError())
+					isFrameChanged = false;
+				else
+				{
+					MessageBox.Show( command.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					result = false;
+				}
 			}
 
 			if( checkAis.Checked)
 				Ais = eOnOff.ON;
 			else
 				Ais = eOnOff.OFF;
-			command = mib.SendOIUE1Ais( output, Ais);
-			if( !command.HasError())
-				isAisChanged = false;
-			else
+			if( isAisChanged)
 			{
-				MessageBox.Show( command.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				result = false;
+				command = mib.SendOIUE1Ais( output, Ais);
+				if( !command.HasError())
+					isAisChanged = false;
+				else
+				{
+					MessageBox.Show( command.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					result = false;
+				}
 			}
 
 			return result;

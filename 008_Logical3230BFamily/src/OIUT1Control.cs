@@ -60,7 +60,7 @@ namespace Logical3230BFamily
 
 		public Boolean ApplyControl()
 		{
-			// Nothing is sent unless some setting changed. Otherwise all four settings are sent,
+			// Nothing is sent unless some setting changed. Otherwise each changed setting is sent,
 			// and a failure in one does not stop the rest.
 			if (!this.isAlarmChanged && !this.isFrameChanged && !this.isCodeChanged && !this.isIdleCodeChanged)
 			{
@@ -83,15 +83,18 @@ namespace Logical3230BFamily
 				// When neither RAI nor AIS is checked, None is sent.
 				alarms = eOIUT1Alarms.None;
 			}
-			result = this.mib.SendOIUT1Alarms(this.output, alarms);
-			if (!result.HasError())
+			if (this.isAlarmChanged)
 			{
-				this.isAlarmChanged = false;
-			}
-			else
-			{
-				MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				hasError = false;
+				result = this.mib.SendOIUT1Alarms(this.output, alarms);
+				if (!result.HasError())
+				{
+					this.isAlarmChanged = false;
+				}
+				else
+				{
+					MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					hasError = false;
+				}
 			}
 
 			eFrame frame;
@@ -105,15 +108,18 @@ namespace Logical3230BFamily
 				frame = eFrame.Frame_Esf;
 			}
 
-			result = this.mib.SendOIUT1Frame(output, frame);
-			if (!result.HasError())
+			if (this.isFrameChanged)
 			{
-				this.isFrameChanged = false;
-			}
-			else
-			{
-				MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				hasError = false;
+				result = this.mib.SendOIUT1Frame(output, frame);
+				if (!result.HasError())
+				{
+					this.isFrameChanged = false;
+				}
+				else
+				{
+					MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					hasError = false;
+				}
 			}
 
 			eCode code;
@@ -127,31 +133,37 @@ namespace Logical3230BFamily
 				code = eCode.Code_B8Zs;
 			}
 
-			result = this.mib.SendOIUCode(output, code);
-			if (!result.HasError())
+			if (this.isCodeChanged)
 			{
-				this.isCodeChanged = false;
-			}
-			else
-			{
-				MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				hasError = false;
+				result = this.mib.SendOIUCode(output, code);
+				if (!result.HasError())
+				{
+					this.isCodeChanged = false;
+				}
+				else
+				{
+					MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					hasError = false;
+				}
 			}
 
 			// The box limits the value to 0..255 with no decimals, so the cast loses nothing.
 			int idle = (int)this.numericIdleCode.Value;
-			result = this.mib.SendOIUT1IdleCode(output, idle);
-			if (!result.HasError())
+			if (this.isIdleCodeChanged)
 			{
-				this.isIdleCodeChanged = false;
-			}
-			else
-			{
-				MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				hasError = false;
+				result = this.mib.SendOIUT1IdleCode(output, idle);
+				if (!result.HasError())
+				{
+					this.isIdleCodeChanged = false;
+				}
+				else
+				{
+					MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					hasError = false;
+				}
 			}
 
-			// True only when all four sends succeeded. A failed setting keeps its flag and is sent
+			// True only when every send succeeded. A failed setting keeps its flag and is sent
 			// again on the next apply.
 			return hasError;
 		}
