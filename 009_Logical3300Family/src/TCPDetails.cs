@@ -222,10 +222,11 @@ namespace Logical3300Family
                 }
 
                 // The close notification is raised only after the parameters were sent, so the
-                // send still goes over the current connection.
+                // send still goes over the current connection. Nothing more is sent after it.
                 if (lostConnection)
                 {
                     CloseTcpConnection();
+                    return false;
                 }
 
             }
