@@ -609,6 +609,9 @@ namespace Logical3230BFamily
 		/// </summary>
 		private void OnPaint(object sender, PaintEventArgs e)
 		{
+			if (mib == null)
+				return;
+
 			BufferedGraphics bufferedGraphics = BufferedGraphicsManager.Current.Allocate(e.Graphics, DisplayRectangle);
 			bufferedGraphics.Graphics.FillRectangle(BackBrush, DisplayRectangle);
 			Graphics dc = bufferedGraphics.Graphics;

@@ -458,6 +458,9 @@ namespace Logical5130Family
         
         protected void OnPaint(object sender, PaintEventArgs e)
         {
+            if (mib == null)
+                return;
+
             // The buffer covers DisplayRectangle and is filled with the form's back colour. Every
             // item drawn later goes on top of it, so draw order sets which item is visible where
             // shapes overlap.

@@ -637,6 +637,9 @@ namespace Logical5135Family
 
 		private void OnPaint(object sender, PaintEventArgs e)
 		{
+			if( this.mib == null )
+				return;
+
 			Graphics dc = e.Graphics;
 
 			DrawTrackingSystem( dc );

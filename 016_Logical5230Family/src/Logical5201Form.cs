@@ -1393,6 +1393,9 @@ namespace Logical5230Family
         /// </summary>
         private void OnPaint(object sender, PaintEventArgs e)
         {
+            if (mib == null)
+                return;
+
             BufferedGraphicsContext context = BufferedGraphicsManager.Current;
             BufferedGraphics buffer = context.Allocate(e.Graphics, DisplayRectangle);
             // The background is filled first because every Draw* method below draws only its own

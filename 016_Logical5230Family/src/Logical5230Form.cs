@@ -747,6 +747,9 @@ namespace Logical5230Family
         /// </summary>
         private void OnPaint(object sender, PaintEventArgs e)
         {
+            if (mib == null)
+                return;
+
             BufferedGraphicsContext currentContext;
             BufferedGraphics myBuffer;
 

@@ -359,6 +359,9 @@ namespace Logical5242Family
 		
 		private void OnPaint(object sender, PaintEventArgs e)
 		{
+			if( mib == null )
+				return;
+
 			// The whole scene is composed in an off-screen buffer and then copied out, so a partly
 			// drawn diagram is never shown. The buffer is disposed at the end of each paint.
 			BufferedGraphics backBuffer = BufferedGraphicsManager.Current.Allocate(e.Graphics,DisplayRectangle);

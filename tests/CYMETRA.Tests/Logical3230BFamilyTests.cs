@@ -88,6 +88,12 @@ namespace CYMETRA.Tests
             return new CommEventArgs(new List<byte>(frame), DateTime.Now, eMsgType.BIN_SPONTANEOUS);
         }
 
+        [Fact]
+        public void The5585ViewOpenedBeforeTheMibIsBuiltPaintsBlank()
+        {
+            FamilySession.OpenBeforeTheMibAndPaint(client => new Logical3230BPlugIn(client), null, eModuleFamily.Family5585);
+        }
+
         [Theory]
         [InlineData("3230B", typeof(Cesium3230BMib))]
         [InlineData("3235B", typeof(Cesium3230BMib))]

@@ -39,9 +39,9 @@ namespace CYMETRA.Tests
 
         /// <summary>
         /// Opens the plug-in's main window while its mib is not built yet (the family only
-        /// detected, with the variant replaced when given) and paints it.
+        /// detected, with the variant or family replaced when given) and paints it.
         /// </summary>
-        public static void OpenBeforeTheMibAndPaint(Func<ICMClient, CMPlugInBase> create, string variant = null)
+        public static void OpenBeforeTheMibAndPaint(Func<ICMClient, CMPlugInBase> create, string variant = null, eModuleFamily? replacedFamily = null)
         {
             CMClient client = new CMClient(null, "FamilySession", eUserMode.Standard);
             CMPlugInBase plugIn = create(client);
@@ -50,7 +50,7 @@ namespace CYMETRA.Tests
             eModuleFamily family;
             string read;
             detect.GetMibFamily(out family, out read);
-            detect.SetMibFamilyAndVariant(family, variant ?? read);
+            detect.SetMibFamilyAndVariant(replacedFamily ?? family, variant ?? read);
             client.Mib = detect;
             Form form = plugIn.Open(new CMClientBase("FamilySession", false));
             try

@@ -105,6 +105,12 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void OpenBeforeTheMibIsBuiltPaintsABlankView()
+        {
+            FamilySession.OpenBeforeTheMibAndPaint(client => new Torvalix5130PlugIn(client));
+        }
+
+        [Fact]
         public void PollingStartsAgainAfterAStopThatHadToAbortIt()
         {
             Assert.True(HoldingComm.PollsAgainAfterAnAbortedStop(comm => new GPS5130Mib(new Model5130(null), comm, eUserMode.Standard, null)));

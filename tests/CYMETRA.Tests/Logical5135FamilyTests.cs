@@ -76,6 +76,12 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void OpenBeforeTheMibIsBuiltPaintsABlankView()
+        {
+            FamilySession.OpenBeforeTheMibAndPaint(client => new Torvalix5135PlugIn(client));
+        }
+
+        [Fact]
         public void PollingStartsAgainAfterAStopThatHadToAbortIt()
         {
             Assert.True(HoldingComm.PollsAgainAfterAnAbortedStop(comm => new GPS5135Mib(new Model5135(null), comm, eUserMode.Standard, null)));

@@ -248,6 +248,14 @@ namespace CYMETRA.Tests
             }));
         }
 
+        [Theory]
+        [InlineData(eModuleFamily.FAMILY_5201)]
+        [InlineData(eModuleFamily.FAMILY_5230)]
+        public void OpenBeforeTheMibIsBuiltPaintsABlankView(eModuleFamily family)
+        {
+            FamilySession.OpenBeforeTheMibAndPaint(client => new Torvalix5230PlugIn(client), null, family);
+        }
+
         [Fact]
         public void PollingStartsAgainAfterAStopThatHadToAbortIt()
         {

@@ -57,6 +57,12 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void OpenBeforeTheMibIsBuiltPaintsABlankView()
+        {
+            FamilySession.OpenBeforeTheMibAndPaint(client => new Torvalix5242PlugIn(client));
+        }
+
+        [Fact]
         public void RetimingChannelsOutsideOneToFourAreRefused()
         {
             ScriptedComm comm = new ScriptedComm();
