@@ -100,7 +100,7 @@ namespace Connector33xx
 
         /// <summary>
         /// These are static, so every named set and the Instance property share the same registry
-        /// and current-instance reference.
+        /// and "Default" set reference.
         /// </summary>
         private static Inventory33xxDataBase mInstance = null;
         /// <summary>
@@ -256,22 +256,21 @@ namespace Connector33xx
                 }
 
                 // An existing set is returned as is; a name seen for the first time gets a new set
-                // with every field initialised to an empty string.
-                if (mItems.ContainsKey(index))
+                // with every field initialised to an empty string. The check and the add are under
+                // one lock, so two threads asking for the same new name get the same set.
+                lock (padLock)
                 {
-                    return mItems[index];
-                }
-                else
-                {
-                    lock (padLock)
+                    if (mItems.ContainsKey(index))
                     {
-                        // Creating a new named set also overwrites mInstance, so after this runs,
-                        // Instance returns the set created most recently rather than the "Default"
-                        // one.
-                        mInstance = new Inventory33xxDataBase();
-                        // Dictionary.Add throws ArgumentException if the name is already present.
-                        mItems.Add(index, mInstance);
-                        return mInstance;
+                        return mItems[index];
+                    }
+                    else
+                    {
+                        // A new named set leaves mInstance alone, so Instance keeps returning the
+                        // "Default" one.
+                        Inventory33xxDataBase item = new Inventory33xxDataBase();
+                        mItems.Add(index, item);
+                        return item;
                     }
                 }
             }
@@ -291,9 +290,8 @@ namespace Connector33xx
             {
                 lock (padLock)
                 {
-                    // A set is built and registered as "Default" only when no set exists yet. If
-                    // the indexer has already created one, that set is returned and nothing is
-                    // added under "Default".
+                    // The "Default" set is built and registered on the first read. The indexer
+                    // needs an instance, so it always runs after this and never replaces it.
                     if (mInstance == null)
                     {
                         mInstance = new Inventory33xxDataBase();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using ClockSettings;
 using Connector33xx;
 using Xunit;
@@ -392,6 +393,31 @@ namespace CYMETRA.Tests
 
             clock.SysAnswer = "KO;";
             Assert.Contains("not detected", commands.ReadInventory(eInventory.SYSTEM).Single());
+        }
+
+        [Fact]
+        public void InventoryInstanceKeepsTheDefaultSetAndANewNameIsMadeOnce()
+        {
+            Clock33xx clock = new Clock33xx();
+            clock.SysAnswer = clock.SysAnswer.Replace("TORVALIX-33xx", "TORVALIX-unnamed");
+            Assert.Empty(new CommandInterface(clock).ReadInventory(eInventory.System));
+            Assert.Empty(new CommandInterface(new Clock33xx(), "CS-named").ReadInventory(eInventory.System));
+            Assert.Equal("TORVALIX-unnamed", Inventory33xxDataBase.Instance.System["UnitName"]);
+
+            // Threads asking at once for one new name all get the same set.
+            for (int round = 0; round < 50; round++)
+            {
+                Barrier start = new Barrier(4);
+                Inventory33xxDataBase[] sets = new Inventory33xxDataBase[4];
+                Thread[] threads = Enumerable.Range(0, 4).Select(t => new Thread(() =>
+                {
+                    start.SignalAndWait();
+                    try { sets[t] = Inventory33xxDataBase.Instance["CS-race-" + round]; } catch (ArgumentException) { }
+                })).ToArray();
+                Array.ForEach(threads, thread => thread.Start());
+                Array.ForEach(threads, thread => thread.Join());
+                Assert.All(sets, set => Assert.Same(sets[0], set));
+            }
         }
 
         private static void Click(System.Windows.Forms.Form form, string handler)
