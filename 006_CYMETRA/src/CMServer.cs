@@ -109,7 +109,16 @@ namespace CYMETRA
 
         private void OnRead(IAsyncResult iar)
         {
-            int bytesRead = pipe.EndRead(iar);
+            int bytesRead;
+            try
+            {
+                bytesRead = pipe.EndRead(iar);
+            }
+            catch (Exception)
+            {
+                // Stop closed the pipe while this read was pending.
+                return;
+            }
             if (bytesRead == 0)
             {
                 //client disconnected

@@ -15,6 +15,7 @@ namespace CYMETRA
         private ManualResetEvent eventKilled;
         private ManualResetEvent eventAnswer;
         private byte[] answer;
+        private int answerRead;
         private bool isConnected;
 
         public RemoteClient()
@@ -52,6 +53,11 @@ namespace CYMETRA
 
         public bool Send(byte tx, out byte[] rx)
         {
+            if (!isConnected)
+            {
+                rx = null;
+                return false;
+            }
             eventAnswer.Reset();
             Console.WriteLine("Client : Send Command");
             pipe.WriteByte(tx);
@@ -80,14 +86,18 @@ namespace CYMETRA
 
         /// <summary>
         /// Waits up to 5000 ms for the read to finish; on timeout rx is null and the caller gets
-        /// false.
+        /// false. A late reply would then be taken for the answer to the next command, so the
+        /// pipe is closed and the client is disconnected.
         /// </summary>
         private bool WaitAnswer(int size, out byte[] rx)
         {
             answer = new byte[size];
+            answerRead = 0;
             pipe.BeginRead(answer, 0, size, OnRead, pipe);
             if (!eventAnswer.WaitOne(5000))
             {
+                isConnected = false;
+                pipe.Close();
                 rx = null;
                 return false;
             }
@@ -100,13 +110,27 @@ namespace CYMETRA
 
         private void OnRead(IAsyncResult iar)
         {
-            int bytesRead = pipe.EndRead(iar);
+            int bytesRead;
+            try
+            {
+                bytesRead = pipe.EndRead(iar);
+            }
+            catch (Exception)
+            {
+                // The pipe was closed after a timeout while this read was pending.
+                return;
+            }
             // A zero-byte read means the server closed the pipe; the event is not set, so the
             // waiting call runs to its timeout.
             if (bytesRead == 0)
             {
                 //client disconnected
                 Console.WriteLine("Client : Pipe has been closed");
+            }
+            else if ((answerRead += bytesRead) < answer.Length)
+            {
+                // The reply came in pieces: read on until it is whole.
+                pipe.BeginRead(answer, answerRead, answer.Length - answerRead, OnRead, pipe);
             }
             else
             {

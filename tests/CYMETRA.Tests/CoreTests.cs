@@ -119,6 +119,38 @@ namespace CYMETRA.Tests
             server.Stop();
         }
 
+        [Fact]
+        public void ARemoteAnswerInPiecesIsReadWholeAndAMissingOneDisconnects()
+        {
+            using (System.IO.Pipes.NamedPipeServerStream server = new System.IO.Pipes.NamedPipeServerStream("CYMETRAServer",
+                System.IO.Pipes.PipeDirection.InOut, 1, System.IO.Pipes.PipeTransmissionMode.Byte, System.IO.Pipes.PipeOptions.Asynchronous))
+            {
+                IAsyncResult connecting = server.BeginWaitForConnection(null, null);
+                RemoteClient client = new RemoteClient();
+                server.EndWaitForConnection(connecting);
+                // The answer {1, 0} {7} comes in two pieces, the first half of the length alone.
+                Thread answer = new Thread(() =>
+                {
+                    server.ReadByte();
+                    server.WriteByte(1);
+                    Thread.Sleep(300);
+                    server.Write(new byte[] { 0, 7 }, 0, 2);
+                });
+                answer.Start();
+                byte[] rx;
+                Assert.True(client.Send(0, out rx));
+                Assert.Equal(new byte[] { 7 }, rx);
+                answer.Join();
+
+                // No answer: a late one would be taken for the next command's, so the client leaves.
+                Assert.False(client.Send(0, out rx));
+                Assert.False(client.IsConnected());
+                Assert.False(client.Send(0, out rx));
+                Assert.Equal(0, server.ReadByte());
+                Assert.Equal(-1, server.ReadByte());
+            }
+        }
+
         [Theory]
         [InlineData("4300,BASE", true, eModuleFamily.TORVALIX4300)]
         [InlineData("9999,BASE", true, eModuleFamily.Na)]
