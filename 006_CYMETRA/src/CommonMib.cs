@@ -2242,6 +2242,7 @@ namespace CYMETRA
 						if (!MibConvert.ConvertToInt(param[iIndex + 1], out id))
 						{
 							AddDebugLog("Cannot convert id", Environment.StackTrace);
+							iIndex+=6;
 							continue;
 						}
 
@@ -2249,6 +2250,7 @@ namespace CYMETRA
 						if (!MibConvert.ConvertToInt(param[iIndex + 2], out doppler))
 						{
 							AddDebugLog("Cannot convert doppler", Environment.StackTrace);
+							iIndex+=6;
 							continue;
 						}
 
@@ -2256,6 +2258,7 @@ namespace CYMETRA
 						if (!MibConvert.ConvertToInt(param[iIndex + 3], out azimuth))
 						{
 							AddDebugLog("Cannot convert azimuth", Environment.StackTrace);
+							iIndex+=6;
 							continue;
 						}
 
@@ -2263,6 +2266,7 @@ namespace CYMETRA
 						if (!MibConvert.ConvertToInt(param[iIndex + 4], out elevation))
 						{
 							AddDebugLog("Cannot convert elevation", Environment.StackTrace);
+							iIndex+=6;
 							continue;
 						}
 

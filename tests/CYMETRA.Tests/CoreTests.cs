@@ -172,6 +172,16 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void VisibleSatelliteWithAFieldThatDoesNotConvertIsSkippedAndTheNextReadInPlace()
+        {
+            Logical4530Family.GPS4530Mib mib = new Logical4530Family.GPS4530Mib(new Logical4530Family.Model4530(null),
+                new ScriptedComm("INFO_VIS_SAT;", "INFO_VIS_SAT=2,1,5,?,120,45,0,2,12,800,240,30,0;"), eUserMode.Standard, null);
+            Assert.False(mib.RetrieveInfoVisSat().HasError());
+            Assert.Equal(new[] { 12 }, mib.Model.GPS.IDVisSat);
+            Assert.Equal(new[] { 240 }, mib.Model.GPS.Azimuth);
+        }
+
+        [Fact]
         public void GpsDetailsWithoutItsPositionAndSatellitePages_TakesADisplayChoice()
         {
             IModel model = new Logical4500Family.Model4500NoGPS(null);
