@@ -3856,9 +3856,10 @@ namespace CYMETRA
 				        bSent = comm.SendCmd("DOWNLOAD;", out answers, 5, IsPolling);
 				        IsPolling = false;
 
-				        // A null answer array is not treated as an error, so the download is
-				        // marked active anyway.
-				        if (answers != null)
+				        // A send that failed or brought back fewer than five lines is a timeout.
+				        if (!bSent || answers == null || answers.Length < 5)
+				            cmdResult = new CmdResult("Activate Download", eResult.TIMEOUT);
+				        else
 				        {
 				            if (answers[0] != "OK;\r\n")
 				                cmdResult = new CmdResult("Activate Download", eResult.SYNTAX_ERROR);

@@ -182,6 +182,13 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void StarDownloadActivationOnALinkThatBringsBackNoAnswerLinesFails()
+        {
+            CommonMib mib = new CommonMib(eProcessorType.STAR, new Model(null), new CMTCPCom(), eUserMode.Standard, null);
+            Assert.Equal(eResult.TIMEOUT, mib.SendDownload(true, eDownloadType.eEntreTout).ErrorCode);
+        }
+
+        [Fact]
         public void GpsDetailsWithoutItsPositionAndSatellitePages_TakesADisplayChoice()
         {
             IModel model = new Logical4500Family.Model4500NoGPS(null);
