@@ -2242,6 +2242,7 @@ namespace CYMETRA
 						if (!MibConvert.ConvertToInt(param[iIndex + 1], out id))
 						{
 							AddDebugLog("Cannot convert id", Environment.StackTrace);
+							iIndex+=6;
 							continue;
 						}
 
@@ -2249,6 +2250,7 @@ namespace CYMETRA
 						if (!MibConvert.ConvertToInt(param[iIndex + 2], out doppler))
 						{
 							AddDebugLog("Cannot convert doppler", Environment.StackTrace);
+							iIndex+=6;
 							continue;
 						}
 
@@ -2256,6 +2258,7 @@ namespace CYMETRA
 						if (!MibConvert.ConvertToInt(param[iIndex + 3], out azimuth))
 						{
 							AddDebugLog("Cannot convert azimuth", Environment.StackTrace);
+							iIndex+=6;
 							continue;
 						}
 
@@ -2263,6 +2266,7 @@ namespace CYMETRA
 						if (!MibConvert.ConvertToInt(param[iIndex + 4], out elevation))
 						{
 							AddDebugLog("Cannot convert elevation", Environment.StackTrace);
+							iIndex+=6;
 							continue;
 						}
 
@@ -3852,9 +3856,10 @@ namespace CYMETRA
 				        bSent = comm.SendCmd("DOWNLOAD;", out answers, 5, IsPolling);
 				        IsPolling = false;
 
-				        // A null answer array is not treated as an error, so the download is
-				        // marked active anyway.
-				        if (answers != null)
+				        // A send that failed or brought back fewer than five lines is a timeout.
+				        if (!bSent || answers == null || answers.Length < 5)
+				            cmdResult = new CmdResult("Activate Download", eResult.TIMEOUT);
+				        else
 				        {
 				            if (answers[0] != "OK;\r\n")
 				                cmdResult = new CmdResult("Activate Download", eResult.SYNTAX_ERROR);
