@@ -527,27 +527,29 @@ namespace CYMETRA
                         if (!MibConvert.ConvertToInt(param[index], out id))
                         {
                             AddDebugLog(Utilities.Format("Cannot convert id ({0})", param[index]), Environment.StackTrace);
-                            // A field that fails to convert skips the rest of this record. index
-                            // is not advanced, so the next iteration reads the same position
-                            // again.
+                            // A field that fails to convert skips the rest of this record.
+                            index += 6;
                             continue;
                         }
                         int ele;
                         if (!MibConvert.ConvertToInt(param[index + 1], out ele))
                         {
                             AddDebugLog(Utilities.Format("Cannot convert elevation ({0})", param[index + 1]), Environment.StackTrace);
+                            index += 6;
                             continue;
                         }
                         int azim;
                         if (!MibConvert.ConvertToInt(param[index + 2], out azim))
                         {
                             AddDebugLog(Utilities.Format("Cannot convert azimuth ({0})", param[index + 2]), Environment.StackTrace);
+                            index += 6;
                             continue;
                         }
                         int noise;
                         if (!MibConvert.ConvertToInt(param[index + 3], out noise))
                         {
                             AddDebugLog(Utilities.Format("Cannot convert signal noise ({0})", param[index + 3]), Environment.StackTrace);
+                            index += 6;
                             continue;
                         }
                         int health;

@@ -203,11 +203,14 @@ namespace CYMETRA.Tests
                 Assert.False(mib.RetrieveInputType(1).HasError());
         }
 
-        [Fact]
-        public void VisibleSatelliteWithAFieldThatDoesNotConvertIsSkippedAndTheNextReadInPlace()
+        [Theory]
+        [InlineData(false, "INFO_VIS_SAT=2,1,5,?,120,45,0,2,12,800,240,30,0;")]
+        [InlineData(true, "INFO_VIS_SAT=2,1,5,?,120,45,2,0,12,30,240,40,2,0;")]
+        public void VisibleSatelliteWithAFieldThatDoesNotConvertIsSkippedAndTheNextReadInPlace(bool v2, string answer)
         {
-            Logical4530Family.GPS4530Mib mib = new Logical4530Family.GPS4530Mib(new Logical4530Family.Model4530(null),
-                new ScriptedComm("INFO_VIS_SAT;", "INFO_VIS_SAT=2,1,5,?,120,45,0,2,12,800,240,30,0;"), eUserMode.Standard, null);
+            ScriptedComm comm = new ScriptedComm("INFO_VIS_SAT;", answer);
+            CommonMib mib = v2 ? new CommonMibV2(eProcessorType.Na, new Logical5230Family.Model5230(8, null), comm, eUserMode.Standard, null)
+                               : new Logical4530Family.GPS4530Mib(new Logical4530Family.Model4530(null), comm, eUserMode.Standard, null);
             Assert.False(mib.RetrieveInfoVisSat().HasError());
             Assert.Equal(new[] { 12 }, mib.Model.GPS.IDVisSat);
             Assert.Equal(new[] { 240 }, mib.Model.GPS.Azimuth);
