@@ -264,13 +264,21 @@ namespace Logical3230BFamily
 				MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
-			// Output state is retrieved only to report a failure; nothing on this panel shows it.
+			// The output state gives each output's alarm, which the mask group draws.
 			result = this.mib.RetrieveOutputState(this.output);
 			
 			if (result.HasError())
 			{
 				hasError = false;
 				MessageBox.Show(result.Message, "CYMETRA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			else
+			{
+				for (int i = 0; i < 4; i++)
+				{
+					this.isOutputAlarm[i] = oiu.OutputAlarm[i];
+				}
+				this.ngGroupMask.Invalidate();
 			}
 
 

@@ -213,6 +213,26 @@ namespace CYMETRA.Tests
         }
 
         [Fact]
+        public void SquelchPanelRefreshShowsTheOutputsInAlarm()
+        {
+            RecordingStub stub = new RecordingStub(Family("5585"));
+            ICesium5585Mib mib = (ICesium5585Mib)NewMib("5585", stub);
+            // Card 1 (I2C address 3C): squelch on, no output masked, output 2 in alarm.
+            stub.Answers["I2C(3C,1)=0C00;"] = "$MB_INT=COMMAND:0C0000;\r\n";
+            stub.Answers["I2C(3C,1)=0A00;"] = "$MB_INT=COMMAND:0A0000;\r\n";
+            stub.Answers["I2C(3C,1)=0E00;"] = "$MB_INT=COMMAND:0E0002;\r\n";
+            using (OIUSquelchControl control = new OIUSquelchControl())
+            {
+                control.Init(mib, 1);
+
+                Assert.True(control.RefreshControl());
+
+                bool[] drawnInAlarm = (bool[])typeof(OIUSquelchControl).GetField("isOutputAlarm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
+                Assert.Equal(new[] { false, true, false, false }, drawnInAlarm);
+            }
+        }
+
+        [Fact]
         public void MonitoringRecordsToAFileAndReplaysIntoTheCharts()
         {
             ICesium3230BMib mib = NewMib("3230B");
