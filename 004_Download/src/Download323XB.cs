@@ -160,9 +160,13 @@ namespace Download
                         return false;
                     }
                 }
-                // Every package must name at least one equipment.
+                // Every package must name at least one equipment and, once the equipment is
+                // detected, its family.
                 string[] equipments = this.reader.Equipments;
-                if (equipments == null || equipments.Length < 1)
+                eModuleFamily family;
+                string variant;
+                this.mib.GetMibFamily(out family, out variant);
+                if (equipments == null || equipments.Length < 1 || (this.mib.IsEquipmentDetected && !this.CheckEquipment(family, equipments)))
                 {
                     error = "This package contain unknown equipment";
                     return false;

@@ -24,13 +24,13 @@ namespace CYMETRA.Tests
         }
 
         /// <summary>The mib DownloadForm itself builds when the processor is not known yet.</summary>
-        private static ICommonMib NewMib(eProcessorType processor)
+        private static ICommonMib NewMib(eProcessorType processor, string type = "5210,BASE")
         {
             Model model = new Model(Log);
             ITimeIncrement timeIncrement = new TimeIncrement(Log);
             model.SetAttributes(new GpsInfos(timeIncrement), new RetimingInfos(Log), new NetworkInfos(), new AtdcInfos(), new OcxInfos(),
                 new InputOutputInfos(0, 0, Log), timeIncrement, new ExpansionInfos(), null);
-            return new CommonMibV2(processor, model, new CMCommunicationStub("5210,BASE"), eUserMode.None, null, null);
+            return new CommonMibV2(processor, model, new CMCommunicationStub(type), eUserMode.None, null, null);
         }
 
         private static DownloadPlugIn NewPlugIn()
@@ -312,6 +312,27 @@ namespace CYMETRA.Tests
                 Assert.Equal(1, reader.ProducerFPGAExpansion.NbPacket);
                 Assert.Equal(0xC0, reader.ProducerFPGAExpansion.DataForPacket(0)[9]);
                 Assert.Single(reader.ProducerClock.FlashOperations);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Theory]
+        [InlineData("5585,BASE", true)]
+        [InlineData("3030B,BASE", false)]
+        public void FrwPackage_IsAcceptedOnlyOnADetectedModuleItNames(string type, bool accepted)
+        {
+            string path = TempFile(".frw", Package());
+            try
+            {
+                ICommonMib mib = NewMib(eProcessorType._32323XB, type);
+                Assert.False(mib.RetrieveModuleTypeAndFamily().HasError());
+
+                string error;
+                Assert.Equal(accepted, new Download323XB(mib, Log).OpenFile(path, out error));
+                Assert.Equal(accepted ? string.Empty : "This package contain unknown equipment", error);
             }
             finally
             {
