@@ -13,11 +13,12 @@ namespace CYMETRA
 
         /// <summary>
         /// Ignores the assembly name in the stream and resolves every type in the assembly given to
-        /// the constructor.
+        /// the constructor; a type name that names another assembly or a type that assembly does not
+        /// hold stops the read.
         /// </summary>
         public override Type BindToType(string assemblyName, string typeName)
         {
-            return Type.GetType(string.Format("{0}, {1}", typeName, Asm));
+            return System.Reflection.Assembly.Load(Asm).GetType(typeName, true);
         }
 
     }

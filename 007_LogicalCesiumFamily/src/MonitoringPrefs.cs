@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace LogicalCesiumFamily
@@ -99,6 +100,7 @@ namespace LogicalCesiumFamily
 				using (Stream fileStream = File.OpenRead(path))
 				{
 					BinaryFormatter binaryFormatter = new BinaryFormatter();
+					binaryFormatter.Binder = new PrefsBinder ();
 					MonitoringPrefs savedPrefs = (MonitoringPrefs)binaryFormatter.Deserialize(fileStream);
 					List<eMonitorInfo> newMonitorInfoList = savedPrefs.MonitorInfoList;
 					RefreshRate = savedPrefs.RefreshRate;
@@ -144,6 +146,25 @@ namespace LogicalCesiumFamily
 			}
 
 			return true;
+		}
+
+		/// <summary>
+		/// The file lies in a folder that every user can write, so only the types that the prefs
+		/// hold are built from it; any other type stops the read.
+		/// </summary>
+		private sealed class PrefsBinder : SerializationBinder
+		{
+			public override Type BindToType (string assemblyName, string typeName)
+			{
+				foreach (Type type in new Type[] { typeof (MonitoringPrefs), typeof (List<eMonitorInfo>), typeof (eMonitorInfo) })
+				{
+					if (type.FullName == typeName)
+					{
+						return type;
+					}
+				}
+				throw new SerializationException ("Unexpected type in Monitoring prefs file : " + typeName);
+			}
 		}
 	}
 }

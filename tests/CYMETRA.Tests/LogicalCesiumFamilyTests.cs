@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using CYMETRA;
 using LogicalCesiumFamily;
@@ -337,6 +339,46 @@ namespace CYMETRA.Tests
             finally
             {
                 chart.Close();
+            }
+        }
+
+        /// <summary>
+        /// A serializable type that no preferences file holds; it counts the times it is built.
+        /// </summary>
+        [Serializable]
+        public class Stranger
+        {
+            public static int Built;
+
+            [OnDeserialized]
+            private void OnBuilt(StreamingContext context)
+            {
+                Built++;
+            }
+        }
+
+        [Fact]
+        public void PreferenceFilesOfTheSharedFolderBuildNoOtherType()
+        {
+            NewMib(eUserMode.Production);   // writes the default files where they are missing
+            string constants = ConstantPrefs.GetPrefsFilePath();
+            string[] files = { constants, Path.Combine(Path.GetDirectoryName(constants), "MonitoringPrefs.bin") };
+            byte[][] kept = files.Select(File.ReadAllBytes).ToArray();
+            try
+            {
+                foreach (string file in files)
+                    using (FileStream stream = File.Create(file))
+                        new BinaryFormatter().Serialize(stream, new Stranger());
+                Stranger.Built = 0;
+
+                NewMib(eUserMode.Production);
+
+                Assert.Equal(0, Stranger.Built);
+            }
+            finally
+            {
+                for (int i = 0; i < files.Length; i++)
+                    File.WriteAllBytes(files[i], kept[i]);
             }
         }
     }
