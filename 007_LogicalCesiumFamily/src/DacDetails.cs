@@ -80,7 +80,7 @@ namespace LogicalCesiumFamily
             dicoLabelUnit.Add(eMonitorInfo.DacOvenTemp, labelUnitOvenTemp);
             dicoLabelUnit.Add(eMonitorInfo.DacMEHighVoltage, labelUnitMEVolt);
 
-            // Starts as a copy of the six keys. OnEnter and OnLeave add and remove entries later,
+            // Starts as a copy of the six keys. OnEnter removes and OnLeave adds back entries later,
             // which changes what OnLoad and UpdateWindow iterate.
             dacList = new List<eMonitorInfo>();
             foreach (eMonitorInfo dac in dicoLabelUnit.Keys)
@@ -366,8 +366,9 @@ namespace LogicalCesiumFamily
         }
 
         /// <summary>
-        /// Enter and Leave keep dacList in step with focus. The Contains checks stop duplicates and
-        /// avoid removing a missing key.
+        /// Enter takes the focused box out of dacList, so live monitoring does not overwrite what
+        /// is typed in it, and Leave puts it back. The Contains checks stop duplicates and avoid
+        /// removing a missing key.
         /// </summary>
         private void OnEnter(object sender, EventArgs e)
         {
@@ -377,9 +378,9 @@ namespace LogicalCesiumFamily
                 return;
             }
             eMonitorInfo dac = (eMonitorInfo)tb.Tag;
-            if (!dacList.Contains(dac))
+            if (dacList.Contains(dac))
             {
-                dacList.Add(dac);
+                dacList.Remove(dac);
             }
         }
 
@@ -391,9 +392,9 @@ namespace LogicalCesiumFamily
                 return;
             }
             eMonitorInfo dac = (eMonitorInfo)tb.Tag;
-            if (dacList.Contains(dac))
+            if (!dacList.Contains(dac))
             {
-                dacList.Remove(dac);
+                dacList.Add(dac);
             }
         }
 

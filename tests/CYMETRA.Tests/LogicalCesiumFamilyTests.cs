@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
+using System.Windows.Forms;
 using CYMETRA;
 using LogicalCesiumFamily;
 using Xunit;
@@ -379,6 +380,37 @@ namespace CYMETRA.Tests
             {
                 for (int i = 0; i < files.Length; i++)
                     File.WriteAllBytes(files[i], kept[i]);
+            }
+        }
+
+        [Fact]
+        public void DacBoxLeftIsMonitoredAgainAndTheFocusedOneKeepsItsEdit()
+        {
+            AnsweringStub stub = new AnsweringStub();
+            stub.Answers["DAC;"] = "DAC=100,200,300,400,500,0,0,600;";
+            ICesiumMib mib = NewMib(eUserMode.Production, stub);
+            mib.Monitoring.InfoToMonitor(eMonitorInfo.DacCField, true);
+            mib.Monitoring.InfoToMonitor(eMonitorInfo.DacOcxoCtrlVoltage, true);
+            DacDetails form = new DacDetails("DAC", mib);
+            form.Show();
+            try
+            {
+                TextBox cField = (TextBox)form.Controls["textBoxCField"];
+                TextBox ocxo = (TextBox)form.Controls["textBoxOcxoVoltage"];
+                string read = cField.Text;
+                form.ActiveControl = cField;
+                cField.Text = "typed";
+                form.ActiveControl = ocxo;
+                ocxo.Text = "typed";
+
+                form.UpdateWindow();
+
+                Assert.Equal(read, cField.Text);
+                Assert.Equal("typed", ocxo.Text);
+            }
+            finally
+            {
+                form.Close();
             }
         }
     }
