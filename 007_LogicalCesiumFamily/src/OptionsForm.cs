@@ -175,7 +175,6 @@ namespace LogicalCesiumFamily
 				AdvForm.ShowMessageBox("Please select one or more value to monitor !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
-			textPeriod.Enabled = false;
 			if (!CheckPeriod())
 			{
 				radioDisabled.Checked = true;
@@ -229,7 +228,9 @@ namespace LogicalCesiumFamily
 					return;
 				}
 
-				// Selection and loading stay locked while logging runs. OnDisabled unlocks them.
+				// Period, selection and loading stay locked while logging runs. OnDisabled unlocks
+				// them.
+				textPeriod.Enabled = false;
 				EnableAllCheck(false);
 			}
 		}

@@ -413,5 +413,30 @@ namespace CYMETRA.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void PeriodBoxIsEnabledAgainWhenLoggingIsRefused()
+        {
+            OptionsForm form = new OptionsForm(NewMib(eUserMode.Production));
+            form.Show();
+            try
+            {
+                ((CheckBox)form.Controls.Find("checkAdcIonPump", true)[0]).Checked = true;
+                TextBox period = (TextBox)form.Controls.Find("textPeriod", true)[0];
+                period.Text = "0";
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100, Enabled = true })
+                {
+                    // Closes the message that refuses the period.
+                    closer.Tick += delegate { Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal)?.Close(); };
+                    ((RadioButton)form.Controls.Find("radioEnabled", true)[0]).PerformClick();
+                }
+
+                Assert.True(period.Enabled);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 }
