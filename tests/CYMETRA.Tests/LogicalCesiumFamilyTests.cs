@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
+using System.Windows.Forms;
 using CYMETRA;
 using LogicalCesiumFamily;
 using Xunit;
@@ -337,6 +340,102 @@ namespace CYMETRA.Tests
             finally
             {
                 chart.Close();
+            }
+        }
+
+        /// <summary>
+        /// A serializable type that no preferences file holds; it counts the times it is built.
+        /// </summary>
+        [Serializable]
+        public class Stranger
+        {
+            public static int Built;
+
+            [OnDeserialized]
+            private void OnBuilt(StreamingContext context)
+            {
+                Built++;
+            }
+        }
+
+        [Fact]
+        public void PreferenceFilesOfTheSharedFolderBuildNoOtherType()
+        {
+            NewMib(eUserMode.Production);   // writes the default files where they are missing
+            string constants = ConstantPrefs.GetPrefsFilePath();
+            string[] files = { constants, Path.Combine(Path.GetDirectoryName(constants), "MonitoringPrefs.bin") };
+            byte[][] kept = files.Select(File.ReadAllBytes).ToArray();
+            try
+            {
+                foreach (string file in files)
+                    using (FileStream stream = File.Create(file))
+                        new BinaryFormatter().Serialize(stream, new Stranger());
+                Stranger.Built = 0;
+
+                NewMib(eUserMode.Production);
+
+                Assert.Equal(0, Stranger.Built);
+            }
+            finally
+            {
+                for (int i = 0; i < files.Length; i++)
+                    File.WriteAllBytes(files[i], kept[i]);
+            }
+        }
+
+        [Fact]
+        public void DacBoxLeftIsMonitoredAgainAndTheFocusedOneKeepsItsEdit()
+        {
+            AnsweringStub stub = new AnsweringStub();
+            stub.Answers["DAC;"] = "DAC=100,200,300,400,500,0,0,600;";
+            ICesiumMib mib = NewMib(eUserMode.Production, stub);
+            mib.Monitoring.InfoToMonitor(eMonitorInfo.DacCField, true);
+            mib.Monitoring.InfoToMonitor(eMonitorInfo.DacOcxoCtrlVoltage, true);
+            DacDetails form = new DacDetails("DAC", mib);
+            form.Show();
+            try
+            {
+                TextBox cField = (TextBox)form.Controls["textBoxCField"];
+                TextBox ocxo = (TextBox)form.Controls["textBoxOcxoVoltage"];
+                string read = cField.Text;
+                form.ActiveControl = cField;
+                cField.Text = "typed";
+                form.ActiveControl = ocxo;
+                ocxo.Text = "typed";
+
+                form.UpdateWindow();
+
+                Assert.Equal(read, cField.Text);
+                Assert.Equal("typed", ocxo.Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void PeriodBoxIsEnabledAgainWhenLoggingIsRefused()
+        {
+            OptionsForm form = new OptionsForm(NewMib(eUserMode.Production));
+            form.Show();
+            try
+            {
+                ((CheckBox)form.Controls.Find("checkAdcIonPump", true)[0]).Checked = true;
+                TextBox period = (TextBox)form.Controls.Find("textPeriod", true)[0];
+                period.Text = "0";
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100, Enabled = true })
+                {
+                    // Closes the message that refuses the period.
+                    closer.Tick += delegate { Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal)?.Close(); };
+                    ((RadioButton)form.Controls.Find("radioEnabled", true)[0]).PerformClick();
+                }
+
+                Assert.True(period.Enabled);
+            }
+            finally
+            {
+                form.Close();
             }
         }
     }
